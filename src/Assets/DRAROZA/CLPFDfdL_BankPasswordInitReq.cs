@@ -1,0 +1,42 @@
+using System.IO;
+using System.Text;
+
+namespace DRAROZA
+{
+    public sealed class CLPFDfdL_BankPasswordInitReq : INetProtocol
+    {
+        /// <summary>
+        /// 消息大类型
+        /// </summary>
+        public const ushort mid = 2;
+
+        /// <summary>
+        /// 消息小类型
+        /// </summary>
+        public const ushort pid = 166;
+        /// <summary>
+        /// [保险柜密码，3~12位字符]
+        /// </summary>
+        public string password;
+
+        public CLPFDfdL_BankPasswordInitReq() { }
+
+        public void toBinary(BinaryWriter bw)
+        {
+            bw.Write(CLPFDfdL_BankPasswordInitReq.mid);
+            bw.Write(CLPFDfdL_BankPasswordInitReq.pid);
+            NetHelper.SafeWriteString(bw, this.password, 64);
+        }
+
+        public void fromBinary(BinaryReader br)
+        {
+            try
+            {
+                this.password = Encoding.UTF8.GetString(br.ReadBytes(br.ReadUInt16()));
+            }
+            catch (EndOfStreamException)
+            {
+            }
+        }
+    }
+}

@@ -1,0 +1,29 @@
+//////////////////////////////////////////////////////////////////////////////
+//   此文件由程序自动生成，请不要手动修改,修改后会被自动覆盖
+//////////////////////////////////////////////////////////////////////////////
+
+using System.IO;
+
+namespace DRAROZA
+{
+    public sealed class CLFRChojiDishu_BossDefenceBloodChangedNtf : INetProtocol
+	{
+		public const ushort mid = 11;
+		public const ushort pid = 32;
+
+		public sbyte left_blood;
+
+		public void toBinary(BinaryWriter bw)
+		{
+			bw.Write((ushort)mid);			bw.Write((ushort)pid);
+			bw.Write(left_blood);		}
+
+		public void fromBinary(BinaryReader br)
+		{
+			try{
+			left_blood = br.ReadSByte();
+ 			}
+			catch(EndOfStreamException){}
+		}
+	}
+}

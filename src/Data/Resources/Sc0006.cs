@@ -1,0 +1,136 @@
+using System.Collections;
+using System.Collections.Generic;
+using DG.Tweening;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class faObjComeItem : MonoBehaviour
+{
+    RectTransform[] rectWorldBoss;
+
+    RectTransform boss;
+
+    RectTransform boss_bomb_1;
+
+    RectTransform boss_bomb_2;
+
+    RectTransform specialFish;
+
+    RectTransform curActiveRect;
+
+    RectTransform[] RectWorldBoss
+    {
+        get
+        {
+            if (object.ReferenceEquals((object)rectWorldBoss, (object)null))
+            {
+                rectWorldBoss = new RectTransform[3];
+                for (int i = 0; i < 3; i++)
+                {
+                    rectWorldBoss[i] = ((Component)this).transform.Find(string.Format("worldBoss_{0}", i + 1)) as RectTransform;
+                }
+            }
+            return rectWorldBoss;
+        }
+    }
+
+    RectTransform Boss
+    {
+        get
+        {
+            if (object.ReferenceEquals((object)boss, (object)null))
+            {
+                boss = GameObjTool.GetTheChildComponent<RectTransform>(((Component)this).gameObject, "boss");
+            }
+            return boss;
+        }
+    }
+
+    RectTransform Boss_bomb_1
+    {
+        get
+        {
+            if (object.ReferenceEquals((object)boss_bomb_1, (object)null))
+            {
+                boss_bomb_1 = GameObjTool.GetTheChildComponent<RectTransform>(((Component)this).gameObject, "boss_30");
+            }
+            return boss_bomb_1;
+        }
+    }
+
+    RectTransform Boss_bomb_2
+    {
+        get
+        {
+            if (object.ReferenceEquals((object)boss_bomb_2, (object)null))
+            {
+                boss_bomb_2 = GameObjTool.GetTheChildComponent<RectTransform>(((Component)this).gameObject, "boss_31");
+            }
+            return boss_bomb_2;
+        }
+    }
+
+    RectTransform SpecialFish
+    {
+        get
+        {
+            if (object.ReferenceEquals((object)specialFish, (object)null))
+            {
+                specialFish = GameObjTool.GetTheChildComponent<RectTransform>(((Component)this).gameObject, "specialFish");
+            }
+            return specialFish;
+        }
+    }
+
+    public void Init(TGopherConfig fish)
+    {
+        float num = 0f;
+        if (fish.Id == 30)
+        {
+            ((Component)Boss_bomb_1).gameObject.SetActive(true);
+            curActiveRect = Boss_bomb_1;
+            num = 3f;
+        }
+        else if (fish.Id == 31)
+        {
+            ((Component)Boss_bomb_2).gameObject.SetActive(true);
+            curActiveRect = Boss_bomb_2;
+            num = 3f;
+        }
+        else if (fish.FishType == 6)
+        {
+            GameObjTool.GetTheChildComponent<Text>(((Component)Boss).gameObject, "txtFishMultiple").text = ((fish.MultipleView == 1) ? $"{fish.Multiple}" : "???");
+            GameObjTool.GetTheChildComponent<Text>(((Component)Boss).gameObject, "txtFishName").text = string.Format(string.Format("[{0}]", fish.Name));
+            ((Component)Boss).gameObject.SetActive(true);
+            curActiveRect = Boss;
+            num = 2f;
+        }
+        else if (fish.FishType == 4)
+        {
+            GameObjTool.GetTheChildComponent<Text>(((Component)SpecialFish).gameObject, "txtFishName").text = string.Format(string.Format("[{0}]", fish.Name));
+            ((Component)SpecialFish).gameObject.SetActive(true);
+            curActiveRect = SpecialFish;
+            num = 2f;
+        }
+        ((MonoBehaviour)this).StartCoroutine("hide", (object)num);
+    }
+
+    public void Init(TGopherBossConfig boss)
+    {
+        ((Component)RectWorldBoss[boss.Id - 1]).gameObject.SetActive(true);
+        curActiveRect = RectWorldBoss[boss.Id - 1];
+        float delay = 5f;
+        ((MonoBehaviour)this).StartCoroutine("hide", (object)delay);
+    }
+
+    IEnumerator hide(float delay)
+    {
+        yield return (object)new WaitForSeconds(delay);
+        if (!object.ReferenceEquals((object)curActiveRect, (object)null))
+        {
+            ((Component)curActiveRect).gameObject.SetActive(false);
+            curActiveRect = null;
+        }
+        SingleLeon<ObjSpawnManager>.Instance.Unspawn(((Component)this).transform);
+    }
+}

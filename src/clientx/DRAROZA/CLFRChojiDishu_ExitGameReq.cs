@@ -1,0 +1,39 @@
+using System.IO;
+
+namespace DRAROZA {
+	/// <summary>
+	/// 主动退出游戏房间--请求
+	/// </summary>
+	public sealed class CLFRChojiDishu_ExitGameReq: INetProtocol
+	{
+		/// <summary>
+		/// ID.
+		/// </summary>
+		public const ushort mid = 11;
+		public const ushort pid = 2;
+		public CLFRChojiDishu_ExitGameReq()
+		{
+		}
+		
+		/// <summary>
+		/// 写二进制流.
+		/// </summary>
+		/// <param name='bw'>
+		/// 写二进制BinaryWriter.
+		/// </param>
+		public void toBinary(BinaryWriter bw)
+		{
+			bw.Write(mid);
+			bw.Write(pid);
+		}
+		
+		/// <summary>
+		/// 读二进制流.
+		/// </summary>
+		/// <param name='br'>
+		/// 读二进制BinaryReader.
+		/// </param>
+		public void fromBinary(BinaryReader br)
+		{}
+	}
+}
