@@ -1,6 +1,5 @@
 using System.IO;
 using UnityEngine;
-using Logger = JBTOOL.ClientLogger;
 
 namespace DRAROZA
 {

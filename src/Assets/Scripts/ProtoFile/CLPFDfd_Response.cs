@@ -1,5 +1,4 @@
 using System.Security.Cryptography;  
-using JALSANEX;
 using UnityEngine;
 using System.IO;
 
