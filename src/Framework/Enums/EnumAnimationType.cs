@@ -1,0 +1,7 @@
+/// <summary>
+/// 面板打开动画
+/// </summary>
+public enum EnumAnimationType
+{
+    None
+}

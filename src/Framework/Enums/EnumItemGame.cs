@@ -1,0 +1,7 @@
+/// <summary>
+/// 道具 SubId
+/// </summary>
+public enum EnumItemGame
+{
+    GameItem_Gift = 6  // 奖券
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// 场景
+/// </summary>
+public enum EnumSceneType
+{
+    MainScene,
+    GopherScene
+}

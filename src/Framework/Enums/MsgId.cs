@@ -1,0 +1,6 @@
+/// <summary>
+/// EventCmd 的别名
+/// </summary>
+public class MsgId : EventCmd
+{
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// 热更进度的阶段
+/// </summary>
+public enum ProgressType
+{
+    Download
+}
