@@ -1,23 +1,96 @@
-// Stand-in for the Unity engine (UnityEngine): only the members the game calls.
+// Stand-in for the Unity engine (UnityEngine): Debug, writing to the console, and Application.logMessageReceived.
 using System;
 
 namespace UnityEngine
 {
+    public enum LogType
+    {
+        Error,
+        Assert,
+        Warning,
+        Log,
+        Exception
+    }
+
+    public sealed class Logger
+    {
+        public bool logEnabled = true;
+    }
+
     public static class Debug
     {
+        public static readonly Logger unityLogger = new Logger();
+
         public static void Log(object message)
         {
-            Console.WriteLine(message);
+            Write(LogType.Log, message);
+        }
+
+        public static void Log(object message, Object context)
+        {
+            Write(LogType.Log, message);
+        }
+
+        public static void LogFormat(string format, params object[] args)
+        {
+            Write(LogType.Log, string.Format(format, args));
         }
 
         public static void LogWarning(object message)
         {
-            Console.WriteLine("Warning: " + message);
+            Write(LogType.Warning, message);
+        }
+
+        public static void LogWarning(object message, Object context)
+        {
+            Write(LogType.Warning, message);
+        }
+
+        public static void LogWarningFormat(string format, params object[] args)
+        {
+            Write(LogType.Warning, string.Format(format, args));
         }
 
         public static void LogError(object message)
         {
-            Console.Error.WriteLine("Error: " + message);
+            Write(LogType.Error, message);
+        }
+
+        public static void LogError(object message, Object context)
+        {
+            Write(LogType.Error, message);
+        }
+
+        public static void LogErrorFormat(string format, params object[] args)
+        {
+            Write(LogType.Error, string.Format(format, args));
+        }
+
+        public static void LogException(Exception exception)
+        {
+            Write(LogType.Exception, exception);
+        }
+
+        static void Write(LogType type, object message)
+        {
+            string text = message?.ToString() ?? "Null";
+            Application.RaiseLog(text, message is Exception e ? e.StackTrace ?? "" : "", type);
+            if (!unityLogger.logEnabled)
+            {
+                return;
+            }
+            switch (type)
+            {
+                case LogType.Log:
+                    Console.WriteLine(text);
+                    break;
+                case LogType.Warning:
+                    Console.WriteLine("Warning: " + text);
+                    break;
+                default:
+                    Console.Error.WriteLine(type + ": " + text);
+                    break;
+            }
         }
     }
 }

@@ -1,0 +1,81 @@
+// Stand-in for the Unity engine (UnityEngine.SceneManagement): a scene is a name and its root objects; loading one (at the end
+// of the frame, as Unity does) destroys the old root objects except those kept with DontDestroyOnLoad.
+using System.Linq;
+using UnityEngine.Events;
+
+namespace UnityEngine.SceneManagement
+{
+    public enum LoadSceneMode
+    {
+        Single,
+        Additive
+    }
+
+    public struct Scene
+    {
+        readonly string sceneName;
+
+        internal Scene(string name, int buildIndex)
+        {
+            sceneName = name;
+            this.buildIndex = buildIndex;
+        }
+
+        public string name => sceneName;
+        public int buildIndex { get; }
+        public bool isLoaded => sceneName != null;
+
+        public bool IsValid() => sceneName != null;
+
+        public GameObject[] GetRootGameObjects() => EngineLoop.roots.Where(g => !g.dontDestroyOnLoad).ToArray();
+    }
+
+    public static class SceneManager
+    {
+        // The scene the program starts in.
+        public const string FirstSceneName = "Main";
+
+        static Scene active = new Scene(FirstSceneName, 0);
+        static Scene? pending;
+
+        public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
+        public static event UnityAction<Scene> sceneUnloaded;
+
+        public static Scene GetActiveScene() => active;
+
+        public static void LoadScene(string sceneName)
+        {
+            pending = new Scene(sceneName, -1);
+        }
+
+        public static void LoadScene(int sceneBuildIndex)
+        {
+            pending = new Scene("Scene" + sceneBuildIndex, sceneBuildIndex);
+        }
+
+        internal static void FinishLoad()
+        {
+            if (pending == null)
+            {
+                return;
+            }
+            Scene old = active;
+            active = pending.Value;
+            pending = null;
+            foreach (GameObject root in old.GetRootGameObjects())
+            {
+                EngineLoop.DestroyNow(root);
+            }
+            sceneUnloaded?.Invoke(old);
+            sceneLoaded?.Invoke(active, LoadSceneMode.Single);
+        }
+
+        internal static void Reset()
+        {
+            active = new Scene(FirstSceneName, 0);
+            pending = null;
+            sceneLoaded = null;
+            sceneUnloaded = null;
+        }
+    }
+}
