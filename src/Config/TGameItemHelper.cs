@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Newtonsoft.Json.Linq;
+using UnityEngine;
 
 /// <summary>
 /// 道具 (Id + SubId; 0 货币类, 1 房间道具, 2 锻造材料)
@@ -53,5 +54,13 @@ public static class TGameItemHelper
     public static Dictionary<int, TItemConfig> GetSubRows(int id)
     {
         return Items.TryGetValue(id, out Dictionary<int, TItemConfig> subs) ? subs : null;
+    }
+
+    /// <summary>
+    /// 道具图标: Resources/UI/ItemIcon/<Icon>.
+    /// </summary>
+    public static Sprite GetItemSprite(int id, int subId, string icon)
+    {
+        return Resources.Load<Sprite>("UI/ItemIcon/" + icon);
     }
 }
