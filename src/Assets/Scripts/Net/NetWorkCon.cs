@@ -1,12 +1,10 @@
 using QL.Core;
 using QL.Protocol;
-using Assets.Scripts.UI.ViewController;
 using DRAROZA;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using GalveRix;
 using UnityEngine;
 using System;
 public class NetWorkcCon : SingleLeon<NetWorkcCon>
