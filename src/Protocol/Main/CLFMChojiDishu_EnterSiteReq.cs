@@ -1,0 +1,53 @@
+using System.IO;
+
+namespace DRAROZA
+{
+	/// <summary>
+	/// 进入场地--请求
+	/// </summary>
+	public sealed class CLFMChojiDishu_EnterSiteReq: INetProtocol
+	{
+		/// <summary>
+		/// ID.
+		/// </summary>
+		public const ushort mid = 10;
+		public const ushort pid = 1;
+		/// <summary>
+		/// 场地ID.
+		/// </summary>
+		public int site_id;
+		public CLFMChojiDishu_EnterSiteReq()
+		{
+		}
+
+		/// <summary>
+		/// 写二进制流.
+		/// </summary>
+		/// <param name='bw'>
+		/// 写二进制BinaryWriter.
+		/// </param>
+		public void toBinary(BinaryWriter bw)
+		{
+			bw.Write(mid);
+			bw.Write(pid);
+			bw.Write(site_id);
+		}
+
+		/// <summary>
+		/// 读二进制流.
+		/// </summary>
+		/// <param name='br'>
+		/// 读二进制BinaryReader.
+		/// </param>
+		public void fromBinary(BinaryReader br)
+		{
+			try
+			{
+				site_id = br.ReadInt32();
+			}
+			catch (EndOfStreamException)
+			{
+			}
+		}
+	}
+}
