@@ -48,11 +48,11 @@ public class ProtocolTests
 
     class GateHooks : ClientGameSBResponserBase
     {
-        public CLGTDishuBt_AccessServiceAck Access;
+        public CLGTDishuBt_HandAck Hand;
 
-        public override void onRecv_CLGTDishuBt_AccessServiceAck(CLGTDishuBt_AccessServiceAck proto)
+        public override void onRecv_CLGTDishuBt_HandAck(CLGTDishuBt_HandAck proto)
         {
-            Access = proto;
+            Hand = proto;
         }
     }
 
@@ -98,8 +98,8 @@ public class ProtocolTests
         Assert.Same(b, reactor.Got[0]);
 
         var gate = new GateHooks();
-        Assert.True(gate.processPackage(Wire(new CLGTDishuBt_AccessServiceAck { errcode = 1 }), null, out INetProtocol c));
-        Assert.Equal(1, gate.Access.errcode);
+        Assert.True(gate.processPackage(Wire(new CLGTDishuBt_HandAck { random_key = 4711 }), null, out INetProtocol c));
+        Assert.Equal(4711, gate.Hand.random_key);
     }
 
     [Fact]
