@@ -1,4 +1,5 @@
 using System;
+using System.Buffers.Binary;
 using System.IO;
 using System.Text;
 
@@ -6,6 +7,9 @@ namespace DRAROZA
 {
     public static partial class NetHelper
     {
+        /// <summary>一帧的最大长度，超过视为数据错误.</summary>
+        public const int MaxFrameLength = 16 * 1024 * 1024;
+
         /// <summary>
         /// 写字符串：UInt16长度后接UTF8字节，超过maxLength字节时截断.
         /// </summary>
@@ -15,6 +19,56 @@ namespace DRAROZA
             int len = Math.Min(bytes.Length, maxLength);
             bw.Write((UInt16)len);
             bw.Write(bytes, 0, len);
+        }
+
+        /// <summary>
+        /// 创建TCP网络组件.
+        /// </summary>
+        public static INetComponent createNetComponent(INetReactor reactor)
+        {
+            return new NetComponent(reactor);
+        }
+
+        /// <summary>
+        /// 打包一帧：Int32长度(小端，不含自身)后接toBinary写出的内容.
+        /// </summary>
+        public static byte[] packFrame(INetProtocol proto)
+        {
+            var ms = new MemoryStream();
+            var bw = new BinaryWriter(ms);
+            bw.Write(0);
+            proto.toBinary(bw);
+            bw.Flush();
+            int length = (int)ms.Length - 4;
+            ms.Position = 0;
+            bw.Write(length);
+            bw.Flush();
+            return ms.ToArray();
+        }
+
+        /// <summary>
+        /// 读一帧的内容(不含长度)；在帧边界遇到流结束返回null，帧中途结束抛EndOfStreamException.
+        /// </summary>
+        public static byte[] readFrame(Stream stream)
+        {
+            byte[] head = new byte[4];
+            int got = stream.ReadAtLeast(head, 4, false);
+            if (got == 0)
+            {
+                return null;
+            }
+            if (got < 4)
+            {
+                throw new EndOfStreamException("帧长度不完整");
+            }
+            int length = BinaryPrimitives.ReadInt32LittleEndian(head);
+            if (length < 0 || length > MaxFrameLength)
+            {
+                throw new InvalidDataException("帧长度错误：" + length);
+            }
+            byte[] frame = new byte[length];
+            stream.ReadExactly(frame, 0, length);
+            return frame;
         }
     }
 }
