@@ -11,9 +11,6 @@ namespace DRAROZA
         /// <summary>连接是否可用；断线在run()里报告后变为false.</summary>
         bool connected { get; }
 
-        /// <summary>有asyncRequestWithLock的请求在等待应答时为true.</summary>
-        bool locked { get; }
-
         /// <summary>连接意外断开(服务器关闭、读写出错)时在run()里调用一次；主动close()不调用.</summary>
         Action onDisconnected { get; set; }
 
@@ -32,8 +29,7 @@ namespace DRAROZA
         void asyncRequest<T>(INetProtocol req, Action<T> callback) where T : INetProtocol;
 
         /// <summary>
-        /// 同asyncRequest，但等待期间组件处于locked状态；
-        /// 同一T已有带锁请求在等待时，新的请求不发送(记日志)，防止重复点击重复进入/登录.
+        /// 同asyncRequest，但同一T已有带锁请求在等待时，新的请求不发送(记日志)，防止重复点击重复进入/登录.
         /// </summary>
         void asyncRequestWithLock<T>(INetProtocol req, Action<T> callback) where T : INetProtocol;
 

@@ -58,24 +58,6 @@ namespace DRAROZA
             get { return isConnected; }
         }
 
-        public bool locked
-        {
-            get
-            {
-                foreach (var queue in waiting.Values)
-                {
-                    foreach (var w in queue)
-                    {
-                        if (w.withLock)
-                        {
-                            return true;
-                        }
-                    }
-                }
-                return false;
-            }
-        }
-
         public Action onDisconnected { get; set; }
 
         public void addResponser(INetResponser responser)
