@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using UnityEngine;
 
 /// <summary>
 /// 全局设置和状态.
@@ -81,18 +82,10 @@ public static class GameDefine
     public static string musicKey = "MusicVolume";
     public static string soundKey = "SoundVolume";
 
-    static readonly Dictionary<string, float> values = new Dictionary<string, float>();
-
-    /// <summary>读设置值，未设置时为1.</summary>
+    /// <summary>读设置值(音量保存在PlayerPrefs)，未设置时为1.</summary>
     public static float GetValue(string key)
     {
-        float value;
-        return values.TryGetValue(key, out value) ? value : 1f;
-    }
-
-    public static void SetValue(string key, float value)
-    {
-        values[key] = value;
+        return PlayerPrefs.GetFloat(key, 1f);
     }
 
     #endregion
