@@ -197,8 +197,12 @@ public static class GameObjTool
         return EventSystem.current != null && EventSystem.current.IsPointerOverGameObject();
     }
 
+    // 剪贴板：这里没有系统剪贴板，记在 Clipboard 里并记日志
+    public static string Clipboard { get; private set; }
+
     public static void CopyToClipboard(string text)
     {
-        GUIUtility.systemCopyBuffer = text;
+        Clipboard = text;
+        Debug.Log("[clipboard] " + text);
     }
 }

@@ -12,7 +12,7 @@ public class SingleLeon<T> : MonoBehaviour where T : MonoBehaviour
             // 被销毁的组件按 Unity 的约定等于 null，此时重新找或建
             if (instance == null)
             {
-                instance = Object.FindObjectOfType<T>();
+                instance = findInScene();
                 if (instance == null)
                 {
                     GameObject go = new GameObject(typeof(T).Name);
@@ -22,6 +22,20 @@ public class SingleLeon<T> : MonoBehaviour where T : MonoBehaviour
             }
             return instance;
         }
+    }
+
+    // 相当于 Object.FindObjectOfType<T>()（替身里没有）：在场景各根节点下找
+    private static T findInScene()
+    {
+        foreach (GameObject root in EngineLoop.RootObjects)
+        {
+            T found = root.GetComponentInChildren<T>(true);
+            if (found != null)
+            {
+                return found;
+            }
+        }
+        return null;
     }
 }
 

@@ -12,8 +12,7 @@ public delegate void MethodAction();
 // 选项（GameObjTool.CreateHashtable）：
 //   LockSelfClick — 点击后这个对象在一段时间内不再响应点击（值为秒数，非数字时用 DefaultLockTime）
 //   LockAllClick  — 点击后所有 EventListener 在一段时间内不响应点击（值为秒数）
-public class EventListener : MonoBehaviour, IPointerClickHandler, IPointerDownHandler, IPointerUpHandler,
-    IPointerEnterHandler, IPointerExitHandler
+public class EventListener : MonoBehaviour, IPointerClickHandler, IPointerExitHandler
 {
     public const float DefaultLockTime = 1f;
 
@@ -25,8 +24,10 @@ public class EventListener : MonoBehaviour, IPointerClickHandler, IPointerDownHa
     }
 
     private readonly Dictionary<TouchTypeController, Entry> entries = new Dictionary<TouchTypeController, Entry>();
-    private float selfLockUntil = float.MinValue;
-    private static float allLockUntil = float.MinValue;
+    private float selfLockFrom;
+    private float selfLockUntil;
+    private static float allLockFrom;
+    private static float allLockUntil;
 
     public static EventListener Get(GameObject go)
     {
@@ -57,7 +58,7 @@ public class EventListener : MonoBehaviour, IPointerClickHandler, IPointerDownHa
             return;
         }
         float now = Time.unscaledTime;
-        if (now < selfLockUntil || now < allLockUntil)
+        if (locked(now, selfLockFrom, selfLockUntil) || locked(now, allLockFrom, allLockUntil))
         {
             return;
         }
@@ -65,43 +66,31 @@ public class EventListener : MonoBehaviour, IPointerClickHandler, IPointerDownHa
         {
             if (entry.Options.ContainsKey(EnumHashtableParamsType.LockSelfClick))
             {
+                selfLockFrom = now;
                 selfLockUntil = now + lockTime(entry.Options[EnumHashtableParamsType.LockSelfClick]);
             }
             if (entry.Options.ContainsKey(EnumHashtableParamsType.LockAllClick))
             {
+                allLockFrom = now;
                 allLockUntil = now + lockTime(entry.Options[EnumHashtableParamsType.LockAllClick]);
             }
         }
         entry.Handle(gameObject, eventData, entry.Args);
     }
 
-    public void OnPointerDown(PointerEventData eventData)
-    {
-        invoke(TouchTypeController.OnDown, eventData);
-    }
-
-    public void OnPointerUp(PointerEventData eventData)
-    {
-        invoke(TouchTypeController.OnUp, eventData);
-    }
-
-    public void OnPointerEnter(PointerEventData eventData)
-    {
-        invoke(TouchTypeController.OnEnter, eventData);
-    }
-
     public void OnPointerExit(PointerEventData eventData)
     {
-        invoke(TouchTypeController.OnExit, eventData);
-    }
-
-    private void invoke(TouchTypeController type, PointerEventData eventData)
-    {
         Entry entry;
-        if (entries.TryGetValue(type, out entry))
+        if (entries.TryGetValue(TouchTypeController.OnExit, out entry))
         {
             entry.Handle(gameObject, eventData, entry.Args);
         }
+    }
+
+    // 时钟回退（引擎重置）时锁作废
+    private static bool locked(float now, float from, float until)
+    {
+        return from <= now && now < until;
     }
 
     private static float lockTime(object value)

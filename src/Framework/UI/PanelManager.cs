@@ -15,6 +15,7 @@ public class PanelManager
     private readonly Dictionary<BaseNormalUI, int> openSerial = new Dictionary<BaseNormalUI, int>();
     private readonly Dictionary<string, Type> panelTypes = new Dictionary<string, Type>();
     private int serial;
+    private MsgBoxUI msgBox;
     private Transform uiRoot;
 
     // 面板的父节点；没有设置时建一个名为 UIRoot 的 Canvas
@@ -143,7 +144,22 @@ public class PanelManager
     public void OpenMsgBoxUI(string content, int time, EnumMsgBoxType type, Action<object> okAction = null,
         object okArgs = null, Action<object> cancelAction = null, object cancelArgs = null)
     {
-        OpenPanel(MsgBoxUI.Key, content, time, type, okAction, okArgs, cancelAction, cancelArgs);
+        if (msgBox != null)
+        {
+            msgBox.Close();
+        }
+        GameObject view = SingInstance<ResourceManager>.Instance.LoadPrefab(MsgBoxUI.ViewPath);
+        if (view == null)
+        {
+            Debug.LogError("PanelManager: no view " + MsgBoxUI.ViewPath);
+            return;
+        }
+        GameObject go = UnityEngine.Object.Instantiate(view, UIRoot, false);
+        go.name = "MsgBoxUI";
+        go.SetActive(true);
+        msgBox = go.GetOrAddComponent<MsgBoxUI>();
+        msgBox.Show(content, time, type, okAction, okArgs, cancelAction, cancelArgs);
+        go.transform.SetAsLastSibling();
     }
 
     // 面板不经 ClosePanel 被销毁时
@@ -167,6 +183,10 @@ public class PanelManager
         for (int i = 0; i < open.Count; i++)
         {
             open[i].transform.SetSiblingIndex(i);
+        }
+        if (msgBox != null)
+        {
+            msgBox.transform.SetAsLastSibling();
         }
     }
 
