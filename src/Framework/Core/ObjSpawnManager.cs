@@ -8,11 +8,17 @@ public class ObjSpawnManager : SingleLeon<ObjSpawnManager>
     // 实例 -> 它的预制体
     private readonly Dictionary<GameObject, GameObject> owners = new Dictionary<GameObject, GameObject>();
 
+    // 位置、朝向取预制体自身的（同 Instantiate(prefab, parent)）
     public GameObject Spawn(GameObject prefab, Transform parent)
     {
-        return Spawn(prefab, Vector3.zero, Quaternion.identity, parent);
+        if (prefab == null)
+        {
+            return Spawn(null, Vector3.zero, Quaternion.identity, parent);
+        }
+        return Spawn(prefab, prefab.transform.localPosition, prefab.transform.localRotation, parent);
     }
 
+    // localPosition / localRotation 相对 parent
     public GameObject Spawn(GameObject prefab, Vector3 localPosition, Quaternion localRotation, Transform parent)
     {
         if (prefab == null)

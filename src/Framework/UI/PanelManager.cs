@@ -47,6 +47,7 @@ public class PanelManager
         if (panel != null)
         {
             openSerial[panel] = ++serial;
+            panel.gameObject.SetActive(true);
             panel.Show(args);
             sortPanels();
             return;
