@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 
 namespace DRAROZA
@@ -17,16 +18,29 @@ namespace DRAROZA
         /// </summary>
         public const ushort pid = 5;
 
+        /// <summary>
+        /// 错误码 0成功
+        /// </summary>
+        public sbyte errcode;
+
         public CLGTDishuBt_AccessServiceAck() { }
 
         public void toBinary(BinaryWriter bw)
         {
             bw.Write(CLGTDishuBt_AccessServiceAck.mid);
             bw.Write(CLGTDishuBt_AccessServiceAck.pid);
+            bw.Write(this.errcode);
         }
 
         public void fromBinary(BinaryReader br)
         {
+            try
+            {
+                this.errcode = br.ReadSByte();
+            }
+            catch (EndOfStreamException)
+            {
+            }
         }
     }
 }
