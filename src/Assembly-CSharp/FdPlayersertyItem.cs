@@ -265,7 +265,7 @@ public class FdPlayersertyItem : MonoBehaviour
 
     private void onUpdateJiangquan(Msg msg)
     {
-        ItemInfo itemInfo = GameDefine.playerSelfData.GetItem((int)EnumItemFrom.GameItem_1, (int)EnumItemGame.GameItem_Gift);
+        ItemInfo itemInfo = SingleLeon<GameMainController>.Instance.Player.GetItem((int)EnumItemFrom.GameItem_1, (int)EnumItemGame.GameItem_Gift);
         TxtJiangquan[GameDefine.playerSelfData.GetClientSeat()].text = itemInfo == null ? "0" : itemInfo.ItemCount.ToString();
     }
     /// <summary>
@@ -400,7 +400,7 @@ public class FdPlayersertyItem : MonoBehaviour
             TxtGold[player.GetClientSeat()] =
                 replace.transform.Find("Gold/txtGold").GetComponent<Text>();
             TxtGold[player.GetClientSeat()].text = player.Currency.ToString();
-            ItemInfo itemInfo = GameDefine.playerSelfData.GetItem((int)EnumItemFrom.GameItem_1, (int)EnumItemGame.GameItem_Gift);
+            ItemInfo itemInfo = SingleLeon<GameMainController>.Instance.Player.GetItem((int)EnumItemFrom.GameItem_1, (int)EnumItemGame.GameItem_Gift);
 
             TxtJiangquan[player.GetClientSeat()].text = itemInfo == null ? "0" : itemInfo.ItemCount.ToString();//同步自己得奖券
         }

@@ -43,6 +43,12 @@ public static class GameDefine
     public static int FirstEnterHall = 0;
     public static bool IsInFishingGame = false;
     public static bool haveboss = false;
+    // 当前场景(LoadingGameUI 切场景时设置)
+    public static EnumSceneType SceneType = EnumSceneType.MainScene;
+    // 房间里自己的座位数据(进入房间后由座位面板设置)
+    public static RoomPlayer playerSelfData;
+    // Boss 奖励飘出的位置
+    public static Vector3 bossHitPosition = Vector3.zero;
 
     #endregion
 
@@ -74,6 +80,25 @@ public static class GameDefine
     // 小时
     public static float autoTime = 0f;
     public static long autoGold = 0L;
+
+    #endregion
+
+    #region 界面
+
+    // 热更完成后预加载的界面：大厅及大厅打开的界面
+    public static UIKeyManager[] preloadUIArray =
+    {
+        UIKeyManager.GreatHallUI,
+        UIKeyManager.LoadingGameUI,
+        UIKeyManager.GameSelectUI,
+        UIKeyManager.PlayerlInfoUI,
+        UIKeyManager.SettingGameUI,
+        UIKeyManager.MailPanelUI,
+        UIKeyManager.GetGoldUI,
+        UIKeyManager.GetGiftUI,
+        UIKeyManager.ForgeHammerUI,
+        UIKeyManager.BindCallUI,
+    };
 
     #endregion
 

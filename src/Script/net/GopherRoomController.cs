@@ -1404,7 +1404,7 @@ public static class GopherRoomController
     {
         RoomPlayModule room = GetRoomModule();
         room.BossKilledNtf(ntf);
-        room.RemoveBoss();
+        room.RemoveBoss(ntf.gain_currency, room.Playerself, null);
     }
     /// <summary>
     /// 海啸开始

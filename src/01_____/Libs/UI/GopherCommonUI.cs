@@ -1866,7 +1866,7 @@ public class GopherCommonUI : BaseGopherUI
 
                 Vector3 pos = new Vector3(item.SnapshotInfo.x, item.SnapshotInfo.y, item.SnapshotInfo.z) * 10000f;
 
-                CreateImageGold(player, fishData.Multiple, pos);
+                CreateImageGold(player, fishData.Multiple, pos, delta);
                 #endregion
 
             }

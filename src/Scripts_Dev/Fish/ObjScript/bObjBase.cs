@@ -5,7 +5,6 @@ using System.Linq;
 using System.Collections.Generic;
 using DG.Tweening;
 using DG.Tweening.Core;
-using DG.Tweening.Plugins.Options;
 
 public abstract class bObjBase : MonoBehaviour
 {

@@ -1,7 +1,5 @@
-using JBTools;
 using System.Linq;
 using DG.Tweening;
-using JBTools;
 using Newtonsoft.Json.Linq;
 using System.Collections;
 using System.Collections.Generic;
@@ -10,7 +8,6 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using JBTools;
 
 public class ForgeHammerUI : BaseNormalUI {
     float[] pos= new[] { -2.8968048f, - 359.7484f, - 702.627f, - 1056.535f, - 1418.676f, - 1772.972f, - 2129.308f, - 2478.436f, - 2845.834f };

@@ -1,5 +1,3 @@
-using Engine.Utility;
-using Game;
 using QL;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -383,14 +381,38 @@ public class RegisterAcountUI : BaseNormalUI
             SingleBratador<GameMainController>.Instance.CreateHintMsg("请输入长度6-20位的密码");
             return;
         }
-        SingleBratador<NetWorkcCon>.Instance.SendAccountLoginRequest(phoneStr, pwdStr, delegate (string token)
+        SingleBratador<NetWorkcCon>.Instance.SendAccountLoginRequest(phoneStr, pwdStr, token => loginWithToken(phoneStr, pwdStr, token));
+    }
+
+    // 记住账号密码，用 web 登录得到的令牌连接游戏服
+    private void loginWithToken(string phoneStr, string pwdStr, string token)
+    {
+        PlayerPrefs.SetString("PhoneAccount", phoneStr);
+        PlayerPrefs.SetString("PhonePassword", pwdStr);
+        GameDefine.LoginToken = token;
+        GameDefine.LoginType = 2;
+        Module.SendNetConnect(GameDefine.LoginType);
+    }
+
+    // 与登录相同的检查，另外两次输入的密码要一致
+    private bool checkInput(string phoneStr, string pwdStr, string pwdAgain)
+    {
+        if (!QL.CharacterCheck.CheckValidWithLength(phoneStr, QL.CharMask.Number, 11, 11))
         {
-            PlayerPrefs.SetString("PhoneAccount", phoneStr);
-            PlayerPrefs.SetString("PhonePassword", pwdStr);
-            GameDefine.LoginToken = token;
-            GameDefine.LoginType = 2;
-            Module.SendNetConnect(GameDefine.LoginType);
-        });
+            SingleBratador<GameMainController>.Instance.CreateHintMsg("请输入11位数字手机号码");
+            return false;
+        }
+        if (!QL.CharacterCheck.CheckValidWithLength(pwdStr, QL.CharMask.LetterNumber, 6, 20))
+        {
+            SingleBratador<GameMainController>.Instance.CreateHintMsg("请输入长度6-20位的密码");
+            return false;
+        }
+        if (pwdStr != pwdAgain)
+        {
+            SingleBratador<GameMainController>.Instance.CreateHintMsg("两次输入的密码不一致");
+            return false;
+        }
+        return true;
     }
 
     private void onBtnLoginRegister(GameObject listener, object eventData, params object[] args)
@@ -416,6 +438,22 @@ public class RegisterAcountUI : BaseNormalUI
 
     private void onBtnRegisterConfirm(GameObject listener, object eventData, params object[] args)
     {
+        string phoneStr = InputRegisterId.text;
+        string pwdStr = InputRegisterPassword.text;
+        if (!checkInput(phoneStr, pwdStr, InputRegisterPasswordConfirm.text))
+        {
+            return;
+        }
+        NetWorkcCon net = SingleBratador<NetWorkcCon>.Instance;
+        net.CheckAccountExist(phoneStr, delegate (long exist)
+        {
+            if (exist != 0)
+            {
+                SingleBratador<GameMainController>.Instance.CreateHintMsg("该手机号已注册");
+                return;
+            }
+            net.SendAccountRegisterRequest(phoneStr, pwdStr, string.Empty, string.Empty, InputRegisterVerify.text, token => loginWithToken(phoneStr, pwdStr, token));
+        });
     }
 
     private void onBtnRegisterCancel(GameObject listener, object eventData, params object[] args)
@@ -433,6 +471,28 @@ public class RegisterAcountUI : BaseNormalUI
 
     private void onBtnRetrieveConfirm(GameObject listener, object eventData, params object[] args)
     {
+        string phoneStr = InputRetrieveId.text;
+        string pwdStr = InputRetrievePassword.text;
+        if (!checkInput(phoneStr, pwdStr, InputRetrievePasswordConfirm.text))
+        {
+            return;
+        }
+        NetWorkcCon net = SingleBratador<NetWorkcCon>.Instance;
+        net.CheckAccountExist(phoneStr, delegate (long exist)
+        {
+            if (exist == 0)
+            {
+                SingleBratador<GameMainController>.Instance.CreateHintMsg("该手机号未注册");
+                return;
+            }
+            net.SendAccountFindPassword(phoneStr, pwdStr, string.Empty, string.Empty, InputRetrieveVerify.text, delegate
+            {
+                PlayerPrefs.SetString("PhoneAccount", phoneStr);
+                PlayerPrefs.SetString("PhonePassword", pwdStr);
+                SingleBratador<GameMainController>.Instance.CreateHintMsg("密码已修改，请登录");
+                onBtnRetrieveCancel(listener, eventData, args);
+            });
+        });
     }
 
     private void onBtnRetrieveCancel(GameObject listener, object eventData, params object[] args)

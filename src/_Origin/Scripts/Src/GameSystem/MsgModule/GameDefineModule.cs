@@ -3,8 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DRAROZA;
-using Framework.Log;
-using MiniJSON;
 using Newtonsoft.Json.Linq;
 
 public class GameDefineModule : BaseMsgModule

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using DG.Tweening;
-using SpineHelper;
 
 public abstract class GopherBase: MonoBehaviour
 {

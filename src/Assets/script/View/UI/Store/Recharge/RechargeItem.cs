@@ -1,5 +1,4 @@
 using System;
-using Highlight;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
 using UnityEngine.UI;
