@@ -10,7 +10,9 @@ namespace GopherServer
         {
             var web = new WebServer();
             web.Start(Settings.Port("GOPHER_WEB_PORT", 18080));
-            Console.WriteLine("web API on http://127.0.0.1:{0}/ (gate port {1})", web.Port, web.GatePort);
+            var game = new GameServer(web.Accounts);
+            game.Start(web.GatePort);
+            Console.WriteLine("web API on http://127.0.0.1:{0}/, game server on 127.0.0.1:{1}", web.Port, game.Port);
             Thread.Sleep(Timeout.Infinite);
         }
     }
