@@ -75,7 +75,7 @@ namespace UnityEngine
         {
             get
             {
-                string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), productName);
+                string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), productName);
                 Directory.CreateDirectory(path);
                 return path;
             }
@@ -213,7 +213,7 @@ namespace UnityEngine
                 {
                     return path;
                 }
-                return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), Application.productName, "PlayerPrefs.json");
+                return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), Application.productName, "PlayerPrefs.json");
             }
         }
 

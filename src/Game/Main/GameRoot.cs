@@ -117,7 +117,7 @@ public class GameRoot : MonoBehaviour
             foreach (KeyValuePair<string, int> file in files)
             {
                 byte[] data = await http.GetByteArrayAsync(GameDefine.OssUrl + version + "/" + file.Key);
-                File.WriteAllBytes(Path.Combine(HotUpdateFolder, file.Key), data);
+                File.WriteAllBytes(Path.Combine(HotUpdateFolder, Path.GetFileName(file.Key)), data);
                 loaded += data.Length;
                 if (onProgress != null)
                 {
