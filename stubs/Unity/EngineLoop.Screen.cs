@@ -111,6 +111,7 @@ namespace UnityEngine
         // nothing on it or above it takes the click.
         public static bool Click(string path)
         {
+            StartNew();
             GameObject go = Find(path);
             return go != null && EventSystem.Click(go);
         }
@@ -118,6 +119,7 @@ namespace UnityEngine
         // Sets the text of the object's InputField, firing onValueChanged (if it changed) then onEndEdit.
         public static bool Type(string path, string text)
         {
+            StartNew();
             InputField field = Find(path)?.GetComponent<InputField>();
             if (field == null || !field.isActiveAndEnabled || !field.IsInteractable())
             {
@@ -138,6 +140,7 @@ namespace UnityEngine
         // Clicks the object's Toggle; false if it has none or it does not take the click.
         public static bool Toggle(string path)
         {
+            StartNew();
             GameObject go = Find(path);
             return go != null && go.GetComponent<UI.Toggle>() != null && EventSystem.Click(go);
         }

@@ -51,6 +51,21 @@ namespace UnityEngine
             Time.Advance(deltaTime);
             Input.BeginFrame();
             context.RunPosted();
+            StartNew();
+            Tick("Update");
+            RunInvokes();
+            RunCoroutines(false);
+            DG.Tweening.DOTween.UpdateAll(Time.deltaTime, Time.unscaledDeltaTime);
+            Tick("LateUpdate");
+            RunCoroutines(true);
+            SceneManager.FinishLoad();
+            RunDestroys();
+            behaviours.RemoveAll(b => b.destroyed);
+        }
+
+        // Start for the behaviours that have not had it; as in Unity, before the frame's Updates and input.
+        internal static void StartNew()
+        {
             foreach (MonoBehaviour b in behaviours.ToArray())
             {
                 if (b.awoken && !b.started && !b.destroyed && b.isActiveAndEnabled)
@@ -62,15 +77,6 @@ namespace UnityEngine
                     }
                 }
             }
-            Tick("Update");
-            RunInvokes();
-            RunCoroutines(false);
-            DG.Tweening.DOTween.UpdateAll(Time.deltaTime, Time.unscaledDeltaTime);
-            Tick("LateUpdate");
-            RunCoroutines(true);
-            SceneManager.FinishLoad();
-            RunDestroys();
-            behaviours.RemoveAll(b => b.destroyed);
         }
 
         // Destroys every object and clears all state: time, coroutines, tweens, the scene, input, cached views.
