@@ -60,6 +60,15 @@ public class GameFlowTests : IDisposable
         return screen;
     }
 
+    // 玩家等一会儿(按钮点击后有锁定时间)
+    static void Wait(float seconds)
+    {
+        for (float t = 0; t < seconds; t += 1f / 30f)
+        {
+            EngineLoop.RunFrame(1f / 30f);
+        }
+    }
+
     static void Click(string path)
     {
         EngineLoop.Click(path);
@@ -114,6 +123,19 @@ public class GameFlowTests : IDisposable
         OpenLoginPage();
         LogIn("13800138000", "abc123");
         RunUntil("GreatHallUI/TapUI/Details/txtName");
+    }
+
+    [Fact]
+    public void TheLobbyNoticeButtonShowsTheAnnouncement()
+    {
+        web.AnnouncementTitle = "停服公告";
+        web.Accounts.Register("13800138002", GameObjTool.CA3Encode("abc123", 19357));
+        OpenLoginPage();
+        LogIn("13800138002", "abc123");
+        RunUntil("GreatHallUI/TapUI/btnNotice");
+        Wait(1.5f);
+        Click("GreatHallUI/TapUI/btnNotice");
+        RunUntil("WideLyCallUI/txtTitle text=\"停服公告\"");
     }
 
     [Fact]
