@@ -49,10 +49,10 @@ public class ClientPBResponser : ClientPBResponserBase
         switch (proto.res_type)
         {
             case ResDiamond:
-                player.SetDiamond(proto.res_value);
+                player.SetDiamond(proto.res_value, (int)EnumPlayerDiamondChanged.Deal);
                 break;
             case ResCurrency:
-                player.SetCurrency(proto.res_value);
+                player.SetCurrency(proto.res_value, (int)EnumPlayerDiamondChanged.Deal);
                 break;
             case ResIntegral:
                 player.SetIntegral(proto.res_value);

@@ -92,8 +92,8 @@ public class GamePlayer
 
     #region 金币 钻石 积分
 
-    // reason 为 EnumPlayerDiamondChanged：Deal 时房间里自己的座位也跟着变
-    public void DeltaCurrency(long delta, int reason = (int)EnumPlayerDiamondChanged.Deal)
+    // reason 为 EnumPlayerDiamondChanged：Deal(商城等交易)时房间里自己的座位也跟着变；打中的奖励由金币特效加到座位上
+    public void DeltaCurrency(long delta, int reason = 0)
     {
         SetCurrency(Currency + delta, reason);
     }
@@ -105,7 +105,7 @@ public class GamePlayer
         sendChanged("CLIENT_PLAYER_CURRENCY_CHANGED", old, value, reason);
     }
 
-    public void DeltaDiamond(long delta, int reason = (int)EnumPlayerDiamondChanged.Deal)
+    public void DeltaDiamond(long delta, int reason = 0)
     {
         SetDiamond(Diamond + delta, reason);
     }
