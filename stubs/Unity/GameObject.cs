@@ -23,11 +23,15 @@ namespace UnityEngine
         {
         }
 
-        public GameObject(string name, params Type[] components) : this(name)
+        // As in Unity, RectTransform among the components replaces the Transform.
+        public GameObject(string name, params Type[] components) : this(name, Array.IndexOf(components, typeof(RectTransform)) >= 0, true)
         {
             foreach (Type t in components)
             {
-                AddComponent(t);
+                if (t != typeof(RectTransform))
+                {
+                    AddComponent(t);
+                }
             }
         }
 

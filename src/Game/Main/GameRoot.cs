@@ -44,7 +44,10 @@ public class GameRoot : MonoBehaviour
         _ = SingInstance<PanelManager>.Instance.UIRoot;
         _ = SingleLeon<ObjSpawnManager>.Instance;
         _ = SingleLeon<SoundClipManager>.Instance;
-        _ = SingleLeon<GameMainController>.Instance;
+        // GameMainController 在与屏幕同大的 RectTransform 上(ObjFire 按它的 rect 换算坐标)
+        GameObject main = new GameObject(typeof(GameMainController).Name, typeof(RectTransform));
+        ((RectTransform)main.transform).sizeDelta = new Vector2(Screen.width, Screen.height);
+        main.AddComponent<GameMainController>();
         _ = SingleLeon<NetWorkcCon>.Instance;
         // 带 [Modules] 的模块，以及登录后就要收服务器消息的大厅和房间模块
         MsgModlManager modules = SingInstance<MsgModlManager>.Instance;
