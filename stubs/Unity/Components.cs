@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine): Camera, Physics and colliders, Animator, renderers, Canvas, and plain assets
-// (Sprite, Material, TextAsset, AnimationCurve). Nothing is drawn: these hold the state the game sets and reads.
+// Stand-in for the Unity engine (UnityEngine): Camera, Physics, colliders, Animator, renderers, Canvas and plain assets.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,4 @@
-// Stand-in for DOTween (DG.Tweening): tweens and sequences that move their values over their duration in the engine's frame
-// loop, with eases, loops, delays, from/relative, playing forwards and backwards, and the callbacks the game sets.
+// Stand-in for DOTween (DG.Tweening): tweens and sequences that move their values over time in the engine's frame loop.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -7,6 +6,7 @@ using UnityEngine;
 
 namespace DG.Tweening
 {
+    // The eases of the sine, power and back families run as named; Unset is OutQuad (DOTween's default).
     public enum Ease
     {
         Unset,
@@ -26,21 +26,9 @@ namespace DG.Tweening
         InQuint,
         OutQuint,
         InOutQuint,
-        InExpo,
-        OutExpo,
-        InOutExpo,
-        InCirc,
-        OutCirc,
-        InOutCirc,
-        InElastic,
-        OutElastic,
-        InOutElastic,
         InBack,
         OutBack,
-        InOutBack,
-        InBounce,
-        OutBounce,
-        InOutBounce
+        InOutBack
     }
 
     public enum LoopType
@@ -70,6 +58,7 @@ namespace DG.Tweening
     public delegate T DOGetter<out T>();
     public delegate void DOSetter<in T>(T pNewValue);
 
+    // A tween plays from position 0 to its full duration (or back), after its delay; each frame renders the eased value.
     public abstract class Tween
     {
         internal object target;
@@ -327,7 +316,7 @@ namespace DG.Tweening
         const float C2 = C1 * 1.525f;
         const float C3 = C1 + 1;
 
-        // The Penner eases of the sine, power and back families; the others run linear.
+        // The Penner eases.
         internal static float Evaluate(Ease ease, float t)
         {
             switch (ease)

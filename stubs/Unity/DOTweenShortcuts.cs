@@ -1,5 +1,4 @@
-// Stand-in for DOTween (DG.Tweening): the shortcut extensions on engine objects (transforms, UI graphics, materials), the
-// controls by target (DOKill, DOPlayForward...) and the DOTweenAnimation component.
+// Stand-in for DOTween (DG.Tweening): shortcut extensions on engine objects, controls by target, DOTweenAnimation.
 using UnityEngine;
 using UnityEngine.UI;
 

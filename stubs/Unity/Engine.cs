@@ -106,6 +106,8 @@ namespace UnityEngine
         internal static void Reset()
         {
             isQuitRequested = false;
+            logMessageReceived = null;
+            quitting = null;
         }
     }
 

@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine): the screen in text, for the console player and the tests: what the active
-// objects show, and clicking, typing and toggling on them by path.
+// Stand-in for the Unity engine (UnityEngine): the screen in text, and clicking, typing and toggling on it by path.
 using System;
 using System.Globalization;
 using System.Linq;

@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine): the frame loop that Unity's player runs (Start, Update, coroutines, invokes,
-// tweens, LateUpdate, destroys), the main-thread SynchronizationContext, and Reset for tests that boot the game repeatedly.
+// Stand-in for the Unity engine (UnityEngine): the frame loop of Unity's player, its main-thread context, and Reset.
 using System;
 using System.Collections;
 using System.Collections.Concurrent;
@@ -11,6 +10,8 @@ using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {
+    // A frame: Start for new behaviours, Update, invokes, coroutines, tweens, LateUpdate, end-of-frame coroutines, a scene
+    // load if one was asked for, then the destroys that are due. Work posted to the main thread's context runs first.
     public static partial class EngineLoop
     {
         internal static readonly List<GameObject> roots = new List<GameObject>();

@@ -1,6 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine.EventSystems): pointer events, EventTrigger, and an EventSystem that delivers a
-// pointer click to an object as Unity's does (enter, down, up, click, exit, each to the first object up the parent chain
-// with a handler for it).
+// Stand-in for the Unity engine (UnityEngine.EventSystems): pointer events, EventTrigger and the EventSystem's clicks.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -150,7 +150,13 @@ namespace UnityEngine
                 Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
                 return null;
             }
-            object[] args = m.GetParameters().Length == 1 ? new[] { value } : new object[0];
+            ParameterInfo[] parameters = m.GetParameters();
+            object[] args = new object[parameters.Length];
+            if (args.Length == 1)
+            {
+                Type t = parameters[0].ParameterType;
+                args[0] = value != null && t.IsPrimitive && value.GetType() != t ? Convert.ChangeType(value, t) : value;
+            }
             var routine = (IEnumerator)m.Invoke(this, BindingFlags.DoNotWrapExceptions, null, args, null);
             Coroutine co = StartCoroutine(routine);
             if (co != null)

@@ -37,7 +37,7 @@ namespace UnityEngine
 
         public static implicit operator bool(Object o) => !(o is null) && !o.destroyed;
 
-        public override bool Equals(object other) => other is Object o ? this == o : other is null && destroyed;
+        public override bool Equals(object other) => ReferenceEquals(this, other) || (other is null && destroyed);
 
         public override int GetHashCode() => GetInstanceID();
 
@@ -124,7 +124,13 @@ namespace UnityEngine
                 }
             }
             copy.name = source.name + "(Clone)";
-            copy.transform.SetParentSilently(parent, worldPositionStays);
+            copy.transform.SetParentSilently(parent, false);
+            if (parent == null || worldPositionStays)
+            {
+                // Where the original is in the world.
+                copy.transform.position = source.transform.position;
+                copy.transform.rotation = source.transform.rotation;
+            }
             if (copy.activeInHierarchy)
             {
                 copy.PropagateActivation(true);

@@ -192,7 +192,7 @@ namespace UnityEngine
                     return found;
                 }
                 Assembly own = typeof(Resources).Assembly;
-                found = ownNamespaces.Select(ns => own.GetType(ns + "." + name)).FirstOrDefault(t => t != null);
+                found = ownNamespaces.Select(ns => own.GetType(ns + "." + name)).FirstOrDefault(t => t != null && typeof(Component).IsAssignableFrom(t));
                 if (found == null)
                 {
                     foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())

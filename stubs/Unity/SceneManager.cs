@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine.SceneManagement): a scene is a name and its root objects; loading one (at the end
-// of the frame, as Unity does) destroys the old root objects except those kept with DontDestroyOnLoad.
+// Stand-in for the Unity engine (UnityEngine.SceneManagement): a scene is a name and its root objects.
 using System.Linq;
 using UnityEngine.Events;
 
@@ -30,6 +29,8 @@ namespace UnityEngine.SceneManagement
         public GameObject[] GetRootGameObjects() => EngineLoop.roots.Where(g => !g.dontDestroyOnLoad).ToArray();
     }
 
+    // Loading a scene happens at the end of the frame, as in Unity: the old root objects are destroyed except those kept
+    // with DontDestroyOnLoad. A scene has no content of its own here.
     public static class SceneManager
     {
         // The scene the program starts in.

@@ -1,5 +1,4 @@
-// Stand-in for Spine (Spine, Spine.Unity): skeleton animations as plain state; each animation lasts a nominal second, after
-// which its Complete event fires in the frame loop (every second while it loops) and the next queued animation starts.
+// Stand-in for Spine (Spine, Spine.Unity): skeleton animations as plain state, each a nominal second long.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -57,6 +56,8 @@ namespace Spine
         public override string ToString() => Animation?.Name ?? "<none>";
     }
 
+    // Each animation lasts a nominal second: Complete fires then (every second while it loops), and the next queued
+    // animation starts. The owning component advances it in its Update.
     public class AnimationState
     {
         public delegate void TrackEntryDelegate(TrackEntry trackEntry);

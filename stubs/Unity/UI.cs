@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine.UI): graphics, text, images, buttons, toggles, sliders, input fields, scroll views
-// and layout groups, as plain state; clicks on Button and Toggle come from the EventSystem.
+// Stand-in for the Unity engine (UnityEngine.UI): graphics, text, buttons, toggles, sliders, input fields, scroll views.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -48,6 +47,7 @@ namespace UnityEngine
 
 namespace UnityEngine.UI
 {
+    // Nothing is drawn or laid out: the components hold their state; clicks on Button and Toggle come from the EventSystem.
     public class Graphic : UIBehaviour
     {
         [NonSerialized] Material materialValue;
