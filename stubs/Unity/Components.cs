@@ -8,14 +8,6 @@ namespace UnityEngine
     // A fixed projection: one world unit is one pixel, the camera's position is the centre of the 1920x1080 screen.
     public class Camera : Behaviour
     {
-        public bool orthographic = true;
-        public float orthographicSize = 5.4f;
-        public float fieldOfView = 60;
-        public float depth;
-        public float nearClipPlane = 0.3f;
-        public float farClipPlane = 1000;
-        public Color backgroundColor = Color.black;
-
         // The enabled camera tagged MainCamera, or else the first enabled camera.
         public static Camera main
         {
@@ -26,10 +18,7 @@ namespace UnityEngine
             }
         }
 
-        public static Camera[] allCameras => EngineLoop.roots.ToArray().SelectMany(r => r.GetComponentsInChildren<Camera>()).Where(c => c.enabled).ToArray();
-
-        public int pixelWidth => Screen.width;
-        public int pixelHeight => Screen.height;
+        static Camera[] allCameras => EngineLoop.roots.ToArray().SelectMany(r => r.GetComponentsInChildren<Camera>()).Where(c => c.enabled).ToArray();
 
         public Vector3 WorldToScreenPoint(Vector3 position)
         {
@@ -129,12 +118,11 @@ namespace UnityEngine
         }
     }
 
-    // Plain state: the state played, the triggers set, the parameters.
+    // Plain state: the state played and the triggers set.
     public class Animator : Behaviour
     {
         public float speed = 1;
         readonly HashSet<string> triggers = new HashSet<string>();
-        readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
 
         public string currentState { get; private set; } = "";
 
@@ -152,41 +140,26 @@ namespace UnityEngine
         {
             triggers.Remove(name);
         }
-
-        public void SetBool(string name, bool value) => parameters[name] = value;
-        public bool GetBool(string name) => parameters.TryGetValue(name, out object v) && (bool)v;
-        public void SetInteger(string name, int value) => parameters[name] = value;
-        public int GetInteger(string name) => parameters.TryGetValue(name, out object v) ? (int)v : 0;
-        public void SetFloat(string name, float value) => parameters[name] = value;
-        public float GetFloat(string name) => parameters.TryGetValue(name, out object v) ? (float)v : 0;
     }
 
     public class Renderer : Component
     {
         public bool enabled = true;
         public int sortingOrder;
-        public string sortingLayerName = "Default";
-        public Material sharedMaterial;
         [NonSerialized] Material instance;
 
-        // Each renderer gets its own copy of its material on first use, as in Unity.
+        // Each renderer has its own material, made on first use.
         public Material material
         {
             get
             {
                 if (instance == null)
                 {
-                    instance = sharedMaterial != null ? new Material(sharedMaterial) : new Material(name);
+                    instance = new Material(name);
                 }
                 return instance;
             }
             set => instance = value;
-        }
-
-        public Material[] materials
-        {
-            get => new[] { material };
-            set => instance = value.FirstOrDefault();
         }
     }
 
@@ -198,25 +171,17 @@ namespace UnityEngine
     {
         public Sprite sprite;
         public Color color = Color.white;
-        public bool flipX;
-        public bool flipY;
     }
 
     public class LineRenderer : Renderer
     {
         Vector3[] positions = new Vector3[0];
-        public float startWidth = 1;
-        public float endWidth = 1;
-        public bool useWorldSpace = true;
 
         public int positionCount
         {
             get => positions.Length;
             set => Array.Resize(ref positions, value);
         }
-
-        public void SetPosition(int index, Vector3 position) => positions[index] = position;
-        public Vector3 GetPosition(int index) => positions[index];
 
         public void SetPositions(Vector3[] newPositions)
         {
@@ -227,9 +192,6 @@ namespace UnityEngine
     public class Canvas : Behaviour
     {
         public int sortingOrder;
-        public bool overrideSorting;
-        public string sortingLayerName = "Default";
-        public Camera worldCamera;
     }
 
     // Art is not loaded: a sprite is its name and a blank 100x100 rectangle.
@@ -257,24 +219,8 @@ namespace UnityEngine
             this.name = name;
         }
 
-        public Material(Material source)
-        {
-            name = source.name;
-            floats = new Dictionary<string, float>(source.floats);
-            colors = new Dictionary<string, Color>(source.colors);
-        }
-
-        public Color color
-        {
-            get => GetColor("_Color");
-            set => SetColor("_Color", value);
-        }
-
-        public bool HasProperty(string name) => floats.ContainsKey(name) || colors.ContainsKey(name);
         public void SetFloat(string name, float value) => floats[name] = value;
         public float GetFloat(string name) => floats.TryGetValue(name, out float v) ? v : 0;
-        public void SetInt(string name, int value) => floats[name] = value;
-        public int GetInt(string name) => (int)GetFloat(name);
         public void SetColor(string name, Color value) => colors[name] = value;
         public Color GetColor(string name) => colors.TryGetValue(name, out Color v) ? v : Color.white;
     }

@@ -38,14 +38,6 @@ namespace DG.Tweening
         Incremental
     }
 
-    public enum UpdateType
-    {
-        Normal,
-        Late,
-        Fixed,
-        Manual
-    }
-
     public enum RotateMode
     {
         Fast,
@@ -62,7 +54,6 @@ namespace DG.Tweening
     public abstract class Tween
     {
         internal object target;
-        internal object id;
         internal float duration;
         internal float delay;
         internal float delayLeft;
@@ -85,7 +76,6 @@ namespace DG.Tweening
         internal TweenCallback onUpdate;
         internal TweenCallback onStart;
         internal TweenCallback onKill;
-        internal TweenCallback onRewind;
 
         internal float FullDuration => loops < 0 ? float.PositiveInfinity : duration * loops;
 
@@ -148,7 +138,11 @@ namespace DG.Tweening
             position = Mathf.Clamp(position, 0, FullDuration);
             Render(position);
             onUpdate?.Invoke();
-            if (atEnd)
+            if (atStart)
+            {
+                playing = false;
+            }
+            else if (atEnd)
             {
                 playing = false;
                 completed = true;
@@ -157,11 +151,6 @@ namespace DG.Tweening
                 {
                     this.Kill();
                 }
-            }
-            else if (atStart)
-            {
-                playing = false;
-                onRewind?.Invoke();
             }
         }
 
@@ -408,10 +397,6 @@ namespace DG.Tweening
 
         public static Tweener To(DOGetter<float> getter, DOSetter<float> setter, float endValue, float duration) => To(null, getter, setter, endValue, duration);
 
-        public static Tweener To(DOGetter<Vector3> getter, DOSetter<Vector3> setter, Vector3 endValue, float duration) => To(null, getter, setter, endValue, duration);
-
-        public static Tweener To(DOGetter<Color> getter, DOSetter<Color> setter, Color endValue, float duration) => To(null, getter, setter, endValue, duration);
-
         public static Tweener To(DOGetter<Vector2> getter, DOSetter<Vector2> setter, Vector2 endValue, float duration)
         {
             return Add(new ValueTweener<Vector2>(null, getter, setter, endValue, duration, Vector2.LerpUnclamped, (a, b) => a + b));
@@ -421,29 +406,19 @@ namespace DG.Tweening
 
         static IEnumerable<Tween> WithTarget(object target) => active.Where(t => !t.killed && Equals(t.target, target)).ToArray();
 
-        public static bool IsTweening(object targetOrId, bool alsoCheckIfIsPlaying = false)
+        public static bool IsTweening(object target, bool alsoCheckIfIsPlaying = false)
         {
-            return active.Any(t => !t.killed && (Equals(t.target, targetOrId) || Equals(t.id, targetOrId)) && (!alsoCheckIfIsPlaying || t.playing));
+            return WithTarget(target).Any(t => !alsoCheckIfIsPlaying || t.playing);
         }
 
-        public static int Kill(object targetOrId, bool complete = false)
+        public static int Kill(object target, bool complete = false)
         {
-            Tween[] found = active.Where(t => !t.killed && (Equals(t.target, targetOrId) || Equals(t.id, targetOrId))).ToArray();
+            Tween[] found = WithTarget(target).ToArray();
             foreach (Tween t in found)
             {
                 t.Kill(complete);
             }
             return found.Length;
-        }
-
-        public static int KillAll(bool complete = false)
-        {
-            Tween[] all = active.ToArray();
-            foreach (Tween t in all)
-            {
-                t.Kill(complete);
-            }
-            return all.Length;
         }
 
         internal static int ForTarget(object target, Action<Tween> action)
@@ -495,8 +470,6 @@ namespace DG.Tweening
             return t;
         }
 
-        public static T SetUpdate<T>(this T t, UpdateType updateType, bool isIndependentUpdate = false) where T : Tween => t.SetUpdate(isIndependentUpdate);
-
         public static T SetAutoKill<T>(this T t) where T : Tween => t.SetAutoKill(true);
 
         public static T SetAutoKill<T>(this T t, bool autoKillOnCompletion) where T : Tween
@@ -510,18 +483,6 @@ namespace DG.Tweening
         public static T SetRelative<T>(this T t, bool isRelative) where T : Tween
         {
             t.isRelative = isRelative;
-            return t;
-        }
-
-        public static T SetId<T>(this T t, object objectId) where T : Tween
-        {
-            t.id = objectId;
-            return t;
-        }
-
-        public static T SetTarget<T>(this T t, object target) where T : Tween
-        {
-            t.target = target;
             return t;
         }
 
@@ -554,12 +515,6 @@ namespace DG.Tweening
         public static T OnKill<T>(this T t, TweenCallback action) where T : Tween
         {
             t.onKill = action;
-            return t;
-        }
-
-        public static T OnRewind<T>(this T t, TweenCallback action) where T : Tween
-        {
-            t.onRewind = action;
             return t;
         }
 
@@ -600,11 +555,6 @@ namespace DG.Tweening
         {
             t.playing = false;
             return t;
-        }
-
-        public static void TogglePause(this Tween t)
-        {
-            t.playing = !t.playing && !t.killed;
         }
 
         public static void PlayForward(this Tween t)
@@ -688,18 +638,8 @@ namespace DG.Tweening
             t.onKill?.Invoke();
         }
 
-        public static void Goto(this Tween t, float to, bool andPlay = false)
-        {
-            t.position = Mathf.Clamp(to, 0, t.FullDuration);
-            t.Render(t.position);
-            t.playing = andPlay && !t.killed;
-        }
-
         public static bool IsActive(this Tween t) => t != null && !t.killed;
         public static bool IsPlaying(this Tween t) => t.playing && !t.killed;
         public static bool IsComplete(this Tween t) => t.completed;
-        public static bool IsBackwards(this Tween t) => t.isBackwards;
-        public static float Duration(this Tween t, bool includeLoops = true) => includeLoops ? t.FullDuration : t.duration;
-        public static float Elapsed(this Tween t, bool includeLoops = true) => includeLoops ? t.position : t.position % Math.Max(t.duration, 1e-6f);
     }
 }

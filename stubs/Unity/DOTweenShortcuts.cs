@@ -6,30 +6,13 @@ namespace DG.Tweening
 {
     public static class ShortcutExtensions
     {
-        static Tweener Axis(Transform t, bool local, int axis, float endValue, float duration)
+        static Tweener LocalAxis(Transform t, int axis, float endValue, float duration)
         {
-            return DOTween.To(t, () => (local ? t.localPosition : t.position)[axis], v =>
+            return DOTween.To(t, () => t.localPosition[axis], v =>
             {
-                Vector3 p = local ? t.localPosition : t.position;
+                Vector3 p = t.localPosition;
                 p[axis] = v;
-                if (local)
-                {
-                    t.localPosition = p;
-                }
-                else
-                {
-                    t.position = p;
-                }
-            }, endValue, duration);
-        }
-
-        static Tweener ScaleAxis(Transform t, int axis, float endValue, float duration)
-        {
-            return DOTween.To(t, () => t.localScale[axis], v =>
-            {
-                Vector3 s = t.localScale;
-                s[axis] = v;
-                t.localScale = s;
+                t.localPosition = p;
             }, endValue, duration);
         }
 
@@ -38,26 +21,23 @@ namespace DG.Tweening
             return DOTween.To(target, () => target.position, v => target.position = v, endValue, duration);
         }
 
-        public static Tweener DOMoveX(this Transform target, float endValue, float duration, bool snapping = false) => Axis(target, false, 0, endValue, duration);
-        public static Tweener DOMoveY(this Transform target, float endValue, float duration, bool snapping = false) => Axis(target, false, 1, endValue, duration);
-
         public static Tweener DOLocalMove(this Transform target, Vector3 endValue, float duration, bool snapping = false)
         {
             return DOTween.To(target, () => target.localPosition, v => target.localPosition = v, endValue, duration);
         }
 
-        public static Tweener DOLocalMoveX(this Transform target, float endValue, float duration, bool snapping = false) => Axis(target, true, 0, endValue, duration);
-        public static Tweener DOLocalMoveY(this Transform target, float endValue, float duration, bool snapping = false) => Axis(target, true, 1, endValue, duration);
-        public static Tweener DOLocalMoveZ(this Transform target, float endValue, float duration, bool snapping = false) => Axis(target, true, 2, endValue, duration);
+        public static Tweener DOLocalMoveX(this Transform target, float endValue, float duration, bool snapping = false) => LocalAxis(target, 0, endValue, duration);
+        public static Tweener DOLocalMoveY(this Transform target, float endValue, float duration, bool snapping = false) => LocalAxis(target, 1, endValue, duration);
 
         public static Tweener DOScale(this Transform target, Vector3 endValue, float duration)
         {
             return DOTween.To(target, () => target.localScale, v => target.localScale = v, endValue, duration);
         }
 
-        public static Tweener DOScale(this Transform target, float endValue, float duration) => target.DOScale(new Vector3(endValue, endValue, endValue), duration);
-        public static Tweener DOScaleX(this Transform target, float endValue, float duration) => ScaleAxis(target, 0, endValue, duration);
-        public static Tweener DOScaleY(this Transform target, float endValue, float duration) => ScaleAxis(target, 1, endValue, duration);
+        public static Tweener DOScaleX(this Transform target, float endValue, float duration)
+        {
+            return DOTween.To(target, () => target.localScale.x, v => target.localScale = new Vector3(v, target.localScale.y, target.localScale.z), endValue, duration);
+        }
 
         public static Tweener DORotate(this Transform target, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast)
         {
@@ -77,21 +57,6 @@ namespace DG.Tweening
                 .SetEase(Ease.Linear);
         }
 
-        public static Tweener DOAnchorPos(this RectTransform target, Vector2 endValue, float duration, bool snapping = false)
-        {
-            return DOTween.To(target, () => (Vector3)target.anchoredPosition, v => target.anchoredPosition = v, endValue, duration);
-        }
-
-        public static Tweener DOAnchorPosX(this RectTransform target, float endValue, float duration, bool snapping = false)
-        {
-            return DOTween.To(target, () => target.anchoredPosition.x, v => target.anchoredPosition = new Vector2(v, target.anchoredPosition.y), endValue, duration);
-        }
-
-        public static Tweener DOAnchorPosY(this RectTransform target, float endValue, float duration, bool snapping = false)
-        {
-            return DOTween.To(target, () => target.anchoredPosition.y, v => target.anchoredPosition = new Vector2(target.anchoredPosition.x, v), endValue, duration);
-        }
-
         public static Tweener DOColor(this Graphic target, Color endValue, float duration)
         {
             return DOTween.To(target, () => target.color, v => target.color = v, endValue, duration);
@@ -107,47 +72,19 @@ namespace DG.Tweening
             }, endValue, duration);
         }
 
-        public static Tweener DOFillAmount(this Image target, float endValue, float duration)
-        {
-            return DOTween.To(target, () => target.fillAmount, v => target.fillAmount = v, endValue, duration);
-        }
-
-        public static Tweener DOColor(this SpriteRenderer target, Color endValue, float duration)
-        {
-            return DOTween.To(target, () => target.color, v => target.color = v, endValue, duration);
-        }
-
-        public static Tweener DOFade(this SpriteRenderer target, float endValue, float duration)
-        {
-            return DOTween.To(target, () => target.color.a, v =>
-            {
-                Color c = target.color;
-                c.a = v;
-                target.color = c;
-            }, endValue, duration);
-        }
-
         public static Tweener DOFloat(this Material target, float endValue, string property, float duration)
         {
             return DOTween.To(target, () => target.GetFloat(property), v => target.SetFloat(property, v), endValue, duration);
         }
 
-        public static Tweener DOColor(this Material target, Color endValue, float duration)
-        {
-            return DOTween.To(target, () => target.color, v => target.color = v, endValue, duration);
-        }
-
         // The controls by target: each acts on the tweens whose target is this component, and returns how many.
         public static int DOKill(this Component target, bool complete = false) => DOTween.Kill(target, complete);
-        public static int DOKill(this Material target, bool complete = false) => DOTween.Kill(target, complete);
         public static int DOPlay(this Component target) => DOTween.ForTarget(target, t => t.Play());
         public static int DOPause(this Component target) => DOTween.ForTarget(target, t => t.Pause());
-        public static int DOTogglePause(this Component target) => DOTween.ForTarget(target, t => t.TogglePause());
         public static int DOPlayForward(this Component target) => DOTween.ForTarget(target, t => t.PlayForward());
         public static int DOPlayBackwards(this Component target) => DOTween.ForTarget(target, t => t.PlayBackwards());
         public static int DORestart(this Component target, bool includeDelay = true) => DOTween.ForTarget(target, t => t.Restart(includeDelay));
         public static int DORewind(this Component target, bool includeDelay = true) => DOTween.ForTarget(target, t => t.Rewind(includeDelay));
-        public static int DOComplete(this Component target) => DOTween.ForTarget(target, t => t.Complete());
     }
 
     // A tween set up on an object in the editor: here its settings come from the view file.

@@ -1,9 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine): Time, Application, Screen, SystemInfo, Input and PlayerPrefs.
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.Json;
@@ -12,15 +10,12 @@ namespace UnityEngine
 {
     public static class Time
     {
-        static readonly Stopwatch clock = Stopwatch.StartNew();
-
         public static float time { get; private set; }
         public static float deltaTime { get; private set; }
         public static float unscaledTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
         public static int frameCount { get; private set; }
         public static float timeScale { get; set; } = 1;
-        public static float realtimeSinceStartup => (float)clock.Elapsed.TotalSeconds;
 
         internal static void Advance(float dt)
         {
@@ -48,13 +43,6 @@ namespace UnityEngine
         LinuxPlayer = 13
     }
 
-    public enum NetworkReachability
-    {
-        NotReachable,
-        ReachableViaCarrierDataNetwork,
-        ReachableViaLocalAreaNetwork
-    }
-
     public static class Application
     {
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
@@ -63,13 +51,8 @@ namespace UnityEngine
         public static event Action quitting;
 
         public static bool isPlaying => true;
-        public static string version => "1.0.0";
         public static string productName => "Gopher";
         public static int targetFrameRate { get; set; } = -1;
-        public static bool runInBackground { get; set; }
-        public static NetworkReachability internetReachability => NetworkReachability.ReachableViaLocalAreaNetwork;
-        public static string dataPath => AppContext.BaseDirectory;
-        public static string streamingAssetsPath => Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
 
         public static string persistentDataPath
         {
@@ -93,11 +76,6 @@ namespace UnityEngine
             quitting?.Invoke();
         }
 
-        public static void OpenURL(string url)
-        {
-            Debug.Log("OpenURL: " + url);
-        }
-
         internal static void RaiseLog(string condition, string stackTrace, LogType type)
         {
             logMessageReceived?.Invoke(condition, stackTrace, type);
@@ -116,7 +94,6 @@ namespace UnityEngine
     {
         public static int width => 1920;
         public static int height => 1080;
-        public static float dpi => 96;
         public static Rect safeArea => new Rect(0, 0, width, height);
     }
 
@@ -138,10 +115,6 @@ namespace UnityEngine
                 return id;
             }
         }
-
-        public static string deviceModel => "PC";
-        public static string deviceName => Environment.MachineName;
-        public static string operatingSystem => Environment.OSVersion.ToString();
     }
 
     // The mouse, driven by the event system's clicks: a press shows in the next frame, its release in the one after.
@@ -153,7 +126,6 @@ namespace UnityEngine
         static bool up;
 
         public static Vector3 mousePosition { get; private set; }
-        public static int touchCount => held ? 1 : 0;
 
         // The object a press went to, until its release has been seen.
         internal static GameObject pointerTarget;

@@ -54,7 +54,6 @@ namespace UnityEngine.EventSystems
 
         public EventSystem currentInputModule { get; }
         public bool used { get; private set; }
-        public GameObject selectedObject { get; set; }
 
         public void Use()
         {
@@ -77,12 +76,10 @@ namespace UnityEngine.EventSystems
 
         public Vector2 position { get; set; }
         public Vector2 pressPosition { get; set; }
-        public Vector2 delta { get; set; }
         public InputButton button { get; set; }
         public int pointerId { get; set; } = -1;
         public int clickCount { get; set; }
         public bool eligibleForClick { get; set; }
-        public bool dragging { get; set; }
         public GameObject pointerEnter { get; set; }
         public GameObject pointerPress { get; set; }
         public GameObject rawPointerPress { get; set; }
@@ -163,16 +160,9 @@ namespace UnityEngine.EventSystems
             set => currentSystem = value;
         }
 
-        public GameObject currentSelectedGameObject { get; private set; }
-
         void OnEnable()
         {
             currentSystem = this;
-        }
-
-        public void SetSelectedGameObject(GameObject selected)
-        {
-            currentSelectedGameObject = selected;
         }
 
         // True from a click until its release has been seen by Input.

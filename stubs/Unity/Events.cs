@@ -6,7 +6,6 @@ namespace UnityEngine.Events
 {
     public delegate void UnityAction();
     public delegate void UnityAction<T0>(T0 arg0);
-    public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
 
     public abstract class UnityEventBase
     {
@@ -16,8 +15,6 @@ namespace UnityEngine.Events
         {
             listeners.Clear();
         }
-
-        public int GetPersistentEventCount() => 0;
 
         protected void Add(Delegate call)
         {
@@ -62,21 +59,6 @@ namespace UnityEngine.Events
             foreach (Delegate d in Calls)
             {
                 ((UnityAction<T0>)d)(arg0);
-            }
-        }
-    }
-
-    [Serializable]
-    public class UnityEvent<T0, T1> : UnityEventBase
-    {
-        public void AddListener(UnityAction<T0, T1> call) => Add(call);
-        public void RemoveListener(UnityAction<T0, T1> call) => Remove(call);
-
-        public void Invoke(T0 arg0, T1 arg1)
-        {
-            foreach (Delegate d in Calls)
-            {
-                ((UnityAction<T0, T1>)d)(arg0, arg1);
             }
         }
     }

@@ -46,11 +46,6 @@ namespace UnityEngine
 
         static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
 
-        public static void print(object message)
-        {
-            Debug.Log(message);
-        }
-
         // Finds a method by name, public or not, on the class or its bases, as Unity finds its messages.
         internal static MethodInfo FindMethod(Type type, string name, int parameterCount)
         {
@@ -218,8 +213,6 @@ namespace UnityEngine
             EngineLoop.invokes.RemoveAll(i => i.owner == this && i.method == methodName);
         }
 
-        public bool IsInvoking() => EngineLoop.invokes.Any(i => i.owner == this);
-
         public bool IsInvoking(string methodName) => EngineLoop.invokes.Any(i => i.owner == this && i.method == methodName);
     }
 
@@ -239,40 +232,6 @@ namespace UnityEngine
 
     public sealed class WaitForEndOfFrame : YieldInstruction
     {
-    }
-
-    public abstract class CustomYieldInstruction : IEnumerator
-    {
-        public abstract bool keepWaiting { get; }
-        public object Current => null;
-        public bool MoveNext() => keepWaiting;
-        public void Reset()
-        {
-        }
-    }
-
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-
-        public WaitUntil(Func<bool> predicate)
-        {
-            this.predicate = predicate;
-        }
-
-        public override bool keepWaiting => !predicate();
-    }
-
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-
-        public WaitWhile(Func<bool> predicate)
-        {
-            this.predicate = predicate;
-        }
-
-        public override bool keepWaiting => predicate();
     }
 
     // A running coroutine: a stack of iterators (a yielded IEnumerator runs nested) and what it waits for.

@@ -1,15 +1,8 @@
 // Stand-in for the Unity engine (UnityEngine.SceneManagement): a scene is a name and its root objects.
 using System.Linq;
-using UnityEngine.Events;
 
 namespace UnityEngine.SceneManagement
 {
-    public enum LoadSceneMode
-    {
-        Single,
-        Additive
-    }
-
     public struct Scene
     {
         readonly string sceneName;
@@ -39,9 +32,6 @@ namespace UnityEngine.SceneManagement
         static Scene active = new Scene(FirstSceneName, 0);
         static Scene? pending;
 
-        public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
-        public static event UnityAction<Scene> sceneUnloaded;
-
         public static Scene GetActiveScene() => active;
 
         public static void LoadScene(string sceneName)
@@ -67,16 +57,12 @@ namespace UnityEngine.SceneManagement
             {
                 EngineLoop.DestroyNow(root);
             }
-            sceneUnloaded?.Invoke(old);
-            sceneLoaded?.Invoke(active, LoadSceneMode.Single);
         }
 
         internal static void Reset()
         {
             active = new Scene(FirstSceneName, 0);
             pending = null;
-            sceneLoaded = null;
-            sceneUnloaded = null;
         }
     }
 }

@@ -1,23 +1,13 @@
 // Stand-in for Spine (Spine, Spine.Unity): skeleton animations as plain state, each a nominal second long.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 namespace Spine
 {
     public class Skeleton
     {
-        public float ScaleX { get; set; } = 1;
-        public float ScaleY { get; set; } = 1;
-
-        public void SetToSetupPose()
-        {
-        }
-
-        public void SetBonesToSetupPose()
-        {
-        }
-
         public void SetSlotsToSetupPose()
         {
         }
@@ -40,20 +30,14 @@ namespace Spine
         internal float delay;
 
         public Animation Animation { get; internal set; }
-        public int TrackIndex { get; internal set; }
         public bool Loop { get; set; }
         public float TrackTime { get; set; }
-        public float TimeScale { get; set; } = 1;
 
-        public event AnimationState.TrackEntryDelegate Start;
         public event AnimationState.TrackEntryDelegate Complete;
-        public event AnimationState.TrackEntryDelegate End;
 
-        internal void OnStart() => Start?.Invoke(this);
         internal void OnComplete() => Complete?.Invoke(this);
-        internal void OnEnd() => End?.Invoke(this);
 
-        public override string ToString() => Animation?.Name ?? "<none>";
+        public override string ToString() => Animation.Name;
     }
 
     // Each animation lasts a nominal second: Complete fires then (every second while it loops), and the next queued
@@ -65,34 +49,26 @@ namespace Spine
         readonly Dictionary<int, TrackEntry> current = new Dictionary<int, TrackEntry>();
         readonly Dictionary<int, Queue<TrackEntry>> queued = new Dictionary<int, Queue<TrackEntry>>();
 
-        public float TimeScale { get; set; } = 1;
-
-        public event TrackEntryDelegate Start;
         public event TrackEntryDelegate Complete;
-        public event TrackEntryDelegate End;
 
         public TrackEntry GetCurrent(int trackIndex) => current.TryGetValue(trackIndex, out TrackEntry e) ? e : null;
 
         public TrackEntry SetAnimation(int trackIndex, string animationName, bool loop)
         {
-            if (queued.TryGetValue(trackIndex, out Queue<TrackEntry> q))
-            {
-                q.Clear();
-            }
-            var entry = new TrackEntry { Animation = new Animation(animationName), TrackIndex = trackIndex, Loop = loop };
-            Begin(trackIndex, entry);
+            queued.Remove(trackIndex);
+            var entry = new TrackEntry { Animation = new Animation(animationName), Loop = loop };
+            current[trackIndex] = entry;
             return entry;
         }
 
         // Starts after the current animation ends (or after delay seconds of it, if delay > 0).
         public TrackEntry AddAnimation(int trackIndex, string animationName, bool loop, float delay)
         {
-            var entry = new TrackEntry { Animation = new Animation(animationName), TrackIndex = trackIndex, Loop = loop, delay = delay };
             if (GetCurrent(trackIndex) == null)
             {
-                Begin(trackIndex, entry);
-                return entry;
+                return SetAnimation(trackIndex, animationName, loop);
             }
+            var entry = new TrackEntry { Animation = new Animation(animationName), Loop = loop, delay = delay };
             if (!queued.TryGetValue(trackIndex, out Queue<TrackEntry> q))
             {
                 queued[trackIndex] = q = new Queue<TrackEntry>();
@@ -103,60 +79,26 @@ namespace Spine
 
         public void ClearTrack(int trackIndex)
         {
-            TrackEntry old = GetCurrent(trackIndex);
             current.Remove(trackIndex);
             queued.Remove(trackIndex);
-            if (old != null)
-            {
-                old.OnEnd();
-                End?.Invoke(old);
-            }
-        }
-
-        public void ClearTracks()
-        {
-            foreach (int track in new List<int>(current.Keys))
-            {
-                ClearTrack(track);
-            }
-        }
-
-        void Begin(int trackIndex, TrackEntry entry)
-        {
-            TrackEntry old = GetCurrent(trackIndex);
-            current[trackIndex] = entry;
-            if (old != null)
-            {
-                old.OnEnd();
-                End?.Invoke(old);
-            }
-            entry.OnStart();
-            Start?.Invoke(entry);
         }
 
         public void Update(float delta)
         {
-            foreach (int track in new List<int>(current.Keys))
+            foreach (int track in current.Keys.ToArray())
             {
-                TrackEntry e = GetCurrent(track);
-                if (e == null)
-                {
-                    continue;
-                }
-                e.TrackTime += delta * TimeScale * e.TimeScale;
+                TrackEntry e = current[track];
+                e.TrackTime += delta;
                 while (e.TrackTime >= e.Animation.Duration * (e.completions + 1) && (e.Loop || e.completions == 0))
                 {
                     e.completions++;
                     e.OnComplete();
                     Complete?.Invoke(e);
                 }
-                if (queued.TryGetValue(track, out Queue<TrackEntry> q) && q.Count > 0 && GetCurrent(track) == e)
+                if (GetCurrent(track) == e && queued.TryGetValue(track, out Queue<TrackEntry> q) && q.Count > 0
+                    && e.TrackTime >= (q.Peek().delay > 0 ? q.Peek().delay : e.Animation.Duration))
                 {
-                    TrackEntry next = q.Peek();
-                    if (e.TrackTime >= (next.delay > 0 ? next.delay : e.Animation.Duration))
-                    {
-                        Begin(track, q.Dequeue());
-                    }
+                    current[track] = q.Dequeue();
                 }
             }
         }
@@ -170,14 +112,13 @@ namespace Spine.Unity
         [NonSerialized] Skeleton skeletonValue;
 
         public Skeleton skeleton => skeletonValue ??= new Skeleton();
-        public Skeleton Skeleton => skeleton;
     }
 
     public class SkeletonAnimation : SkeletonRenderer
     {
         public bool loop;
         public float timeScale = 1;
-        [SerializeField] string animationName = "";
+        string animationName = "";
         [NonSerialized] AnimationState state;
 
         public AnimationState AnimationState

@@ -47,18 +47,6 @@ namespace UnityEngine
             return t;
         }
 
-        public bool IsChildOf(Transform other)
-        {
-            for (Transform t = this; t != null; t = t.parentTransform)
-            {
-                if (t == other)
-                {
-                    return true;
-                }
-            }
-            return false;
-        }
-
         public void SetParent(Transform p)
         {
             SetParent(p, true);
@@ -105,10 +93,6 @@ namespace UnityEngine
             }
         }
 
-        List<Transform> Siblings => parentTransform != null ? parentTransform.children : EngineLoop.roots.Select(g => g.transform).ToList();
-
-        public int GetSiblingIndex() => Siblings.IndexOf(this);
-
         public void SetSiblingIndex(int index)
         {
             if (parentTransform == null)
@@ -119,16 +103,6 @@ namespace UnityEngine
             }
             parentTransform.children.Remove(this);
             parentTransform.children.Insert(Mathf.Clamp(index, 0, parentTransform.children.Count), this);
-        }
-
-        public void SetAsFirstSibling()
-        {
-            SetSiblingIndex(0);
-        }
-
-        public void SetAsLastSibling()
-        {
-            SetSiblingIndex(int.MaxValue);
         }
 
         public Vector3 localPosition
@@ -176,8 +150,6 @@ namespace UnityEngine
         public Vector3 lossyScale => parentTransform == null ? localScaleValue : Vector3.Scale(parentTransform.lossyScale, localScaleValue);
 
         public Vector3 forward => rotation * Vector3.forward;
-        public Vector3 up => rotation * Vector3.up;
-        public Vector3 right => rotation * Vector3.right;
 
         public Vector3 TransformPoint(Vector3 point)
         {
@@ -191,10 +163,6 @@ namespace UnityEngine
             p = Quaternion.Inverse(localRotationValue) * (p - localPositionValue);
             return new Vector3(Divide(p.x, localScaleValue.x), Divide(p.y, localScaleValue.y), Divide(p.z, localScaleValue.z));
         }
-
-        public Vector3 TransformDirection(Vector3 direction) => rotation * direction;
-
-        public Vector3 InverseTransformDirection(Vector3 direction) => Quaternion.Inverse(rotation) * direction;
 
         static float Divide(float a, float b) => b == 0 ? 0 : a / b;
 
@@ -252,16 +220,6 @@ namespace UnityEngine
             {
                 Vector2 p = AnchorReference + value;
                 localPosition = new Vector3(p.x, p.y, localPosition.z);
-            }
-        }
-
-        public Vector3 anchoredPosition3D
-        {
-            get => new Vector3(anchoredPosition.x, anchoredPosition.y, localPosition.z);
-            set
-            {
-                anchoredPosition = value;
-                localPosition = new Vector3(localPosition.x, localPosition.y, value.z);
             }
         }
 

@@ -7,19 +7,6 @@ using UnityEngine.EventSystems;
 
 namespace UnityEngine
 {
-    public enum TextAnchor
-    {
-        UpperLeft,
-        UpperCenter,
-        UpperRight,
-        MiddleLeft,
-        MiddleCenter,
-        MiddleRight,
-        LowerLeft,
-        LowerCenter,
-        LowerRight
-    }
-
     [Serializable]
     public class RectOffset
     {
@@ -67,33 +54,22 @@ namespace UnityEngine.UI
         }
     }
 
+
+
     public class MaskableGraphic : Graphic
     {
-        public bool maskable { get; set; } = true;
     }
 
     public class Text : MaskableGraphic
     {
         public virtual string text { get; set; } = "";
-        public int fontSize { get; set; } = 14;
-        public TextAnchor alignment { get; set; }
     }
 
     public class Image : MaskableGraphic
     {
-        public enum Type
-        {
-            Simple,
-            Sliced,
-            Tiled,
-            Filled
-        }
-
         float fill = 1;
 
         public Sprite sprite { get; set; }
-        public Type type { get; set; }
-        public bool preserveAspect { get; set; }
 
         public float fillAmount
         {
@@ -114,8 +90,6 @@ namespace UnityEngine.UI
     public class Selectable : UIBehaviour
     {
         public bool interactable { get; set; } = true;
-        public Graphic targetGraphic { get; set; }
-        public Image image => targetGraphic as Image;
 
         public virtual bool IsInteractable() => interactable;
     }
@@ -149,17 +123,11 @@ namespace UnityEngine.UI
 
         public ToggleEvent onValueChanged { get; set; } = new ToggleEvent();
         public ToggleGroup group { get; set; }
-        public Graphic graphic { get; set; }
 
         public bool isOn
         {
             get => on;
             set => Set(value, true);
-        }
-
-        public void SetIsOnWithoutNotify(bool value)
-        {
-            Set(value, false);
         }
 
         // As Unity: in a group that does not allow all off, the last toggle on stays on; turning one on turns the others off.
@@ -238,21 +206,10 @@ namespace UnityEngine.UI
         public float value
         {
             get => current;
-            set => Set(value, true);
+            set => Set(value);
         }
 
-        public float normalizedValue
-        {
-            get => maxValue == minValue ? 0 : (current - minValue) / (maxValue - minValue);
-            set => this.value = Mathf.LerpUnclamped(minValue, maxValue, value);
-        }
-
-        public void SetValueWithoutNotify(float input)
-        {
-            Set(input, false);
-        }
-
-        void Set(float input, bool notify)
+        void Set(float input)
         {
             float v = Mathf.Clamp(input, Math.Min(minValue, maxValue), Math.Max(minValue, maxValue));
             if (wholeNumbers)
@@ -264,29 +221,12 @@ namespace UnityEngine.UI
                 return;
             }
             current = v;
-            if (notify)
-            {
-                onValueChanged.Invoke(v);
-            }
+            onValueChanged.Invoke(v);
         }
     }
 
     public class InputField : Selectable
     {
-        public enum ContentType
-        {
-            Standard,
-            Autocorrected,
-            IntegerNumber,
-            DecimalNumber,
-            Alphanumeric,
-            Name,
-            EmailAddress,
-            Password,
-            Pin,
-            Custom
-        }
-
         [Serializable]
         public class SubmitEvent : UnityEvent<string>
         {
@@ -301,31 +241,17 @@ namespace UnityEngine.UI
 
         public SubmitEvent onEndEdit { get; set; } = new SubmitEvent();
         public OnChangeEvent onValueChanged { get; set; } = new OnChangeEvent();
-        public ContentType contentType { get; set; }
-        public int characterLimit { get; set; }
-        public bool readOnly { get; set; }
         public Text textComponent { get; set; }
-        public Graphic placeholder { get; set; }
-        public bool isFocused { get; private set; }
 
         public string text
         {
             get => value;
-            set => SetText(value, true);
+            set => SetText(value);
         }
 
-        public void SetTextWithoutNotify(string input)
-        {
-            SetText(input, false);
-        }
-
-        void SetText(string input, bool notify)
+        void SetText(string input)
         {
             input ??= "";
-            if (characterLimit > 0 && input.Length > characterLimit)
-            {
-                input = input.Substring(0, characterLimit);
-            }
             if (input == value)
             {
                 return;
@@ -333,22 +259,9 @@ namespace UnityEngine.UI
             value = input;
             if (textComponent != null)
             {
-                textComponent.text = contentType == ContentType.Password ? new string('*', input.Length) : input;
+                textComponent.text = input;
             }
-            if (notify)
-            {
-                onValueChanged.Invoke(input);
-            }
-        }
-
-        public void ActivateInputField()
-        {
-            isFocused = true;
-        }
-
-        public void DeactivateInputField()
-        {
-            isFocused = false;
+            onValueChanged.Invoke(input);
         }
     }
 
@@ -362,10 +275,6 @@ namespace UnityEngine.UI
         Vector2 position = new Vector2(0, 1);
 
         public RectTransform content { get; set; }
-        public RectTransform viewport { get; set; }
-        public bool horizontal { get; set; } = true;
-        public bool vertical { get; set; } = true;
-        public Vector2 velocity { get; set; }
         public ScrollRectEvent onValueChanged { get; set; } = new ScrollRectEvent();
 
         // 0 is the left or bottom end, 1 the right or top end.
@@ -394,63 +303,12 @@ namespace UnityEngine.UI
             get => position.y;
             set => normalizedPosition = new Vector2(position.x, value);
         }
-
-        public void StopMovement()
-        {
-            velocity = Vector2.zero;
-        }
     }
 
-    // Layout is not computed: the groups hold their settings.
-    public abstract class LayoutGroup : UIBehaviour
+    // Layout is not computed: the group holds its settings.
+    public class HorizontalLayoutGroup : UIBehaviour
     {
         public RectOffset padding { get; set; } = new RectOffset();
-        public TextAnchor childAlignment { get; set; }
-    }
-
-    public abstract class HorizontalOrVerticalLayoutGroup : LayoutGroup
-    {
         public float spacing { get; set; }
-        public bool childForceExpandWidth { get; set; } = true;
-        public bool childForceExpandHeight { get; set; } = true;
-    }
-
-    public class HorizontalLayoutGroup : HorizontalOrVerticalLayoutGroup
-    {
-    }
-
-    public class VerticalLayoutGroup : HorizontalOrVerticalLayoutGroup
-    {
-    }
-
-    public class GridLayoutGroup : LayoutGroup
-    {
-        public Vector2 cellSize { get; set; } = new Vector2(100, 100);
-        public Vector2 spacing { get; set; }
-        public int constraintCount { get; set; }
-    }
-
-    public class ContentSizeFitter : UIBehaviour
-    {
-        public enum FitMode
-        {
-            Unconstrained,
-            MinSize,
-            PreferredSize
-        }
-
-        public FitMode horizontalFit { get; set; }
-        public FitMode verticalFit { get; set; }
-    }
-
-    public static class LayoutRebuilder
-    {
-        public static void ForceRebuildLayoutImmediate(RectTransform layoutRoot)
-        {
-        }
-
-        public static void MarkLayoutForRebuild(RectTransform rect)
-        {
-        }
     }
 }
