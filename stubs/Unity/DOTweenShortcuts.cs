@@ -29,6 +29,8 @@ namespace DG.Tweening
         public static Tweener DOLocalMoveX(this Transform target, float endValue, float duration, bool snapping = false) => LocalAxis(target, 0, endValue, duration);
         public static Tweener DOLocalMoveY(this Transform target, float endValue, float duration, bool snapping = false) => LocalAxis(target, 1, endValue, duration);
 
+        public static Tweener DOScale(this Transform target, float endValue, float duration) => target.DOScale(new Vector3(endValue, endValue, endValue), duration);
+
         public static Tweener DOScale(this Transform target, Vector3 endValue, float duration)
         {
             return DOTween.To(target, () => target.localScale, v => target.localScale = v, endValue, duration);

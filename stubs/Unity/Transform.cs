@@ -93,6 +93,11 @@ namespace UnityEngine
             }
         }
 
+        public void SetAsLastSibling()
+        {
+            SetSiblingIndex(int.MaxValue);
+        }
+
         public void SetSiblingIndex(int index)
         {
             if (parentTransform == null)
