@@ -241,6 +241,8 @@ namespace UnityEngine.EventSystems
             GameObject click = HandlerUp<IPointerClickHandler>(target);
             press = press ?? click;
             data.pointerPress = press;
+            // Whether it takes the click is seen before the handlers run: a handler may hide the object it was clicked on.
+            bool taken = press != null && TakesClicks(press);
             if (press != null)
             {
                 Send<IPointerUpHandler>(press, h => h.OnPointerUp(data));
@@ -253,7 +255,7 @@ namespace UnityEngine.EventSystems
             {
                 Send<IPointerExitHandler>(g, h => h.OnPointerExit(data));
             }
-            return press != null && TakesClicks(press);
+            return taken;
         }
     }
 }

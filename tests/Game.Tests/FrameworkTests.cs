@@ -120,7 +120,8 @@ public class FrameworkTests
         Assert.Contains("PrivacyGuidelinesUI/txtTitle text=\"隐私指引\"", EngineLoop.DescribeScreen());
         Assert.Equal(2, panels.UIRoot.childCount);
         // UIOrder 5 在 18 之下，尽管后打开
-        Assert.True(vault.transform.GetSiblingIndex() < privacy.transform.GetSiblingIndex());
+        Assert.Same(vault.transform, panels.UIRoot.GetChild(0));
+        Assert.Same(privacy.transform, panels.UIRoot.GetChild(1));
         Assert.Equal(new[] { "awake", "set:1", "set:2", "start" }, vault.Calls);
 
         panels.ClosePanel(UIKeyManager.VaultUI);
