@@ -1,19 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine): Resources.Load, which builds a view (prefab) from a file shipped with the game.
-//
-// View files. Resources.Load<GameObject>("UI/LoginUI") reads Resources/UI/LoginUI.json in the program's folder
-// (AppContext.BaseDirectory). The file is one GameObject, a JSON object:
-//   {"name": "LoginUI", "active": true, "tag": "Untagged", "layer": 5, "position": [x, y, z], "size": [w, h],
-//    "components": [{"type": "Image"}, {"type": "Text", "text": "登录"}, {"type": "IMaildataItem", "btn": "BtnOpen"}],
-//    "children": [ ...objects of the same form... ]}
-// Only "name" is required; "active" defaults to true. "position" is the local position, "size" the RectTransform's sizeDelta;
-// every object of a view has a RectTransform. A component's "type" is a class name, looked up first in the stand-in's
-// namespaces (UnityEngine, UnityEngine.UI, UnityEngine.EventSystems, TMPro, Spine.Unity, DG.Tweening), then among every loaded
-// assembly (the game's own MonoBehaviours). Each other key of a component sets the field or property of that name: strings,
-// numbers, booleans, enum names, [x, y(, z)] for vectors, "#RRGGBB(AA)" for colours; for a GameObject or component, the path
-// of an object of this view relative to its root ("" is the root; for a GameObject, failing that, the path of another view);
-// for an array or list, a JSON array of such values; for a Sprite, Material or other asset, its name; anything else, JSON.
-// A loaded view is a template: inactive, outside the scene, never ticked; Object.Instantiate makes live copies of it.
-// Resources.Load<TextAsset>(path) reads <path>.json, .txt or .bytes; a Sprite, Material or other art is a blank placeholder.
+// The view file format is defined in the README ("Views").
 using System;
 using System.Collections;
 using System.Collections.Generic;
