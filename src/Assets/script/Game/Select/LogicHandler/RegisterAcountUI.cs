@@ -381,17 +381,14 @@ public class RegisterAcountUI : BaseNormalUI
             SingleBratador<GameMainController>.Instance.CreateHintMsg("请输入长度6-20位的密码");
             return;
         }
-        SingleBratador<NetWorkcCon>.Instance.SendAccountLoginRequest(phoneStr, pwdStr, token => loginWithToken(phoneStr, pwdStr, token));
-    }
-
-    // 记住账号密码，用 web 登录得到的令牌连接游戏服
-    private void loginWithToken(string phoneStr, string pwdStr, string token)
-    {
-        PlayerPrefs.SetString("PhoneAccount", phoneStr);
-        PlayerPrefs.SetString("PhonePassword", pwdStr);
-        GameDefine.LoginToken = token;
-        GameDefine.LoginType = 2;
-        Module.SendNetConnect(GameDefine.LoginType);
+        SingleBratador<NetWorkcCon>.Instance.SendAccountLoginRequest(phoneStr, pwdStr, delegate (string token)
+        {
+            PlayerPrefs.SetString("PhoneAccount", phoneStr);
+            PlayerPrefs.SetString("PhonePassword", pwdStr);
+            GameDefine.LoginToken = token;
+            GameDefine.LoginType = 2;
+            Module.SendNetConnect(GameDefine.LoginType);
+        });
     }
 
     // 与登录相同的检查，另外两次输入的密码要一致
@@ -452,7 +449,13 @@ public class RegisterAcountUI : BaseNormalUI
                 SingleBratador<GameMainController>.Instance.CreateHintMsg("该手机号已注册");
                 return;
             }
-            net.SendAccountRegisterRequest(phoneStr, pwdStr, string.Empty, string.Empty, InputRegisterVerify.text, token => loginWithToken(phoneStr, pwdStr, token));
+            // 注册成功后用新账号登录
+            net.SendAccountRegisterRequest(phoneStr, pwdStr, string.Empty, string.Empty, InputRegisterVerify.text, delegate (string token)
+            {
+                InputLoginId.text = phoneStr;
+                InputLoginPassword.text = pwdStr;
+                onBtnLoginLogin(listener, eventData, args);
+            });
         });
     }
 
