@@ -126,6 +126,46 @@ public class GameFlowTests : IDisposable
     }
 
     [Fact]
+    public void RetrievePasswordSetsANewOneToLogInWith()
+    {
+        web.Accounts.Register("13800138003", GameObjTool.CA3Encode("abc123", 19357));
+        OpenLoginPage();
+        Click("RegisterAcountUI/Login/BtnPassword");
+        Type("RegisterAcountUI/RetrievePassword/ID", "13800138003");
+        Type("RegisterAcountUI/RetrievePassword/Password", "new456");
+        Type("RegisterAcountUI/RetrievePassword/AgainPassword", "new456");
+        Click("RegisterAcountUI/RetrievePassword/BtnRegister");
+        RunUntil("RegisterAcountUI/Login/ID input=\"13800138003\"");
+
+        LogIn("13800138003", "new456");
+        RunUntil("GreatHallUI/TapUI/Details/txtName");
+    }
+
+    [Fact]
+    public void LogOutReturnsToTheLoginScreen()
+    {
+        web.Accounts.Register("13800138004", GameObjTool.CA3Encode("abc123", 19357));
+        OpenLoginPage();
+        LogIn("13800138004", "abc123");
+        RunUntil("GreatHallUI/TapUI/ReturnButton");
+        Wait(1.5f);
+        Click("GreatHallUI/TapUI/ReturnButton");
+        RunUntil("MsgBoxUI/txtContent text=\"确定返回登录界面\"");
+        Click("MsgBoxUI/btnOK");
+        string screen = RunUntil("LoginGameUI/BtnPhoneLogin");
+        Assert.DoesNotContain("GreatHallUI", screen);
+    }
+
+    [Fact]
+    public void ThePrivacyGuidelinesOpenFromTheLoginScreen()
+    {
+        Boot();
+        RunUntil("LoginGameUI/BtnPrivacy");
+        Click("LoginGameUI/BtnPrivacy");
+        RunUntil("PrivacyGuidelinesUI/txtTitle text=\"隐私指引\"");
+    }
+
+    [Fact]
     public void TheLobbyNoticeButtonShowsTheAnnouncement()
     {
         web.AnnouncementTitle = "停服公告";
