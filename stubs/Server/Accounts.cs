@@ -15,7 +15,7 @@ namespace GopherServer
         {
             lock (sync)
             {
-                return phone != null && passwords.ContainsKey(phone);
+                return passwords.ContainsKey(phone);
             }
         }
 
@@ -67,7 +67,7 @@ namespace GopherServer
             lock (sync)
             {
                 string phone;
-                return token != null && tokens.TryGetValue(token, out phone) ? phone : null;
+                return tokens.TryGetValue(token, out phone) ? phone : null;
             }
         }
 

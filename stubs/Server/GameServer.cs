@@ -202,14 +202,31 @@ namespace GopherServer
             if (key == null)
             {
                 Console.WriteLine("game: login refused (type {0})", req.login_type);
-                Send(new CLGTDishuBt_LoginAck { errcode = -1, nickname = "", phone = "", items = new CLPFDfdL_ItemInfo[0] });
+                Send(new CLGTDishuBt_LoginAck { errcode = -1 });
                 return;
             }
-            string phone = key.StartsWith("phone:") ? key.Substring("phone:".Length) : "";
-            player = server.Players.Get(key, phone);
+            player = server.Players.Get(key);
             Console.WriteLine("game: login type {0} as {1}, user {2}", req.login_type, key, player.UserId);
-            Send(server.Players.LoginAck(player));
-            Send(server.Players.ResSync(player));
+            Send(new CLGTDishuBt_LoginAck
+            {
+                user_id = player.UserId,
+                nickname = player.Nickname,
+                head = player.Head,
+                phone = player.Phone,
+                level = player.Level,
+                level_exp = player.LevelExp,
+                vip_level = player.VipLevel,
+                currency = player.Currency,
+                diamond = player.Diamond,
+                integral = player.Integral,
+                unlock_gun = player.UnlockGun,
+                gun_id = player.GunId,
+                server_time = (ulong)DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
+                item_len = player.Items.Count,
+                items = player.Items.ToArray(),
+            });
+            // the resources notice after the login
+            Send(new CLPFDfdL_ResSyncNtf { diamond = player.Diamond, currency = player.Currency, integral = player.Integral });
         }
 
         // "phone:<phone>" for a web API token, "device:<id>" for a guest, or null when refused.

@@ -1,5 +1,4 @@
 // Stand-in for the game's servers: the player records, one per account, kept in memory.
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using DRAROZA;
@@ -33,53 +32,17 @@ namespace GopherServer
         int nextUserId = 100001;
 
         // The record of an account ("phone:<phone>" or "device:<id>"), made with the starting values on first login.
-        public PlayerRecord Get(string key, string phone)
+        public PlayerRecord Get(string key)
         {
             lock (sync)
             {
                 PlayerRecord record;
                 if (!records.TryGetValue(key, out record))
                 {
-                    record = NewRecord(nextUserId++, phone);
+                    record = NewRecord(nextUserId++, key.StartsWith("phone:") ? key.Substring("phone:".Length) : "");
                     records[key] = record;
                 }
                 return record;
-            }
-        }
-
-        // The login answer carrying the record.
-        public CLGTDishuBt_LoginAck LoginAck(PlayerRecord p)
-        {
-            lock (sync)
-            {
-                return new CLGTDishuBt_LoginAck
-                {
-                    errcode = 0,
-                    user_id = p.UserId,
-                    nickname = p.Nickname,
-                    head = p.Head,
-                    phone = p.Phone,
-                    level = p.Level,
-                    level_exp = p.LevelExp,
-                    vip_level = p.VipLevel,
-                    currency = p.Currency,
-                    diamond = p.Diamond,
-                    integral = p.Integral,
-                    unlock_gun = p.UnlockGun,
-                    gun_id = p.GunId,
-                    server_time = (ulong)DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
-                    item_len = p.Items.Count,
-                    items = p.Items.Select(i => new CLPFDfdL_ItemInfo { item_id = i.item_id, item_sub_id = i.item_sub_id, item_count = i.item_count }).ToArray(),
-                };
-            }
-        }
-
-        // The resources notice sent after login.
-        public CLPFDfdL_ResSyncNtf ResSync(PlayerRecord p)
-        {
-            lock (sync)
-            {
-                return new CLPFDfdL_ResSyncNtf { diamond = p.Diamond, currency = p.Currency, integral = p.Integral };
             }
         }
 
@@ -91,7 +54,7 @@ namespace GopherServer
                 UserId = userId,
                 Nickname = "玩家" + userId,
                 Head = 1,
-                Phone = phone ?? "",
+                Phone = phone,
                 Level = 1,
                 Currency = StartCurrency,
                 Diamond = StartDiamond,

@@ -17,8 +17,8 @@ namespace GopherServer
         public int Port;
         public int GatePort = Settings.Port("GOPHER_GATE_PORT", 18081);
         public string AnnouncementTitle = "公告";
-        public string AnnouncementContent = "欢迎来到打地鼠！祝您游戏愉快。";
-        public string AnnouncementCreateTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+        readonly string announcementContent = "欢迎来到打地鼠！祝您游戏愉快。";
+        readonly string announcementCreateTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 
         public void Start(int port)
         {
@@ -109,8 +109,8 @@ namespace GopherServer
                 case "client/gate":
                     return Ok("Ip", "127.0.0.1", "Port", GatePort);
                 case "client/announcement":
-                    return Ok("AnnouncementTitle", AnnouncementTitle, "AnnouncementContent", AnnouncementContent,
-                        "AnnouncementCreateTime", AnnouncementCreateTime);
+                    return Ok("AnnouncementTitle", AnnouncementTitle, "AnnouncementContent", announcementContent,
+                        "AnnouncementCreateTime", announcementCreateTime);
                 case "client/account/exist":
                     return Ok("IsExist", Accounts.Exists(phone) ? 1L : 0L);
                 // No SMS service stands in here: SmsAppKey, SmsZone and SmsCode are not checked.

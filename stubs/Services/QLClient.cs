@@ -24,7 +24,7 @@ namespace QL.Core
         static readonly HttpClient http = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 
         // The web address setting; it points at this machine.
-        public static string BaseAddress
+        static string BaseAddress
         {
             get
             {
