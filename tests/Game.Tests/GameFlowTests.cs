@@ -80,6 +80,12 @@ public class GameFlowTests : IDisposable
         Assert.True(EngineLoop.Type(path, text), path);
     }
 
+    // 服务器上已有的账号，密码abc123(按客户端的编码存)
+    void AddAccount(string phone)
+    {
+        web.Accounts.Register(phone, GameObjTool.CA3Encode("abc123", 19357));
+    }
+
     static void OpenLoginPage()
     {
         Boot();
@@ -128,7 +134,7 @@ public class GameFlowTests : IDisposable
     [Fact]
     public void RetrievePasswordSetsANewOneToLogInWith()
     {
-        web.Accounts.Register("13800138003", GameObjTool.CA3Encode("abc123", 19357));
+        AddAccount("13800138003");
         OpenLoginPage();
         Click("RegisterAcountUI/Login/BtnPassword");
         Type("RegisterAcountUI/RetrievePassword/ID", "13800138003");
@@ -144,7 +150,7 @@ public class GameFlowTests : IDisposable
     [Fact]
     public void LogOutReturnsToTheLoginScreen()
     {
-        web.Accounts.Register("13800138004", GameObjTool.CA3Encode("abc123", 19357));
+        AddAccount("13800138004");
         OpenLoginPage();
         LogIn("13800138004", "abc123");
         RunUntil("GreatHallUI/TapUI/ReturnButton");
@@ -169,7 +175,7 @@ public class GameFlowTests : IDisposable
     public void TheLobbyNoticeButtonShowsTheAnnouncement()
     {
         web.AnnouncementTitle = "停服公告";
-        web.Accounts.Register("13800138002", GameObjTool.CA3Encode("abc123", 19357));
+        AddAccount("13800138002");
         OpenLoginPage();
         LogIn("13800138002", "abc123");
         RunUntil("GreatHallUI/TapUI/btnNotice");
@@ -181,7 +187,7 @@ public class GameFlowTests : IDisposable
     [Fact]
     public void AMistypedPhoneOrAWrongPasswordShowsTheHint()
     {
-        web.Accounts.Register("13800138001", GameObjTool.CA3Encode("abc123", 19357));
+        AddAccount("13800138001");
         OpenLoginPage();
         LogIn("1380013800", "abc123");
         RunUntil("HintMsg/txtHint text=\"请输入11位数字手机号码\"");
