@@ -37,24 +37,25 @@ public static class GameObjTool
 
     public static T GetTheChildComponent<T>(GameObject root, string name) where T : Component
     {
-        Transform child = FindTheChild(root, name);
-        if (child == null)
-        {
-            Debug.LogWarning(string.Format("{0}: no child {1}", root == null ? "null" : root.name, name));
-            return null;
-        }
-        return child.GetComponent<T>();
+        Transform child = findOrWarn(root, name);
+        return child != null ? child.GetComponent<T>() : null;
     }
 
     public static T AddTheChildComponent<T>(GameObject root, string name) where T : Component
+    {
+        Transform child = findOrWarn(root, name);
+        return child != null ? child.gameObject.GetOrAddComponent<T>() : null;
+    }
+
+    // 找不到时记警告
+    private static Transform findOrWarn(GameObject root, string name)
     {
         Transform child = FindTheChild(root, name);
         if (child == null)
         {
             Debug.LogWarning(string.Format("{0}: no child {1}", root == null ? "null" : root.name, name));
-            return null;
         }
-        return child.gameObject.GetOrAddComponent<T>();
+        return child;
     }
 
     public static void ClearChildren(Transform parent)
@@ -197,12 +198,9 @@ public static class GameObjTool
         return EventSystem.current != null && EventSystem.current.IsPointerOverGameObject();
     }
 
-    // 剪贴板：这里没有系统剪贴板，记在 Clipboard 里并记日志
-    public static string Clipboard { get; private set; }
-
+    // 剪贴板：这里没有系统剪贴板，只记日志
     public static void CopyToClipboard(string text)
     {
-        Clipboard = text;
         Debug.Log("[clipboard] " + text);
     }
 }

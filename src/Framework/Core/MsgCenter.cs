@@ -6,17 +6,15 @@ using UnityEngine;
 // 一条消息：发送者、内容，以及按键取值的参数字典（msg["Player"]）
 public class Msg
 {
-    public string Id { get; private set; }
     public object Sender { get; private set; }
     public object Content { get; private set; }
-    public object[] Args { get; private set; }
+    private readonly object[] args;
 
-    public Msg(string id, object sender, object content, object[] args)
+    public Msg(object sender, object content, object[] args)
     {
-        Id = id;
         Sender = sender;
         Content = content;
-        Args = args ?? new object[0];
+        this.args = args ?? new object[0];
     }
 
     // 在参数里的字典（Dictionary<string, object> 或 Hashtable）中找键；找不到返回 null
@@ -24,7 +22,7 @@ public class Msg
     {
         get
         {
-            foreach (object arg in Args)
+            foreach (object arg in args)
             {
                 IDictionary dict = arg as IDictionary;
                 if (dict != null && dict.Contains(key))
@@ -91,7 +89,7 @@ public class MsgCenter
         {
             return;
         }
-        Msg msg = new Msg(id, sender, content, args);
+        Msg msg = new Msg(sender, content, args);
         // 遍历副本：监听者在分发中移除自己（或别人）也安全，已移除的不再收到
         foreach (Action<Msg> handler in list.ToArray())
         {

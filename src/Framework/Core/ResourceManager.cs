@@ -56,12 +56,6 @@ public class ResourceManager
             callback(go);
         }
     }
-
-    // 清掉缓存（换场景后重新加载）
-    public void Clear()
-    {
-        prefabs.Clear();
-    }
 }
 
 // 给不是 MonoBehaviour 的管理器跑协程

@@ -1,34 +1,31 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-// 声音：背景音乐与音效的音量存在 PlayerPrefs；这里没有音频设备，播放只记日志
+// 声音：背景音乐与音效的音量存在 PlayerPrefs（键与读法见 GameDefine）；这里没有音频设备，播放只记日志
 public class SoundClipManager : SingleLeon<SoundClipManager>
 {
-    public const string MusicKey = "MusicVolume";
-    public const string SoundKey = "SoundVolume";
-
     private string currentMusic;
     private readonly HashSet<string> loopingEffects = new HashSet<string>();
 
     public float GetBGMVolumScale()
     {
-        return PlayerPrefs.GetFloat(MusicKey, 1f);
+        return GameDefine.GetValue(GameDefine.musicKey);
     }
 
     public void SetBGMVolumScale(float value)
     {
-        PlayerPrefs.SetFloat(MusicKey, Mathf.Clamp01(value));
+        PlayerPrefs.SetFloat(GameDefine.musicKey, Mathf.Clamp01(value));
         PlayerPrefs.Save();
     }
 
     public float GetEFFVolumScale()
     {
-        return PlayerPrefs.GetFloat(SoundKey, 1f);
+        return GameDefine.GetValue(GameDefine.soundKey);
     }
 
     public void SetEFFVolumScale(float value)
     {
-        PlayerPrefs.SetFloat(SoundKey, Mathf.Clamp01(value));
+        PlayerPrefs.SetFloat(GameDefine.soundKey, Mathf.Clamp01(value));
         PlayerPrefs.Save();
     }
 

@@ -16,11 +16,6 @@ public static class TimeController
         offsetMs = (long)timestamp - localTimestamp();
     }
 
-    public static void SetServerTimestamp(long timestamp)
-    {
-        SetServerTimestamp((ulong)timestamp);
-    }
-
     public static ulong GetServerTimestamp()
     {
         return (ulong)(localTimestamp() + offsetMs);
@@ -33,11 +28,6 @@ public static class TimeController
 
     // 毫秒时间戳 -> 本地时间
     public static DateTime ConvertTimestampToLocalDateTime(ulong timestamp)
-    {
-        return epoch.AddMilliseconds(timestamp).ToLocalTime();
-    }
-
-    public static DateTime ConvertTimestampToLocalDateTime(long timestamp)
     {
         return epoch.AddMilliseconds(timestamp).ToLocalTime();
     }

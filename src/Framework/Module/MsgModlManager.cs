@@ -10,16 +10,9 @@ public class MsgModlManager
     private readonly Dictionary<Type, BaseMsgModule> modules = new Dictionary<Type, BaseMsgModule>();
     private readonly List<Type> loadOrder = new List<Type>();
 
-    // 加载顺序（类型名），供日志与测试查看
-    public IList<Type> LoadOrder
-    {
-        get { return loadOrder.AsReadOnly(); }
-    }
-
     public void LoadModules()
     {
-        IEnumerable<Type> types = AppDomain.CurrentDomain.GetAssemblies()
-            .SelectMany(safeTypes)
+        IEnumerable<Type> types = LoadedTypes.All()
             .Where(t => t.IsClass && !t.IsAbstract && typeof(BaseMsgModule).IsAssignableFrom(t)
                 && t.GetCustomAttribute<ModulesAttribute>() != null)
             .OrderBy(priorityOf)
@@ -34,11 +27,6 @@ public class MsgModlManager
     public T Get<T>() where T : BaseMsgModule
     {
         return (T)getOrCreate(typeof(T));
-    }
-
-    public void Load<T>() where T : BaseMsgModule
-    {
-        Get<T>().Load();
     }
 
     // 释放全部模块（OnRelease），按加载的反序
@@ -74,17 +62,5 @@ public class MsgModlManager
     {
         LoadPriorityAttribute attr = type.GetCustomAttribute<LoadPriorityAttribute>();
         return attr != null ? attr.Priority : int.MaxValue;
-    }
-
-    private static IEnumerable<Type> safeTypes(Assembly assembly)
-    {
-        try
-        {
-            return assembly.GetTypes();
-        }
-        catch (ReflectionTypeLoadException e)
-        {
-            return e.Types.Where(t => t != null);
-        }
     }
 }

@@ -8,7 +8,7 @@ namespace DRAROZA
     public static partial class NetHelper
     {
         /// <summary>一帧的最大长度，超过视为数据错误.</summary>
-        public const int MaxFrameLength = 16 * 1024 * 1024;
+        private const int MaxFrameLength = 16 * 1024 * 1024;
 
         /// <summary>
         /// 写字符串：UInt16长度后接UTF8字节，超过maxLength字节时截断.

@@ -6,12 +6,9 @@ using UnityEngine;
 // 视图里名为 BtnBack 的子对象点击时调用 OnBtnRelease，默认关闭面板。
 public class BaseNormalUI : MonoBehaviour
 {
-    public const string BackButtonName = "BtnBack";
+    private const string BackButtonName = "BtnBack";
 
     private bool released;
-
-    // 最近一次 SetUI 的参数
-    protected object[] UIParams { get; private set; }
 
     // 面板对应的 UIKeyManager 值，默认取与类名相同的值
     public virtual UIKeyManager GetUIType()
@@ -60,7 +57,6 @@ public class BaseNormalUI : MonoBehaviour
 
     protected virtual void SetUI(params object[] uiParams)
     {
-        UIParams = uiParams ?? new object[0];
     }
 
     // 返回按钮（BtnBack）的点击
@@ -80,10 +76,10 @@ public class BaseNormalUI : MonoBehaviour
         return GameObjTool.FindTheChild(gameObject, name);
     }
 
-    // PanelManager 打开（或再次打开）时传参
+    // PanelManager 打开（或再次打开）时传参（PanelManager 给的参数不为 null）
     internal void Show(object[] uiParams)
     {
-        SetUI(uiParams ?? new object[0]);
+        SetUI(uiParams);
     }
 
     // PanelManager 关闭时调用一次

@@ -14,7 +14,7 @@ public delegate void MethodAction();
 //   LockAllClick  — 点击后所有 EventListener 在一段时间内不响应点击（值为秒数）
 public class EventListener : MonoBehaviour, IPointerClickHandler, IPointerExitHandler
 {
-    public const float DefaultLockTime = 1f;
+    private const float DefaultLockTime = 1f;
 
     private class Entry
     {

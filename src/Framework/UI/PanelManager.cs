@@ -9,7 +9,7 @@ using UnityEngine;
 // 面板类是名字与该值相同的 BaseNormalUI 子类。实例化在 UIRoot 下，按 UIOrder 排兄弟次序（大的在后即在上）。
 public class PanelManager
 {
-    public const string ViewFolder = "UI/";
+    private const string ViewFolder = "UI/";
 
     private readonly Dictionary<UIKeyManager, BaseNormalUI> panels = new Dictionary<UIKeyManager, BaseNormalUI>();
     private readonly Dictionary<BaseNormalUI, int> openSerial = new Dictionary<BaseNormalUI, int>();
@@ -18,7 +18,7 @@ public class PanelManager
     private MsgBoxUI msgBox;
     private Transform uiRoot;
 
-    // 面板的父节点；没有设置时建一个名为 UIRoot 的 Canvas
+    // 面板的父节点：场景里名为 UIRoot 的对象，没有时建一个带 Canvas 的
     public Transform UIRoot
     {
         get
@@ -36,42 +36,44 @@ public class PanelManager
             }
             return uiRoot;
         }
-        set { uiRoot = value; }
     }
 
     // 打开面板并传参；已打开时只再传一次参数并放到同级最上
     public void OpenPanel(UIKeyManager key, params object[] uiParams)
     {
         object[] args = convertArgs(uiParams);
-        BaseNormalUI panel = GetUI<BaseNormalUI>(key);
-        if (panel != null)
+        BaseNormalUI panel = GetUI<BaseNormalUI>(key) ?? createPanel(key);
+        if (panel == null)
         {
-            openSerial[panel] = ++serial;
-            panel.gameObject.SetActive(true);
-            panel.Show(args);
-            sortPanels();
             return;
         }
+        panel.gameObject.SetActive(true);
+        openSerial[panel] = ++serial;
+        panel.Show(args);
+        sortPanels();
+    }
+
+    // 实例化视图并挂上面板类；不在这个构建里或没有视图时记日志并返回 null
+    private BaseNormalUI createPanel(UIKeyManager key)
+    {
         Type type = findPanelType(key);
         if (type == null)
         {
             Debug.Log(string.Format("PanelManager: {0} is not in this build", key));
-            return;
+            return null;
         }
         GameObject view = SingInstance<ResourceManager>.Instance.LoadPrefab(ViewFolder + key);
         if (view == null)
         {
             Debug.LogError(string.Format("PanelManager: no view {0}{1}", ViewFolder, key));
-            return;
+            return null;
         }
         GameObject go = UnityEngine.Object.Instantiate(view, UIRoot, false);
         go.name = key.ToString();
         go.SetActive(true);
-        panel = (BaseNormalUI)(go.GetComponent(type) ?? go.AddComponent(type));
+        BaseNormalUI panel = (BaseNormalUI)(go.GetComponent(type) ?? go.AddComponent(type));
         panels[key] = panel;
-        openSerial[panel] = ++serial;
-        panel.Show(args);
-        sortPanels();
+        return panel;
     }
 
     public void ClosePanel(UIKeyManager key)
@@ -197,24 +199,11 @@ public class PanelManager
         Type type;
         if (!panelTypes.TryGetValue(name, out type))
         {
-            type = AppDomain.CurrentDomain.GetAssemblies()
-                .SelectMany(safeTypes)
+            type = LoadedTypes.All()
                 .FirstOrDefault(t => t.Name == name && typeof(BaseNormalUI).IsAssignableFrom(t) && !t.IsAbstract);
             panelTypes[name] = type;
         }
         return type;
-    }
-
-    private static IEnumerable<Type> safeTypes(Assembly assembly)
-    {
-        try
-        {
-            return assembly.GetTypes();
-        }
-        catch (ReflectionTypeLoadException e)
-        {
-            return e.Types.Where(t => t != null);
-        }
     }
 
     // 匿名对象参数（new { Price, Name, ... }）转成 Dictionary<string, object>，面板按字典取值

@@ -7,10 +7,9 @@ using UnityEngine;
 public class ScoreList : MonoBehaviour
 {
     private GameObject template;
-    private Type cellType;
     private readonly List<ScoreItem> cells = new List<ScoreItem>();
 
-    // cellTemplate 为空时取第一个子对象；cellType 为模板上没有列表项组件时要挂的类型
+    // cellTemplate 为空时取第一个子对象；模板上要挂着列表项组件（调用者都传 null，cellType 不用）
     public void InitList(GameObject cellTemplate = null, Type cellType = null)
     {
         if (template == null)
@@ -18,24 +17,17 @@ public class ScoreList : MonoBehaviour
             template = cellTemplate != null ? cellTemplate : transform.GetChild(0).gameObject;
             template.SetActive(false);
         }
-        this.cellType = cellType;
     }
 
     // 按数据建出(或复用)列表项，多余的隐藏
     public void SetDataProvider(IList data)
     {
-        InitList(null, cellType);
+        InitList();
         for (int i = 0; i < data.Count; i++)
         {
             if (i >= cells.Count)
             {
-                GameObject go = Instantiate(template, transform, false);
-                ScoreItem cell = go.GetComponent<ScoreItem>();
-                if (cell == null && cellType != null)
-                {
-                    cell = (ScoreItem)go.AddComponent(cellType);
-                }
-                cells.Add(cell);
+                cells.Add(Instantiate(template, transform, false).GetComponent<ScoreItem>());
             }
             cells[i].gameObject.SetActive(true);
             cells[i].SetData(data[i]);
@@ -49,7 +41,7 @@ public class ScoreList : MonoBehaviour
     // 一项的高度(模板的高度)
     public float GetBlockSizeY()
     {
-        InitList(null, cellType);
+        InitList();
         return ((RectTransform)template.transform).sizeDelta.y;
     }
 }
