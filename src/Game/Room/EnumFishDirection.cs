@@ -1,14 +1,14 @@
 namespace DebugLibrary.Enum
 {
     /// <summary>
-    /// 地鼠转向 (TGopherConfig.Rotate)，数值同 EnumRotateType
+    /// 地鼠转向 (TGopherConfig.Rotate)：EnumRotateType 的另一个名字
     /// </summary>
     public enum EnumFishDirection
     {
-        Default = 0,  // 用快照的旋转
-        Yaw = 1,      // 定角度侧身
-        Turn = 2,     // 180 反转
-        Shrug = 3,    // 备用角度
-        Angle = 4     // 用快照的旋转但向上偏
+        Default = (int)EnumRotateType.Normal,                    // 用快照的旋转
+        Yaw = (int)EnumRotateType.FixedRotate,                   // 定角度侧身
+        Turn = (int)EnumRotateType.Reversal,                     // 180 反转
+        Shrug = (int)EnumRotateType.Spare,                       // 备用角度
+        Angle = (int)EnumRotateType.UseSnapshotRotateButUpAnd20  // 用快照的旋转但向上偏
     }
 }
