@@ -4,7 +4,7 @@ using System.IO;
 using System.Net.Http;
 using UnityEngine;
 
-// 启动组件：建管理器、GameMainController 和 NetWorkcCon，加载数据模块，打开热更界面；
+// 启动组件：建 GameMainController 和 NetWorkcCon(其它管理器取用即建出)，加载数据模块，打开热更界面；
 // 热更：比较服务器上的版本和本地已安装的版本，下载 <OssUrl><版本>/files.txt 列出的文件
 public class GameRoot : MonoBehaviour
 {
@@ -38,12 +38,6 @@ public class GameRoot : MonoBehaviour
     {
         instance = this;
         DontDestroyOnLoad(gameObject);
-        // 管理器(取用即建出)
-        _ = SingInstance<MsgCenter>.Instance;
-        _ = SingInstance<ResourceManager>.Instance;
-        _ = SingInstance<PanelManager>.Instance.UIRoot;
-        _ = SingleLeon<ObjSpawnManager>.Instance;
-        _ = SingleLeon<SoundClipManager>.Instance;
         // GameMainController 在与屏幕同大的 RectTransform 上(ObjFire 按它的 rect 换算坐标)
         GameObject main = new GameObject(typeof(GameMainController).Name, typeof(RectTransform));
         ((RectTransform)main.transform).sizeDelta = new Vector2(Screen.width, Screen.height);
@@ -59,8 +53,7 @@ public class GameRoot : MonoBehaviour
     private void Start()
     {
         SingInstance<PanelManager>.Instance.OpenPanel(UIKeyManager.HotFixUI);
-        // 配置表按需从 Resources/Config 读取，热更要的版本表先读进来
-        _ = THotFixHelper.DataMap;
+        // 配置表按需从 Resources/Config 读取，直接通知已就绪
         SingInstance<MsgCenter>.Instance.SendMsg(EventCmd.CLIENT_JSON_UPDATE_ACK, this);
     }
 
