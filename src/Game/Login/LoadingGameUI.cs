@@ -31,7 +31,7 @@ public class LoadingGameUI : BaseNormalUI
         PanelManager panels = SingInstance<PanelManager>.Instance;
         foreach (UIKeyManager key in Enum.GetValues(typeof(UIKeyManager)))
         {
-            if (key != UIKeyManager.LoadingGameUI && panels.FindUIByUIType(key))
+            if (key != UIKeyManager.LoadingGameUI)
             {
                 panels.ClosePanel(key);
             }

@@ -1,6 +1,5 @@
 using System;
 using DRAROZA;
-using UnityEngine;
 
 // 登录：web 接口取网关地址 -> 连接 -> 握手 -> 登录 -> 大厅；进入/退出服务
 [Modules]

@@ -5,7 +5,7 @@ using DRAROZA;
 public class GamePlayer
 {
     // 锤子也是道具：ItemID 为 GunItemId，ItemSubID 为锤子 Id(TGopherGun)
-    public const int GunItemId = 3;
+    private const int GunItemId = 3;
 
     private int guildId;
 
