@@ -441,12 +441,21 @@ public class RegisterAcountUI : BaseNormalUI
         {
             return;
         }
-        // 注册成功后用新账号登录
-        SingleBratador<NetWorkcCon>.Instance.SendAccountRegisterRequest(phoneStr, pwdStr, string.Empty, string.Empty, InputRegisterVerify.text, delegate (string token)
+        NetWorkcCon net = SingleBratador<NetWorkcCon>.Instance;
+        net.CheckAccountExist(phoneStr, delegate (long exist)
         {
-            InputLoginId.text = phoneStr;
-            InputLoginPassword.text = pwdStr;
-            onBtnLoginLogin(listener, eventData, args);
+            if (exist != 0)
+            {
+                SingleBratador<GameMainController>.Instance.CreateHintMsg("该手机号已注册");
+                return;
+            }
+            // 注册成功后用新账号登录
+            net.SendAccountRegisterRequest(phoneStr, pwdStr, string.Empty, string.Empty, InputRegisterVerify.text, delegate (string token)
+            {
+                InputLoginId.text = phoneStr;
+                InputLoginPassword.text = pwdStr;
+                onBtnLoginLogin(listener, eventData, args);
+            });
         });
     }
 
@@ -471,12 +480,21 @@ public class RegisterAcountUI : BaseNormalUI
         {
             return;
         }
-        SingleBratador<NetWorkcCon>.Instance.SendAccountFindPassword(phoneStr, pwdStr, string.Empty, string.Empty, InputRetrieveVerify.text, delegate
+        NetWorkcCon net = SingleBratador<NetWorkcCon>.Instance;
+        net.CheckAccountExist(phoneStr, delegate (long exist)
         {
-            PlayerPrefs.SetString("PhoneAccount", phoneStr);
-            PlayerPrefs.SetString("PhonePassword", pwdStr);
-            SingleBratador<GameMainController>.Instance.CreateHintMsg("密码已修改，请登录");
-            onBtnRetrieveCancel(listener, eventData, args);
+            if (exist == 0)
+            {
+                SingleBratador<GameMainController>.Instance.CreateHintMsg("该手机号未注册");
+                return;
+            }
+            net.SendAccountFindPassword(phoneStr, pwdStr, string.Empty, string.Empty, InputRetrieveVerify.text, delegate
+            {
+                PlayerPrefs.SetString("PhoneAccount", phoneStr);
+                PlayerPrefs.SetString("PhonePassword", pwdStr);
+                SingleBratador<GameMainController>.Instance.CreateHintMsg("密码已修改，请登录");
+                onBtnRetrieveCancel(listener, eventData, args);
+            });
         });
     }
 
