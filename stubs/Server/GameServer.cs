@@ -129,26 +129,14 @@ namespace GopherServer
 
         void Dispatch(byte[] frame)
         {
-            foreach (var responser in Responsers)
+            try
             {
-                using (var br = new BinaryReader(new MemoryStream(frame)))
-                {
-                    INetProtocol proto;
-                    try
-                    {
-                        if (responser.processPackage(br, this, out proto))
-                        {
-                            return;    // answered in onRecvMsg
-                        }
-                    }
-                    catch (Exception e) when (!(e is IOException) || e is EndOfStreamException)
-                    {
-                        Console.WriteLine("game: unreadable frame of {0} bytes ({1})", frame.Length, e.Message);
-                        return;
-                    }
-                }
+                NetHelper.dispatch(frame, Responsers, this);    // answered in onRecvMsg
             }
-            Console.WriteLine("game: unknown message mid={0} pid={1}", Id(frame, 0), Id(frame, 2));
+            catch (Exception e) when (!(e is IOException) || e is EndOfStreamException)
+            {
+                Console.WriteLine("game: unreadable frame of {0} bytes ({1})", frame.Length, e.Message);
+            }
         }
 
         public void onRecvMsg(INetProtocol proto)
@@ -268,11 +256,6 @@ namespace GopherServer
         {
             byte[] data = NetHelper.packFrame(proto);
             stream.Write(data, 0, data.Length);
-        }
-
-        static int Id(byte[] frame, int offset)
-        {
-            return frame.Length >= offset + 2 ? BitConverter.ToUInt16(frame, offset) : -1;
         }
     }
 }

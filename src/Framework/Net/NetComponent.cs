@@ -1,5 +1,4 @@
 using System;
-using System.Buffers.Binary;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
@@ -210,20 +209,9 @@ namespace DRAROZA
             INetProtocol proto = null;
             try
             {
-                foreach (var responser in responsers)
-                {
-                    using (var br = new BinaryReader(new MemoryStream(frame)))
-                    {
-                        if (responser.processPackage(br, reactor, out proto))
-                        {
-                            break;
-                        }
-                        proto = null;
-                    }
-                }
+                proto = NetHelper.dispatch(frame, responsers, reactor);
                 if (proto == null)
                 {
-                    Debug.LogWarning(string.Format("[net] 没有处理者的消息 mid={0} pid={1}", frameId(frame, 0), frameId(frame, 2)));
                     return;
                 }
                 Queue<Waiter> queue;
@@ -234,13 +222,8 @@ namespace DRAROZA
             }
             catch (Exception e)
             {
-                Debug.LogError(string.Format("[net] 处理消息 {0} 出错：{1}", proto == null ? "mid=" + frameId(frame, 0) : proto.GetType().Name, e));
+                Debug.LogError(string.Format("[net] 处理消息 {0} 出错：{1}", proto == null ? "mid=" + NetHelper.frameId(frame, 0) : proto.GetType().Name, e));
             }
-        }
-
-        static int frameId(byte[] frame, int offset)
-        {
-            return frame.Length >= offset + 2 ? BinaryPrimitives.ReadUInt16LittleEndian(frame.AsSpan(offset)) : -1;
         }
 
         // 后台线程：连接，然后一帧一帧读到队列里，直到断开

@@ -1,7 +1,9 @@
 using System;
 using System.Buffers.Binary;
+using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using UnityEngine;
 
 namespace DRAROZA
 {
@@ -69,6 +71,32 @@ namespace DRAROZA
             byte[] frame = new byte[length];
             stream.ReadExactly(frame, 0, length);
             return frame;
+        }
+
+        /// <summary>
+        /// 分发一帧：依次交给各responser，第一个认领的读出消息并通知reactor；没有认领的记日志，返回null.
+        /// </summary>
+        public static INetProtocol dispatch(byte[] frame, IEnumerable<INetResponser> responsers, INetReactor reactor)
+        {
+            foreach (var responser in responsers)
+            {
+                using (var br = new BinaryReader(new MemoryStream(frame)))
+                {
+                    INetProtocol proto;
+                    if (responser.processPackage(br, reactor, out proto))
+                    {
+                        return proto;
+                    }
+                }
+            }
+            Debug.LogWarning(string.Format("[net] 没有处理者的消息 mid={0} pid={1}", frameId(frame, 0), frameId(frame, 2)));
+            return null;
+        }
+
+        /// <summary>帧里offset处的UInt16(0为mid，2为pid)；帧太短时为-1.</summary>
+        public static int frameId(byte[] frame, int offset)
+        {
+            return frame.Length >= offset + 2 ? BinaryPrimitives.ReadUInt16LittleEndian(frame.AsSpan(offset)) : -1;
         }
     }
 }
