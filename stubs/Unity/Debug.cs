@@ -12,21 +12,9 @@ namespace UnityEngine
         Exception
     }
 
-    public sealed class Logger
-    {
-        public bool logEnabled = true;
-    }
-
     public static class Debug
     {
-        public static readonly Logger unityLogger = new Logger();
-
         public static void Log(object message)
-        {
-            Write(LogType.Log, message);
-        }
-
-        public static void Log(object message, Object context)
         {
             Write(LogType.Log, message);
         }
@@ -41,11 +29,6 @@ namespace UnityEngine
             Write(LogType.Warning, message);
         }
 
-        public static void LogWarning(object message, Object context)
-        {
-            Write(LogType.Warning, message);
-        }
-
         public static void LogWarningFormat(string format, params object[] args)
         {
             Write(LogType.Warning, string.Format(format, args));
@@ -54,16 +37,6 @@ namespace UnityEngine
         public static void LogError(object message)
         {
             Write(LogType.Error, message);
-        }
-
-        public static void LogError(object message, Object context)
-        {
-            Write(LogType.Error, message);
-        }
-
-        public static void LogErrorFormat(string format, params object[] args)
-        {
-            Write(LogType.Error, string.Format(format, args));
         }
 
         public static void LogException(Exception exception)
@@ -75,10 +48,6 @@ namespace UnityEngine
         {
             string text = message?.ToString() ?? "Null";
             Application.RaiseLog(text, message is Exception e ? e.StackTrace ?? "" : "", type);
-            if (!unityLogger.logEnabled)
-            {
-                return;
-            }
             switch (type)
             {
                 case LogType.Log:
