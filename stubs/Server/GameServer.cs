@@ -91,7 +91,8 @@ namespace GopherServer
     }
 
     // One connection: reads frames, answers each from the request and the session's state.
-    class Session : INetReactor
+    // The other parts of the game answer their requests in Session.*.cs.
+    partial class Session : INetReactor
     {
         // The game's dispatchers read the messages; this session is their reactor.
         static readonly INetResponser[] Responsers =
@@ -252,10 +253,14 @@ namespace GopherServer
             }
         }
 
+        // Also called from other threads (notices of the room, timers): one frame at a time.
         void Send(INetProtocol proto)
         {
             byte[] data = NetHelper.packFrame(proto);
-            stream.Write(data, 0, data.Length);
+            lock (stream)
+            {
+                stream.Write(data, 0, data.Length);
+            }
         }
     }
 }

@@ -29,7 +29,7 @@ namespace GopherServer
 
         readonly object sync = new object();
         readonly Dictionary<string, PlayerRecord> records = new Dictionary<string, PlayerRecord>();    // account key -> record
-        int nextUserId = 100001;
+        int nextUserId = 1000001;    // below 1,000,000 a user id is a robot's (RoomPlayer.IsRobot)
 
         // The record of an account ("phone:<phone>" or "device:<id>"), made with the starting values on first login.
         public PlayerRecord Get(string key)
