@@ -1,6 +1,6 @@
 // Stand-in for the Unity player: boots the game's start component (GameRoot) on a GameObject, as Unity's first scene
 // would, runs frames in real time and takes commands from standard input, one a line:
-//   show | click PATH | type PATH TEXT | toggle PATH | wait SECONDS | quit   (the end of the input quits too)
+//   show | click PATH | type PATH TEXT | toggle PATH | slide PATH VALUE | wait SECONDS | quit   (the end of the input quits too)
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
@@ -56,6 +56,10 @@ public static class Program
                         break;
                     case "type":
                         Report(EngineLoop.Type(path, parts.Length > 2 ? parts[2] : string.Empty), command);
+                        break;
+                    case "slide":
+                        Report(float.TryParse(parts.Length > 2 ? parts[2] : string.Empty, NumberStyles.Float, CultureInfo.InvariantCulture, out float value)
+                            && EngineLoop.Slide(path, value), command);
                         break;
                     case "wait":
                         waitUntil = frameStart + double.Parse(path, CultureInfo.InvariantCulture);

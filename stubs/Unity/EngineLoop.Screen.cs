@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine): the screen in text, and clicking, typing and toggling on it by path.
+// Stand-in for the Unity engine (UnityEngine): the screen in text, and clicking, typing, toggling and sliding on it by path.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -120,20 +120,11 @@ namespace UnityEngine
         {
             StartNew();
             InputField field = Find(path)?.GetComponent<InputField>();
-            if (field == null || !field.isActiveAndEnabled || !field.IsInteractable())
-            {
-                return false;
-            }
-            try
+            return Use(field, () =>
             {
                 field.text = text;
                 field.onEndEdit.Invoke(field.text);
-            }
-            catch (Exception e)
-            {
-                Debug.LogException(e);
-            }
-            return true;
+            });
         }
 
         // Clicks the object's Toggle; false if it has none or it does not take the click.
@@ -142,6 +133,33 @@ namespace UnityEngine
             StartNew();
             GameObject go = Find(path);
             return go != null && go.GetComponent<UI.Toggle>() != null && EventSystem.Click(go);
+        }
+
+        // Sets the value of the object's Slider as a drag would, firing onValueChanged (if it changed).
+        public static bool Slide(string path, float value)
+        {
+            StartNew();
+            Slider slider = Find(path)?.GetComponent<Slider>();
+            return Use(slider, () => slider.value = value);
+        }
+
+        // Does what the input does to the control; false if there is none or it is inactive or not interactable.
+        // What the game's handlers throw is logged, as Unity does.
+        static bool Use(Selectable control, Action input)
+        {
+            if (control == null || !control.isActiveAndEnabled || !control.IsInteractable())
+            {
+                return false;
+            }
+            try
+            {
+                input();
+            }
+            catch (Exception e)
+            {
+                Debug.LogException(e);
+            }
+            return true;
         }
     }
 }
