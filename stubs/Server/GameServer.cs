@@ -179,6 +179,7 @@ namespace GopherServer
                     closing = true;
                     return;
                 default:
+                    if (OnLobbyPlayer(proto)) return;
                     Console.WriteLine("game: {0} not handled by the stand-in, no answer", proto.GetType().Name);
                     return;
             }
@@ -200,6 +201,7 @@ namespace GopherServer
             {
                 user_id = player.UserId,
                 nickname = player.Nickname,
+                is_change_name = (sbyte)(player.NicknameChanged ? 1 : 0),
                 head = player.Head,
                 phone = player.Phone,
                 level = player.Level,
@@ -216,6 +218,7 @@ namespace GopherServer
             });
             // the resources notice after the login
             Send(new CLPFDfdL_ResSyncNtf { diamond = player.Diamond, currency = player.Currency, integral = player.Integral });
+            AnnounceLogin();
         }
 
         // "phone:<phone>" for a web API token, "device:<id>" for a guest, or null when refused.

@@ -9,6 +9,7 @@ namespace GopherServer
     {
         public int UserId;
         public string Nickname;
+        public bool NicknameChanged;
         public int Head;
         public string Phone;
         public int Level;
@@ -43,6 +44,15 @@ namespace GopherServer
                     records[key] = record;
                 }
                 return record;
+            }
+        }
+
+        // Whether a player's record holds this phone.
+        public bool HasPhone(string phone)
+        {
+            lock (sync)
+            {
+                return records.Values.Any(r => r.Phone == phone);
             }
         }
 

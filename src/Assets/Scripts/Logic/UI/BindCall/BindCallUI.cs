@@ -292,6 +292,7 @@ public class BindCallUI : BaseNormalUI
         }
         else
         {
+            Module.SendAccountPhoneChange1Req(SingleLeon<GameMainController>.Instance.Player.Phone, string.Empty, string.Empty, code);
         }
     }
     #endregion
@@ -304,7 +305,10 @@ public class BindCallUI : BaseNormalUI
 
     void onBtnBindConfirm(GameObject listener, object eventData, params object[] args)
     {
-
+        if (RegisterAcountUI.CheckInput(InputBindPhone.text, InputBindPassword.text, InputBindPasswordConfirm.text))
+        {
+            Module.SendAccountPhoneBindReq(InputBindPhone.text, string.Empty, string.Empty, InputBindCode.text, InputBindPassword.text);
+        }
     }
 
     void onBtnChangeSendCode(GameObject listener, object eventData, params object[] args)
@@ -314,7 +318,10 @@ public class BindCallUI : BaseNormalUI
 
     void onBtnChangeConfirm(GameObject listener, object eventData, params object[] args)
     {
-
+        if (RegisterAcountUI.CheckPhone(InputChangePhone.text))
+        {
+            Module.SendAccountPhoneChange2Req(InputChangePhone.text, string.Empty, string.Empty, InputChangeCode.text);
+        }
     }
 
     void onBtnChangeCancel(GameObject listener, object eventData, params object[] args)

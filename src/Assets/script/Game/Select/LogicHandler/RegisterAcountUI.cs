@@ -391,12 +391,22 @@ public class RegisterAcountUI : BaseNormalUI
         });
     }
 
-    // 与登录相同的检查，另外两次输入的密码要一致
-    private bool checkInput(string phoneStr, string pwdStr, string pwdAgain)
+    // 与登录相同的手机号检查(绑定、换绑手机号也用)
+    public static bool CheckPhone(string phoneStr)
     {
         if (!QL.CharacterCheck.CheckValidWithLength(phoneStr, QL.CharMask.Number, 11, 11))
         {
             SingleBratador<GameMainController>.Instance.CreateHintMsg("请输入11位数字手机号码");
+            return false;
+        }
+        return true;
+    }
+
+    // 与登录相同的检查，另外两次输入的密码要一致
+    public static bool CheckInput(string phoneStr, string pwdStr, string pwdAgain)
+    {
+        if (!CheckPhone(phoneStr))
+        {
             return false;
         }
         if (!QL.CharacterCheck.CheckValidWithLength(pwdStr, QL.CharMask.LetterNumber, 6, 20))
@@ -437,7 +447,7 @@ public class RegisterAcountUI : BaseNormalUI
     {
         string phoneStr = InputRegisterId.text;
         string pwdStr = InputRegisterPassword.text;
-        if (!checkInput(phoneStr, pwdStr, InputRegisterPasswordConfirm.text))
+        if (!CheckInput(phoneStr, pwdStr, InputRegisterPasswordConfirm.text))
         {
             return;
         }
@@ -476,7 +486,7 @@ public class RegisterAcountUI : BaseNormalUI
     {
         string phoneStr = InputRetrieveId.text;
         string pwdStr = InputRetrievePassword.text;
-        if (!checkInput(phoneStr, pwdStr, InputRetrievePasswordConfirm.text))
+        if (!CheckInput(phoneStr, pwdStr, InputRetrievePasswordConfirm.text))
         {
             return;
         }
