@@ -1,0 +1,152 @@
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+// 大厅：开场查询、个人资料(昵称、头像)、手机号绑定与换绑、设置音量、系统广播
+[Collection("Engine")]
+public class LobbyPlayerTests : GameFlow
+{
+    const string Info = "PlayerlInfoUI/rectPlayerInfo/";
+    const string Setting = "SettingGameUI/Setting/MainSetting/";
+
+    static void OpenPlayerInfo()
+    {
+        Click("GreatHallUI/TapUI/Details/Head");
+        RunUntil(Info + "btnTel");
+    }
+
+    // 重新启动后用同一账号回到大厅
+    static void ReturnToLobby(string phone)
+    {
+        OpenLoginPage();
+        LogIn(phone, "abc123");
+        RunUntil("GreatHallUI/TapUI/Details/txtName");
+        Wait(1.5f);
+    }
+
+    [Fact]
+    public void ANewPlayersOpeningQueriesAreAnswered()
+    {
+        EnterLobby("13666000001");
+        RunUntil("GetGiftUI/Content_SailGiftUI/btnGoon");    // 引导查询的应答：新玩家打开登录礼包
+        GameDefineModule module = SingInstance<MsgModlManager>.Instance.Get<GameDefineModule>();
+        Assert.Equal(TTaskConfigHelper.DataMap.Count, module.GetTaskInfo()[1].Count + module.GetTaskInfo()[2].Count);
+        Assert.Empty(module.CheckTaskRedDot());
+        Assert.Equal(0, module.GetSignDays());
+        Assert.True(module.CheckAccountBindState(6));
+    }
+
+    [Fact]
+    public void ANewNicknameShowsInTheHeaderAndTheSettingsAndAnEmptyOneGetsTheHint()
+    {
+        EnterLobby("13666000002");
+        OpenPlayerInfo();
+        Type(Info + "inputSettingName", "");
+        RunUntil("HintMsg/txtHint text=\"请输入昵称\"");
+        Type(Info + "inputSettingName", "地鼠王");
+        RunUntil("MsgBoxUI/txtContent text=\"确认设置昵称为“地鼠王”\"");
+        Click("MsgBoxUI/btnOK");
+        RunUntil("GreatHallUI/TapUI/Details/txtName text=\"地鼠王\"");
+        RunUntil(Info + "txtName text=\"地鼠王\"");
+
+        Click(Info + "BtnBack");
+        Click("GreatHallUI/TapUI/btnSetting");
+        RunUntil(Setting + "PlayerName text=\"昵称：地鼠王");
+    }
+
+    [Fact]
+    public void ANewHeadIsKeptForTheNextLogin()
+    {
+        EnterLobby("13666000003");
+        OpenPlayerInfo();
+        Click(Info + "btnChangeHead");
+        Assert.True(EngineLoop.Toggle("PlayerlInfoUI/rectSettingHead/item3/togHead"));
+        Click("PlayerlInfoUI/rectSettingHead/btnSureSettingHead");
+        RunUntil(Info + "btnChangeHead");
+
+        ReturnToLobby("13666000003");
+        OpenPlayerInfo();
+        Click(Info + "btnChangeHead");
+        RunUntil("PlayerlInfoUI/rectSettingHead/item3/togHead [click] toggle=on");
+    }
+
+    [Fact]
+    public void AGuestBindsAPhone()
+    {
+        Boot();
+        RunUntil("LoginGameUI/BtnPhoneLogin");
+        // 设备号(游客)登录：代码里有，这个版本的登录界面没有入口；游客没有手机号
+        SingInstance<MsgModlManager>.Instance.Get<LoginAcountModule>().SendNetConnect(1);
+        RunUntil("GreatHallUI/TapUI/Details/txtName");
+        Wait(1.5f);
+        OpenPlayerInfo();
+        RunUntil(Info + "btnTel/Text text=\"绑定手机号\"");
+        Click(Info + "btnTel");
+        Type("BindCallUI/BindingTel/InputPhone", "13666000004");
+        Type("BindCallUI/BindingTel/InputCode", "1234");
+        Type("BindCallUI/BindingTel/InputPassword", "abc123");
+        Type("BindCallUI/BindingTel/InputPasswordConfirm", "abc123");
+        Click("BindCallUI/BindingTel/btnOnlyOK");
+        Assert.DoesNotContain("BindCallUI", RunUntil(Info + "btnTel/Text text=\"修改手机号\""));
+    }
+
+    // 先验证现在的手机号(CallCodeUI)，再填新手机号
+    static void ChangePhone(string newPhone)
+    {
+        Click(Info + "btnTel");
+        Type("CallCodeUI/InputField", "1234");
+        Click("CallCodeUI/btnOnlyOK");
+        Type("BindCallUI/BindingNewTel/InputPhone", newPhone);
+        Type("BindCallUI/BindingNewTel/InputCode", "1234");
+        Click("BindCallUI/BindingNewTel/btnOnlyOK");
+    }
+
+    [Fact]
+    public void AChangedPhoneIsThePlayersPhone()
+    {
+        EnterLobby("13666000005");
+        OpenPlayerInfo();
+        ChangePhone("13766000055");
+        for (int i = 0; i < 300 && EngineLoop.DescribeScreen().Contains("BindCallUI"); i++)
+        {
+            EngineLoop.RunFrame(1f / 30f);
+            Thread.Sleep(5);
+        }
+        Click(Info + "btnTel");
+        RunUntil("CallCodeUI/PhoneNumber text=\"137******55\"");
+    }
+
+    [Fact]
+    public void APhoneAnotherAccountHoldsIsRefused()
+    {
+        AddAccount("13666000007");
+        EnterLobby("13666000006");
+        OpenPlayerInfo();
+        ChangePhone("13666000007");
+        RunUntil("HintMsg/txtHint text=\"操作失败(错误码 2)\"");
+        Assert.Equal("13666000006", SingleLeon<GameMainController>.Instance.Player.Phone);
+    }
+
+    [Fact]
+    public void TheVolumesSetInTheSettingsAreKeptAcrossARestart()
+    {
+        EnterLobby("13666000008");
+        Click("GreatHallUI/TapUI/btnSetting");
+        RunUntil(Setting + "BGM/music slider=1");
+        Assert.True(EngineLoop.Slide(Setting + "BGM/music", 0.25f));
+        Assert.True(EngineLoop.Slide(Setting + "BGM/sound", 0.5f));
+
+        ReturnToLobby("13666000008");
+        Click("GreatHallUI/TapUI/btnSetting");
+        RunUntil(Setting + "BGM/sound slider=0.5");
+        RunUntil(Setting + "BGM/music slider=0.25");
+        Assert.Equal(0.5f, SingleLeon<SoundClipManager>.Instance.GetEFFVolumScale());
+    }
+
+    [Fact]
+    public void TheLoginBroadcastShowsTheNoticePanel()
+    {
+        EnterLobby("13666000009");
+        RunUntil("NoticeCallUI/rectMask/imgSprite/txtNotice");
+    }
+}
