@@ -1,10 +1,12 @@
 using System.Collections.Generic;
+using Newtonsoft.Json.Linq;
 
 /// <summary>
 /// 大厅全局配置 (按行号, 取第1行)
 /// </summary>
 public class TGameGlobalConfig
 {
+    public JArray FirstPackage;  // 登录礼包 [[道具Id, SubId, 数量], ...], 双倍奖励时数量翻倍
     public int FirstRechargePackagePrice;  // 首充礼包价格 (分)
     public int GuildVIPLimit;  // 联盟入口的VIP等级限制
     public int InvestCostRechargePrice;  // 出海保险价格 (分)

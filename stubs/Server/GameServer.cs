@@ -179,6 +179,10 @@ namespace GopherServer
                     closing = true;
                     return;
                 default:
+                    if (OnLobbyMail(proto))
+                    {
+                        return;
+                    }
                     Console.WriteLine("game: {0} not handled by the stand-in, no answer", proto.GetType().Name);
                     return;
             }
@@ -210,6 +214,8 @@ namespace GopherServer
                 integral = player.Integral,
                 unlock_gun = player.UnlockGun,
                 gun_id = player.GunId,
+                fetched_first_package = (sbyte)(player.FetchedFirstPackage ? 1 : 0),
+                has_unread_mail = HasUnreadMail(),
                 server_time = (ulong)DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
                 item_len = player.Items.Count,
                 items = player.Items.ToArray(),

@@ -1,4 +1,5 @@
 // Stand-in for the game's servers: the player records, one per account, kept in memory.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using DRAROZA;
@@ -20,6 +21,8 @@ namespace GopherServer
         public long UnlockGun;
         public int GunId;
         public List<CLPFDfdL_ItemInfo> Items = new List<CLPFDfdL_ItemInfo>();
+        public List<CLPFDfdL_MailInfo> Mails = new List<CLPFDfdL_MailInfo>();    // state 1 unread, 2 read, 3 read and fetched
+        public bool FetchedFirstPackage;    // the login gift
     }
 
     public class Players
@@ -46,7 +49,7 @@ namespace GopherServer
             }
         }
 
-        // A new player: level 1, some gold and diamonds, the first hammer of the forge table, a few room items.
+        // A new player: level 1, some gold and diamonds, the first hammer of the forge table, a few room items, a welcome mail.
         static PlayerRecord NewRecord(int userId, string phone)
         {
             var record = new PlayerRecord
@@ -64,6 +67,16 @@ namespace GopherServer
             record.Items.Add(new CLPFDfdL_ItemInfo { item_id = 1, item_sub_id = 1, item_count = 5 });    // freeze
             record.Items.Add(new CLPFDfdL_ItemInfo { item_id = 1, item_sub_id = 2, item_count = 5 });    // lock
             record.Items.Add(new CLPFDfdL_ItemInfo { item_id = 2, item_sub_id = 1, item_count = 5 });    // forge crystal
+            record.Mails.Add(new CLPFDfdL_MailInfo
+            {
+                id = 1,
+                title = "欢迎来到欢乐打地鼠",
+                content = "送上一份见面礼，请领取附件。",
+                receive_time = (ulong)DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
+                state = 1,
+                item_len = 1,
+                items = new[] { new CLPFDfdL_ItemInfo { item_id = 1, item_sub_id = 1, item_count = 3 } },    // freeze
+            });
             return record;
         }
     }

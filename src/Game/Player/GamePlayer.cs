@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using DRAROZA;
+using Newtonsoft.Json.Linq;
 
 // 当前登录的玩家：登录应答填入，平台通知更新；变化时发 CLIENT_PLAYER_* 事件给界面
 public class GamePlayer
@@ -37,7 +38,7 @@ public class GamePlayer
     public int BankPasswordFlag { get; set; }
     // 还在进行中的上一局所在的游戏服；没有时为 null
     public string RunningGameServer { get; set; }
-    // 登录礼包的奖励
+    // 登录礼包的奖励(TGame 的 FirstPackage)
     public List<ItemInfo> FirtAwardGoods { get; private set; }
 
     public GamePlayer(CLGTDishuBt_LoginAck ack)
@@ -63,6 +64,10 @@ public class GamePlayer
         HasUnReadMail = ack.has_unread_mail;
         ItemList = new List<ItemInfo>();
         FirtAwardGoods = new List<ItemInfo>();
+        foreach (JToken reward in TGameHelper.GetRow(1).FirstPackage)
+        {
+            FirtAwardGoods.Add(new ItemInfo((int)reward[0], (int)reward[1], (long)reward[2]));
+        }
         if (ack.items != null)
         {
             foreach (CLPFDfdL_ItemInfo item in ack.items)
