@@ -84,9 +84,12 @@ namespace UnityEngine
         public static void Reset()
         {
             Install();
-            foreach (GameObject root in roots.ToArray())
+            // until none is left: an OnDestroy may make new objects (a singleton asked for on the way out)
+            while (roots.Count > 0)
             {
+                GameObject root = roots[0];
                 DestroyNow(root);
+                roots.Remove(root);
             }
             Resources.Clear();
             roots.Clear();

@@ -42,6 +42,8 @@ public abstract class GameFlow : IDisposable
     protected static void Boot()
     {
         EngineLoop.Reset();
+        // 像新开的程序：上一次启动的模块和它们存的数据(如商城的购买次数)不留
+        SingInstance<MsgModlManager>.Instance.ReleaseModules();
         new GameObject("GameRoot").AddComponent<GameRoot>();
     }
 
