@@ -179,6 +179,10 @@ namespace GopherServer
                     closing = true;
                     return;
                 default:
+                    if (OnLobbyShop(proto))
+                    {
+                        return;
+                    }
                     Console.WriteLine("game: {0} not handled by the stand-in, no answer", proto.GetType().Name);
                     return;
             }

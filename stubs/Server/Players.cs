@@ -1,4 +1,5 @@
 // Stand-in for the game's servers: the player records, one per account, kept in memory.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using DRAROZA;
@@ -20,6 +21,10 @@ namespace GopherServer
         public long UnlockGun;
         public int GunId;
         public List<CLPFDfdL_ItemInfo> Items = new List<CLPFDfdL_ItemInfo>();
+        public Dictionary<int, int> ShopBought = new Dictionary<int, int>();         // shop row -> times bought
+        public Dictionary<int, int> ShopBoughtToday = new Dictionary<int, int>();    // shop row -> times bought on ShopDay
+        public DateTime ShopDay;
+        public DateTime GoldenFrom = DateTime.UtcNow;    // the hammer's gold is counted from here (GunGolden)
     }
 
     public class Players

@@ -291,6 +291,7 @@ public class GetGoldUI : BaseNormalUI
 
         GamePlayer player = SingleLeon<GameMainController>.Instance.Player;
         TxtGoldNum.text = player.Currency.ToString();
+        TxtDiamondNum.text = player.Diamond.ToString();
         TxtIntegralNum.text = player.Integral.ToString();
         ItemInfo ticket = player.GetItem(0, 6);
         TxtTicketNum.text = (object.ReferenceEquals(ticket, null) ? 0 : ticket.ItemCount).ToString();
