@@ -179,7 +179,7 @@ namespace GopherServer
                     closing = true;
                     return;
                 default:
-                    if (OnLobbyPlayer(proto) || OnLobbyMail(proto))
+                    if (OnLobbyPlayer(proto) || OnLobbyMail(proto) || OnLobbyShop(proto))
                     {
                         return;
                     }

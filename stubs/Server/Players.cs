@@ -24,6 +24,10 @@ namespace GopherServer
         public List<CLPFDfdL_ItemInfo> Items = new List<CLPFDfdL_ItemInfo>();
         public List<CLPFDfdL_MailInfo> Mails = new List<CLPFDfdL_MailInfo>();    // state 1 unread, 2 read, 3 read and fetched
         public bool FetchedFirstPackage;    // the login gift
+        public Dictionary<int, int> ShopBought = new Dictionary<int, int>();         // shop row -> times bought
+        public Dictionary<int, int> ShopBoughtToday = new Dictionary<int, int>();    // shop row -> times bought on ShopDay
+        public DateTime ShopDay;
+        public DateTime GoldenFrom = DateTime.UtcNow;    // the hammer's gold is counted from here (GunGolden)
     }
 
     public class Players

@@ -112,37 +112,12 @@ namespace GopherServer
             Send(new CLPFDfdL_FirstPackageFetchAck { item_len = items.Length, items = items });
         }
 
-        // Adds items to the record and sends their new values by the notices the client reads:
-        // diamonds and gold (item 0, sub id 1 and 2) by ResChangedNtf, other items by ItemCountChangeNtf.
+        // Adds items to the record and sends their new values by the notices the client reads (Change).
         void Give(CLPFDfdL_ItemInfo[] items)
         {
-            var changed = new List<CLPFDfdL_ItemInfo>();
             foreach (var item in items)
             {
-                if (item.item_id == 0 && item.item_sub_id == 1)
-                {
-                    player.Diamond += item.item_count;
-                    Send(new CLPFDfdL_ResChangedNtf { res_type = 1, res_value = player.Diamond, res_delta = item.item_count });
-                    continue;
-                }
-                if (item.item_id == 0 && item.item_sub_id == 2)
-                {
-                    player.Currency += item.item_count;
-                    Send(new CLPFDfdL_ResChangedNtf { res_type = 2, res_value = player.Currency, res_delta = item.item_count });
-                    continue;
-                }
-                var held = player.Items.Find(i => i.item_id == item.item_id && i.item_sub_id == item.item_sub_id);
-                if (held == null)
-                {
-                    held = new CLPFDfdL_ItemInfo { item_id = item.item_id, item_sub_id = item.item_sub_id };
-                    player.Items.Add(held);
-                }
-                held.item_count += item.item_count;
-                changed.Add(held);
-            }
-            if (changed.Count > 0)
-            {
-                Send(new CLPFDfdL_ItemCountChangeNtf { item_len = changed.Count, items = changed.ToArray() });
+                Change(item.item_id, item.item_sub_id, item.item_count);
             }
         }
     }

@@ -42,21 +42,30 @@ public abstract class GameFlow : IDisposable
     protected static void Boot()
     {
         EngineLoop.Reset();
+        // 像新开的程序：上一次启动的模块和它们存的数据(如商城的购买次数)不留
+        SingInstance<MsgModlManager>.Instance.ReleaseModules();
+        GameDefine.FirstEnterHall = 0;
         new GameObject("GameRoot").AddComponent<GameRoot>();
     }
 
     // 跑帧直到屏幕上出现text，返回当时的屏幕
     protected static string RunUntil(string text, double seconds = 10)
     {
+        string screen = null;
+        RunUntil(() => (screen = EngineLoop.DescribeScreen()).Contains(text), seconds, () => "not on screen: " + text + "\n" + screen);
+        return screen;
+    }
+
+    // 跑帧直到done成立(例如服务器的应答已到)
+    protected static void RunUntil(Func<bool> done, double seconds = 10, Func<string> failure = null)
+    {
         var clock = Stopwatch.StartNew();
-        string screen;
-        while (!(screen = EngineLoop.DescribeScreen()).Contains(text))
+        while (!done())
         {
-            Assert.True(clock.Elapsed.TotalSeconds < seconds, "not on screen: " + text + "\n" + screen);
+            Assert.True(clock.Elapsed.TotalSeconds < seconds, failure == null ? "timed out" : failure());
             EngineLoop.RunFrame(1f / 30f);
             Thread.Sleep(5);
         }
-        return screen;
     }
 
     // 玩家等一会儿(按钮点击后有锁定时间)

@@ -30,10 +30,10 @@ public class LobbyPlayerTests : GameFlow
         EnterLobby("13666000001");
         RunUntil("GetGiftUI/Content_SailGiftUI/btnGoon");    // 引导查询的应答：新玩家打开登录礼包
         GameDefineModule module = SingInstance<MsgModlManager>.Instance.Get<GameDefineModule>();
+        RunUntil(() => module.CheckAccountBindState(6));    // 最后一个查询的应答
         Assert.Equal(TTaskConfigHelper.DataMap.Count, module.GetTaskInfo()[1].Count + module.GetTaskInfo()[2].Count);
         Assert.Empty(module.CheckTaskRedDot());
         Assert.Equal(0, module.GetSignDays());
-        Assert.True(module.CheckAccountBindState(6));
     }
 
     [Fact]
