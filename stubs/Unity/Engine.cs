@@ -120,7 +120,7 @@ namespace UnityEngine
     // The mouse, driven by the event system's clicks: a press shows in the next frame, its release in the one after.
     public static class Input
     {
-        static readonly Queue<bool> pending = new Queue<bool>();
+        static readonly Queue<(bool press, GameObject target)> pending = new Queue<(bool, GameObject)>();
         static bool held;
         static bool down;
         static bool up;
@@ -138,8 +138,8 @@ namespace UnityEngine
         {
             mousePosition = position;
             pointerTarget = target;
-            pending.Enqueue(true);
-            pending.Enqueue(false);
+            pending.Enqueue((true, target));
+            pending.Enqueue((false, target));
         }
 
         internal static void BeginFrame()
@@ -151,7 +151,7 @@ namespace UnityEngine
             down = up = false;
             if (pending.Count > 0)
             {
-                held = pending.Dequeue();
+                (held, pointerTarget) = pending.Dequeue();    // a press queued behind another's release keeps its object
                 down = held;
                 up = !held;
             }
