@@ -17,6 +17,7 @@ namespace GopherServer
 
         public readonly Accounts Accounts;
         public readonly Players Players = new Players();
+        public readonly Rooms Rooms = new Rooms();
         public int Port;
 
         // The accounts are the web API's: a login token must be one it gave.
@@ -81,6 +82,7 @@ namespace GopherServer
             }
             finally
             {
+                session.Closed();
                 client.Close();
                 lock (clients)
                 {
@@ -179,6 +181,10 @@ namespace GopherServer
                     closing = true;
                     return;
                 default:
+                    if (OnRoom(proto))
+                    {
+                        return;
+                    }
                     Console.WriteLine("game: {0} not handled by the stand-in, no answer", proto.GetType().Name);
                     return;
             }
@@ -254,7 +260,7 @@ namespace GopherServer
         }
 
         // Also called from other threads (notices of the room, timers): one frame at a time.
-        void Send(INetProtocol proto)
+        internal void Send(INetProtocol proto)
         {
             byte[] data = NetHelper.packFrame(proto);
             lock (stream)

@@ -1,4 +1,5 @@
 // Stand-in for the game's servers: the player records, one per account, kept in memory.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using DRAROZA;
@@ -19,6 +20,9 @@ namespace GopherServer
         public long Integral;
         public long UnlockGun;
         public int GunId;
+        public int MultipleHit = 1;
+        public DateTime ReliefDay;      // the day of ReliefCount's relief gold fetches
+        public int ReliefCount;
         public List<CLPFDfdL_ItemInfo> Items = new List<CLPFDfdL_ItemInfo>();
     }
 
