@@ -92,25 +92,25 @@ public class GamePlayer
 
     #region 金币 钻石 积分
 
-    // reason 为 EnumPlayerDiamondChanged：Deal(商城等交易)时房间里自己的座位也跟着变；打中的奖励由金币特效加到座位上
-    public void DeltaCurrency(long delta, int reason = 0)
+    // reason 为 EnumPlayerDiamondChanged：Deal(交易、下注)时房间里自己的座位也跟着变；Reward(打中的奖励)由金币特效加到座位上
+    public void DeltaCurrency(long delta, int reason = (int)EnumPlayerDiamondChanged.Reward)
     {
         SetCurrency(Currency + delta, reason);
     }
 
-    public void SetCurrency(long value, int reason = 0)
+    public void SetCurrency(long value, int reason = (int)EnumPlayerDiamondChanged.Reward)
     {
         long old = Currency;
         Currency = value;
         sendChanged("CLIENT_PLAYER_CURRENCY_CHANGED", old, value, reason);
     }
 
-    public void DeltaDiamond(long delta, int reason = 0)
+    public void DeltaDiamond(long delta, int reason = (int)EnumPlayerDiamondChanged.Reward)
     {
         SetDiamond(Diamond + delta, reason);
     }
 
-    public void SetDiamond(long value, int reason = 0)
+    public void SetDiamond(long value, int reason = (int)EnumPlayerDiamondChanged.Reward)
     {
         long old = Diamond;
         Diamond = value;
