@@ -631,6 +631,7 @@ public class GreatHallUI : BaseNormalUI
         {
             GameDefine.SiteId = 1;
             GameDefine.RoomConfigID = enterRoom.Id;
+            GameDefine.enterfishroom = 1;
             SingleLeon<NetWorkcCon>.Instance.SendEnterSiteReq(GameDefine.SiteId, -1, -1);
         }
         else
