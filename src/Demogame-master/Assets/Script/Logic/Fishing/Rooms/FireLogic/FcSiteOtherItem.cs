@@ -89,6 +89,7 @@ public class FcSiteOtherItem : FcSiteCtrlItem
     protected override void OnStart()
     {
         initPlayerInfo();
+        EventListener.Get(BtnRoomPlayerInfo).SetEventHandle(TouchTypeController.OnClick, onBtnRoomPlayerInfo);
         CreateCannoById(roomPlayer.CannoId, false);
         MsgCenter.Instance.AddListener("ROOM_GUN_ROTATION_CHANGED", onGunRotationChanged);
         MsgCenter.Instance.AddListener("ROOM_OTHER_USE_LAYER", onOtherUseLayer);
