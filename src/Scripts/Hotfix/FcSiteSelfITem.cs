@@ -719,6 +719,7 @@ public class FcSiteSelfITem : FcSiteCtrlItem
 
         if (openOrClose == (int)EnumExpandAgain.OpenRelife)
         {
+            showRelief();
             SingInstance<PanelManager>.Instance.OpenPanel(UIKeyManager.GameTipUI);
         }
         else
