@@ -28,6 +28,7 @@ public class EventListener : MonoBehaviour, IPointerClickHandler, IPointerExitHa
     private float selfLockUntil;
     private static float allLockFrom;
     private static float allLockUntil;
+    private static float lastClickTime;
 
     public static EventListener Get(GameObject go)
     {
@@ -58,6 +59,11 @@ public class EventListener : MonoBehaviour, IPointerClickHandler, IPointerExitHa
             return;
         }
         float now = Time.unscaledTime;
+        if (now < lastClickTime)
+        {
+            allLockUntil = 0f;    // 时钟回退（引擎重置）：之前的全局锁作废
+        }
+        lastClickTime = now;
         if (locked(now, selfLockFrom, selfLockUntil) || locked(now, allLockFrom, allLockUntil))
         {
             return;
