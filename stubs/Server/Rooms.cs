@@ -302,6 +302,16 @@ namespace GopherServer
             }
         }
 
+        // A robot's blow as a client (the robot proxy) saw it land: settled like the robot's own when still open.
+        public bool RobotHit(int bulletId, int gopherId)
+        {
+            lock (this)
+            {
+                Seat robot = Seats.FirstOrDefault(s => s != null && s.IsRobot && s.Bullets.ContainsKey(bulletId));
+                return robot != null && Hit(robot, bulletId, gopherId) != null;
+            }
+        }
+
         public static long Reward(TGopherConfig gopher, long bet)
         {
             return gopher.Multiple * bet;
@@ -365,8 +375,8 @@ namespace GopherServer
             SendOthers(null, new CLFRChojiDishu_FishAppearNtf { fish_count = 1, fishes = new[] { gopher.Info() } });
         }
 
-        // The robot's turn: it sits down in a free seat, hits a gopher now and then with the room's smallest bet, and goes
-        // when its time is up or its gold is short.
+        // The robot's turn: it sits down in a free seat, hits a gopher (any that is up) now and then with the room's
+        // smallest bet, and goes when its time is up or its gold is short.
         void PlayRobot(long now)
         {
             Seat robot = Seats.FirstOrDefault(s => s != null && s.IsRobot);
@@ -388,7 +398,7 @@ namespace GopherServer
             if (now >= nextRobotHitAt && Gophers.Count > 0)
             {
                 Gopher target = Gophers[Random.Shared.Next(Gophers.Count)];
-                int bulletId = Shoot(robot, 0, target.Id, 0);
+                int bulletId = Shoot(robot, 0, 0, 0);    // not aimed (lock_fish 0): the hit shows on the gopher
                 Hit(robot, bulletId, target.Id);
                 nextRobotHitAt = now + rooms.RobotHitEveryMs;
             }

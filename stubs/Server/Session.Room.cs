@@ -78,14 +78,8 @@ namespace GopherServer
                     });
                     return true;
                 case CLFRChojiDishu_RobotHitRpt rpt:
-                    // A robot's blow as this client saw it land: settled like the robot's own, if still open.
-                    Seat robot = room.Seats.FirstOrDefault(s => s != null && s.IsRobot && s.Bullets.ContainsKey(rpt.bullet_id));
-                    Console.WriteLine("game: robot hit report, bullet {0} on gopher {1}: {2}", rpt.bullet_id, rpt.fish_id,
-                        robot == null ? "already settled" : "settled now");
-                    if (robot != null)
-                    {
-                        room.Hit(robot, rpt.bullet_id, rpt.fish_id);
-                    }
+                    bool open = room.RobotHit(rpt.bullet_id, rpt.fish_id);
+                    Console.WriteLine("game: robot hit report, blow {0} on gopher {1}: {2}", rpt.bullet_id, rpt.fish_id, open ? "settled now" : "settled already");
                     return true;
                 case CLFRChojiDishu_GunValueChangeReq req:
                     // Within the room's bets and not above the player's unlocked hammer.
@@ -104,7 +98,7 @@ namespace GopherServer
             return OnOutsideRoom(proto);
         }
 
-        // Requests answered in a room and outside one alike.
+        // Requests answered wherever the player is; GetReadyReq comes here from outside a room only.
         bool OnOutsideRoom(INetProtocol proto)
         {
             switch (proto)
