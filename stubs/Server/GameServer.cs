@@ -174,6 +174,10 @@ namespace GopherServer
                     bool known = access.action == (int)EnumAccessServiceType.JoinGame || access.action == (int)EnumAccessServiceType.QuitGame;
                     Console.WriteLine("game: user {0} access service group {1} action {2}", player.UserId, access.group_id, access.action);
                     Send(new CLGTDishuBt_AccessServiceAck { errcode = (sbyte)(known ? 0 : -2) });
+                    if (access.action == (int)EnumAccessServiceType.QuitGame)
+                    {
+                        LeaveRoom();    // out of the game service: its seat is freed
+                    }
                     return;
                 case CLPFDfdL_LogoutReq _:
                     Console.WriteLine("game: user {0} logged out", player.UserId);
