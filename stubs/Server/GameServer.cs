@@ -17,6 +17,7 @@ namespace GopherServer
 
         public readonly Accounts Accounts;
         public readonly Players Players = new Players();
+        public readonly Rooms Rooms = new Rooms();
         public int Port;
 
         // The accounts are the web API's: a login token must be one it gave.
@@ -81,6 +82,7 @@ namespace GopherServer
             }
             finally
             {
+                session.Closed();
                 client.Close();
                 lock (clients)
                 {
@@ -172,6 +174,10 @@ namespace GopherServer
                     bool known = access.action == (int)EnumAccessServiceType.JoinGame || access.action == (int)EnumAccessServiceType.QuitGame;
                     Console.WriteLine("game: user {0} access service group {1} action {2}", player.UserId, access.group_id, access.action);
                     Send(new CLGTDishuBt_AccessServiceAck { errcode = (sbyte)(known ? 0 : -2) });
+                    if (access.action == (int)EnumAccessServiceType.QuitGame)
+                    {
+                        LeaveRoom();    // out of the game service: its seat is freed
+                    }
                     return;
                 case CLPFDfdL_LogoutReq _:
                     Console.WriteLine("game: user {0} logged out", player.UserId);
@@ -179,7 +185,7 @@ namespace GopherServer
                     closing = true;
                     return;
                 default:
-                    if (OnLobbyPlayer(proto) || OnLobbyMail(proto) || OnLobbyShop(proto))
+                    if (OnLobbyPlayer(proto) || OnLobbyMail(proto) || OnLobbyShop(proto) || OnRoom(proto))
                     {
                         return;
                     }
@@ -262,7 +268,7 @@ namespace GopherServer
         }
 
         // Also called from other threads (notices of the room, timers): one frame at a time.
-        void Send(INetProtocol proto)
+        internal void Send(INetProtocol proto)
         {
             byte[] data = NetHelper.packFrame(proto);
             lock (stream)

@@ -21,6 +21,9 @@ namespace GopherServer
         public long Integral;
         public long UnlockGun;
         public int GunId;
+        public int MultipleHit = 1;
+        public DateTime ReliefDay;      // the day of ReliefCount's relief gold fetches
+        public int ReliefCount;
         public List<CLPFDfdL_ItemInfo> Items = new List<CLPFDfdL_ItemInfo>();
         public List<CLPFDfdL_MailInfo> Mails = new List<CLPFDfdL_MailInfo>();    // state 1 unread, 2 read, 3 read and fetched
         public bool FetchedFirstPackage;    // the login gift

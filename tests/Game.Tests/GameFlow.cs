@@ -42,9 +42,11 @@ public abstract class GameFlow : IDisposable
     protected static void Boot()
     {
         EngineLoop.Reset();
-        // 像新开的程序：上一次启动的模块和它们存的数据(如商城的购买次数)不留
+        // 像新开的程序：上一次启动的模块和它们存的数据(如商城的购买次数)不留，GameDefine的静态值回到初值
         SingInstance<MsgModlManager>.Instance.ReleaseModules();
         GameDefine.FirstEnterHall = 0;
+        GameDefine.IsInFishingGame = false;
+        GameDefine.SceneType = EnumSceneType.MainScene;
         new GameObject("GameRoot").AddComponent<GameRoot>();
     }
 
