@@ -141,7 +141,7 @@ namespace GopherServer
         }
     }
 
-    public class Room
+    public partial class Room
     {
         public const int SeatCount = 4;
 
