@@ -126,6 +126,8 @@ namespace GopherServer
         public int Hole;        // the path (TPathConfig id) it stands on
         public ulong Start;
         public ulong Stop;
+        public readonly List<CLFRChojiDishu_FishTimeRateInfo> Rates = new List<CLFRChojiDishu_FishTimeRateInfo>();    // its time stopped by freezes
+        public ulong Frozen;    // how far they moved Stop: the client moves stop_time by the rates itself
 
         public CLFRChojiDishu_FishAppearInfo Info()
         {
@@ -135,8 +137,9 @@ namespace GopherServer
                 config_id = Config.Id,
                 path_id = Hole,
                 start_time = Start,
-                stop_time = Stop,
-                rates = new CLFRChojiDishu_FishTimeRateInfo[0],
+                stop_time = Stop - Frozen,
+                rate_len = Rates.Count,
+                rates = Rates.ToArray(),
             };
         }
     }
@@ -237,13 +240,15 @@ namespace GopherServer
                 seat.Ready = true;
                 CLFRChojiDishu_RoomPlayerInfo[] players = Seats.Where(s => s != null).Select(s => s.Info()).ToArray();
                 CLFRChojiDishu_FishAppearInfo[] fishes = Gophers.Select(g => g.Info()).ToArray();
+                CLFRChojiDishu_ItemUsingInfo[] items = ItemsInUse();
                 return new CLFRChojiDishu_GetReadyAck
                 {
                     player_len = players.Length,
                     players = players,
                     fish_count = fishes.Length,
                     fishes = fishes,
-                    item_using_array = new CLFRChojiDishu_ItemUsingInfo[0],
+                    item_using_len = items.Length,
+                    item_using_array = items,
                     boss_info = new CLFRChojiDishu_BossAppearInfo(),
                     treasure_array = new sbyte[0],
                 };
