@@ -139,21 +139,17 @@ public class GamePlayer
         return ItemList.Find(a => a.ItemID == itemId && a.ItemSubID == itemSubId);
     }
 
-    // 设置道具数量(为 0 时移除)，发 CLIENT_PLAYER_ITEM_CHANGED(内容为道具配置)
+    // 设置道具数量(用完的留着，数量为 0：房间的道具按钮显示 0)，发 CLIENT_PLAYER_ITEM_CHANGED(内容为道具配置)
     public void SetItemCount(int itemId, int itemSubId, long count)
     {
         ItemInfo item = GetItem(itemId, itemSubId);
-        if (item == null && count > 0)
+        if (item == null)
         {
             ItemList.Add(new ItemInfo(itemId, itemSubId, count));
         }
-        else if (item != null && count > 0)
+        else
         {
             item.ItemCount = count;
-        }
-        else if (item != null)
-        {
-            ItemList.Remove(item);
         }
         SingInstance<MsgCenter>.Instance.SendMsg("CLIENT_PLAYER_ITEM_CHANGED", this, TGameItemHelper.GetRow(itemId, itemSubId));
     }
