@@ -1924,10 +1924,11 @@ public class GopherCommonUI : BaseGopherUI
     void bossAppeard(Msg msg)
     {
         int id = int.Parse(msg["Id"].ToString());
+        playBossAppeard(id);
     }
     void playBossAppeard(int id)
     {
-
+        playFishCome(TGopherBossHelper.GetRow(id));
     }
 
     IEnumerator afterBossLeave()
