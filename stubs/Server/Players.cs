@@ -22,6 +22,7 @@ namespace GopherServer
         public long UnlockGun;
         public int GunId;
         public int MultipleHit = 1;
+        public long LaserEnergy;        // gathered by the blows, taken by a laser shot
         public DateTime ReliefDay;      // the day of ReliefCount's relief gold fetches
         public int ReliefCount;
         public List<CLPFDfdL_ItemInfo> Items = new List<CLPFDfdL_ItemInfo>();

@@ -10,7 +10,7 @@ using DRAROZA;
 
 namespace GopherServer
 {
-    public class Rooms
+    public partial class Rooms
     {
         // Timings in milliseconds and the room's rules, settable (tests make them short or certain).
         public int TickMs = 100;
@@ -94,6 +94,7 @@ namespace GopherServer
         public readonly Dictionary<int, long> Bullets = new Dictionary<int, long>();    // hammer blows not yet hit: id -> bet
         public long JoinedAt;
         public bool Ready;              // the room's notices go to it once it asked for the room (GetReadyReq)
+        public long LaserGunValue;      // the hammer value of a stored laser shot, 0 when none
 
         public bool IsRobot => Session == null;    // never Ready
 
@@ -163,6 +164,7 @@ namespace GopherServer
             Config = config;
             Id = id;
             nextRobotAt = Now() + rooms.RobotJoinMs;
+            ScheduleBoss(1, Now());
             timer = new Timer(_ => Tick(), null, rooms.TickMs, rooms.TickMs);
         }
 
@@ -244,7 +246,9 @@ namespace GopherServer
                     fish_count = fishes.Length,
                     fishes = fishes,
                     item_using_array = new CLFRChojiDishu_ItemUsingInfo[0],
-                    boss_info = new CLFRChojiDishu_BossAppearInfo(),
+                    has_boss = (sbyte)(boss == null ? 0 : 1),
+                    boss_info = BossInfo(),
+                    energy = seat.Player.LaserEnergy,
                     treasure_array = new sbyte[0],
                 };
             }
@@ -261,6 +265,7 @@ namespace GopherServer
                     return 0;
                 }
                 seat.Player.Currency -= bet;
+                seat.Player.LaserEnergy += bet;    // a blow gathers its bet as laser energy
                 int bulletId = nextBulletId++;
                 seat.Bullets[bulletId] = bet;
                 SendOthers(seat, new CLFRChojiDishu_ShootNtf
@@ -293,6 +298,7 @@ namespace GopherServer
                     Gophers.Remove(gopher);
                     hit.is_boom = 1;
                     hit.currency_delta = Reward(gopher.Config, bet);
+                    ChainKill(gopher, bet, hit);
                     seat.Player.Currency += hit.currency_delta;
                 }
                 Console.WriteLine("game: room {0}/{1} seat {2} hits gopher {3}: {4}", Config.Id, Id, seat.SeatId, gopherId,
@@ -351,6 +357,7 @@ namespace GopherServer
                     Appear(now);
                 }
                 PlayRobot(now);
+                TickBoss(now);
             }
         }
 

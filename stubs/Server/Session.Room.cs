@@ -63,6 +63,7 @@ namespace GopherServer
                     {
                         errcode = (sbyte)(bulletId == 0 ? 1 : 0),    // 1: too little gold for the bet
                         currency_delta = bulletId == 0 ? 0 : -seat.Bet,
+                        energy_delta = bulletId == 0 ? 0 : seat.Bet,
                         bullet_id = bulletId,
                         lock_fish = req.lock_fish,
                         multiple = req.multiple,
@@ -75,6 +76,9 @@ namespace GopherServer
                         errcode = (sbyte)(hit == null ? 1 : 0),    // 1: no such blow of this seat
                         is_boom = hit == null ? (sbyte)0 : hit.is_boom,
                         currency_delta = hit == null ? 0 : hit.currency_delta,
+                        related_fish_len = hit == null ? (sbyte)0 : hit.related_fish_len,
+                        related_fish_array = hit?.related_fish_array,
+                        related_remove_reason = hit == null ? (sbyte)0 : hit.related_remove_reason,
                     });
                     return true;
                 case CLFRChojiDishu_RobotHitRpt rpt:
