@@ -39,6 +39,9 @@ public static class Program
                 string[] parts = command.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
                 string verb = parts.Length > 0 ? parts[0] : string.Empty;
                 string path = parts.Length > 1 ? parts[1] : string.Empty;
+                // the rest of the line: a path may hold spaces ("Image (1)"); a slide's value is its last word
+                string rest = command.Trim().Substring(verb.Length).Trim();
+                int last = rest.LastIndexOf(' ');
                 switch (verb)
                 {
                     case "":
@@ -49,17 +52,17 @@ public static class Program
                         Console.Write(EngineLoop.DescribeScreen());
                         break;
                     case "click":
-                        Report(EngineLoop.Click(path), command);
+                        Report(EngineLoop.Click(rest), command);
                         break;
                     case "toggle":
-                        Report(EngineLoop.Toggle(path), command);
+                        Report(EngineLoop.Toggle(rest), command);
                         break;
                     case "type":
                         Report(EngineLoop.Type(path, parts.Length > 2 ? parts[2] : string.Empty), command);
                         break;
                     case "slide":
-                        Report(float.TryParse(parts.Length > 2 ? parts[2] : string.Empty, NumberStyles.Float, CultureInfo.InvariantCulture, out float value)
-                            && EngineLoop.Slide(path, value), command);
+                        Report(last > 0 && float.TryParse(rest.Substring(last + 1), NumberStyles.Float, CultureInfo.InvariantCulture, out float value)
+                            && EngineLoop.Slide(rest.Substring(0, last), value), command);
                         break;
                     case "wait":
                         waitUntil = frameStart + double.Parse(path, CultureInfo.InvariantCulture);

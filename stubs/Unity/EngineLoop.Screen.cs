@@ -72,7 +72,8 @@ namespace UnityEngine
             return "\"" + (s ?? "").Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("\n", "\\n").Replace("\r", "") + "\"";
         }
 
-        // An active object by its full path from a root, or else the first whose path ends with the given one.
+        // An active object by its full path from a root, or else the first whose path ends with the given one. A part
+        // "Name[n]" names the n-th active child of that name (list items share theirs).
         public static GameObject Find(string path)
         {
             string[] parts = path.Trim().Trim('/').Split('/');
@@ -82,7 +83,7 @@ namespace UnityEngine
                 Transform t = root.transform;
                 for (int i = 1; i < parts.Length && t != null; i++)
                 {
-                    t = t.children.FirstOrDefault(c => c.name == parts[i] && c.gameObject.activeSelf);
+                    t = t.children.FirstOrDefault(c => c.gameObject.activeSelf && Names(c, parts[i]));
                 }
                 if (t != null)
                 {
@@ -93,7 +94,7 @@ namespace UnityEngine
             {
                 Transform t = g.transform;
                 int i = parts.Length - 1;
-                while (i >= 0 && t != null && t.name == parts[i])
+                while (i >= 0 && t != null && Names(t, parts[i]))
                 {
                     t = t.parent;
                     i--;
@@ -104,6 +105,18 @@ namespace UnityEngine
                 }
             }
             return null;
+        }
+
+        static bool Names(Transform t, string part)
+        {
+            int open = part.LastIndexOf('[');
+            if (open > 0 && part.EndsWith("]") && int.TryParse(part.Substring(open + 1, part.Length - open - 2), out int n))
+            {
+                string name = part.Substring(0, open);
+                return t.name == name && t.parent != null
+                    && t.parent.children.Where(c => c.name == name && c.gameObject.activeSelf).ElementAtOrDefault(n - 1) == t;
+            }
+            return t.name == part;
         }
 
         // A pointer click on the object, as the event system delivers it; false if there is no such active object or
