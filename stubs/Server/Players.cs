@@ -66,7 +66,8 @@ namespace GopherServer
             }
         }
 
-        // A new player: level 1, some gold and diamonds, the first hammer of the forge table, a few room items, a welcome mail.
+        // A new player: level 1, some gold and diamonds, the first hammer of the forge table, a few room items and a second
+        // hammer to change to, a welcome mail.
         static PlayerRecord NewRecord(int userId, string phone)
         {
             var record = new PlayerRecord
@@ -84,6 +85,7 @@ namespace GopherServer
             record.Items.Add(new CLPFDfdL_ItemInfo { item_id = 1, item_sub_id = 1, item_count = 5 });    // freeze
             record.Items.Add(new CLPFDfdL_ItemInfo { item_id = 1, item_sub_id = 2, item_count = 5 });    // lock
             record.Items.Add(new CLPFDfdL_ItemInfo { item_id = 2, item_sub_id = 1, item_count = 5 });    // forge crystal
+            record.Items.Add(new CLPFDfdL_ItemInfo { item_id = Session.HammerItemId, item_sub_id = 2, item_count = 1 });    // a second hammer (铁锤)
             record.Mails.Add(new CLPFDfdL_MailInfo
             {
                 id = 1,
