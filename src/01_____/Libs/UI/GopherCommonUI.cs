@@ -1267,6 +1267,7 @@ public class GopherCommonUI : BaseGopherUI
 
     public void CloseAuto()
     {
+        StartCoroutine(StartAutoHitEffect(true));
         if (GameDefine.hookuiType == 0)
         {
             StartCoroutine(CloseAuto1());
@@ -1275,7 +1276,6 @@ public class GopherCommonUI : BaseGopherUI
         {
             StartCoroutine(CloseAuto2());
         }
-        StartCoroutine(StartAutoHitEffect(true));
     }
 
     IEnumerator CloseAuto1()
@@ -1640,7 +1640,7 @@ public class GopherCommonUI : BaseGopherUI
         }
         else
         {
-            RectGunForge.gameObject.SetActive(false);
+            RectGunForge.gameObject.SetActive(true);
 
             nextForgeData = allForgeDataList.Find(a => a.Id == curForgeData.Id + 1);
 
