@@ -47,6 +47,7 @@ public abstract class GameFlow : IDisposable
         GameDefine.FirstEnterHall = 0;
         GameDefine.IsInFishingGame = false;
         GameDefine.SceneType = EnumSceneType.MainScene;
+        GameDefine.isAuto = false;
         new GameObject("GameRoot").AddComponent<GameRoot>();
     }
 
