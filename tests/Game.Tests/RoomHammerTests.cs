@@ -119,6 +119,23 @@ public class RoomHammerTests : RoomFlow
         RunUntilGone(Room + "guaji/Text");
     }
 
+    // 自动开关：看完广告打开，座位的锤子自己出锤，每锤扣下注；关掉就停
+    [Fact]
+    public void TheAutoToggleBlowsUntilItIsTurnedOff()
+    {
+        EnterRoom("13910010109");
+        PlayerRecord record = Record("13910010109");
+        Assert.True(EngineLoop.Toggle(Room + "togAuto"));
+        RunUntil(Room + "togAuto [click] toggle=on");
+        RunUntil(() => record.Currency <= 9980);
+        Assert.True(EngineLoop.Toggle(Room + "togAuto"));
+        RunUntil(Room + "togAuto [click] toggle=off");
+        Wait(0.5f);
+        long gold = record.Currency;
+        Wait(1f);
+        Assert.Equal(gold, record.Currency);
+    }
+
     // 图鉴列出每种地鼠的倍数；音乐设置把房间音乐关掉
     [Fact]
     public void TheHandbookShowsTheMultiplesAndTheMusicCanBeTurnedDown()
