@@ -26,8 +26,8 @@ namespace UnityEngine.SceneManagement
     // with DontDestroyOnLoad. A scene has no content of its own here.
     public static class SceneManager
     {
-        // The scene the program starts in.
-        public const string FirstSceneName = "Main";
+        // The scene the program starts in: the main scene, named as the game loads it (EnumSceneType.MainScene).
+        public const string FirstSceneName = "MainScene";
 
         static Scene active = new Scene(FirstSceneName, 0);
         static Scene? pending;
