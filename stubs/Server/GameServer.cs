@@ -185,7 +185,7 @@ namespace GopherServer
                     closing = true;
                     return;
                 default:
-                    if (OnLobbyPlayer(proto) || OnLobbyMail(proto) || OnLobbyShop(proto) || OnRoom(proto))
+                    if (OnLobbyPlayer(proto) || OnLobbyMail(proto) || OnLobbyShop(proto) || OnRoom(proto) || OnRoomBonus(proto))
                     {
                         return;
                     }

@@ -31,6 +31,8 @@ namespace GopherServer
         public Dictionary<int, int> ShopBoughtToday = new Dictionary<int, int>();    // shop row -> times bought on ShopDay
         public DateTime ShopDay;
         public DateTime GoldenFrom = DateTime.UtcNow;    // the hammer's gold is counted from here (GunGolden)
+        public long BonusPool;      // the bonus draw: the bets of the blows that killed bonus gophers
+        public int BonusCount;      // and how many bonus gophers they killed
     }
 
     public class Players

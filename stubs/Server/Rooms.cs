@@ -10,7 +10,7 @@ using DRAROZA;
 
 namespace GopherServer
 {
-    public class Rooms
+    public partial class Rooms
     {
         // Timings in milliseconds and the room's rules, settable (tests make them short or certain).
         public int TickMs = 100;
@@ -294,6 +294,7 @@ namespace GopherServer
                     hit.is_boom = 1;
                     hit.currency_delta = Reward(gopher.Config, bet);
                     seat.Player.Currency += hit.currency_delta;
+                    Bonus(seat, gopher, bet, hit);
                 }
                 Console.WriteLine("game: room {0}/{1} seat {2} hits gopher {3}: {4}", Config.Id, Id, seat.SeatId, gopherId,
                     gopher == null ? "gone" : hit.is_boom == 1 ? "killed, pays " + hit.currency_delta : "missed");

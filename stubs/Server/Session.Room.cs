@@ -20,7 +20,7 @@ namespace GopherServer
                     Send(new CLFMChojiDishu_EnterSiteAck { errcode = (sbyte)(siteId == 0 ? 1 : 0) });
                     if (siteId != 0)
                     {
-                        Send(new CLFMChojiDishu_EnterServerNtf { max_gun_value = (int)player.UnlockGun, gun_id = player.GunId, multiple_hit = player.MultipleHit });
+                        Send(new CLFMChojiDishu_EnterServerNtf { max_gun_value = (int)player.UnlockGun, gun_id = player.GunId, multiple_hit = player.MultipleHit, bonus_pool = player.BonusPool, bonus_count = player.BonusCount });
                     }
                     return true;
                 case CLFMChojiDishu_ExitSiteReq _:
