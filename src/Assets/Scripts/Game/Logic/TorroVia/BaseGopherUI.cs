@@ -1338,7 +1338,7 @@ public class BaseGopherUI : BaseNormalUI
             int deltaGoldWheels = (deltaGoldWheel != 0) ? deltaGoldWheel : config.GoldWheel;
             CreateBomb(roomPlayer, (EnumFishEffect)deltaGoldWheels, fishGolds);
         }
-
+        CheckTreasureGame();
     }
 
     private void CheckTreasureGame()
