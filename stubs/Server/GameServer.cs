@@ -185,8 +185,8 @@ namespace GopherServer
                     closing = true;
                     return;
                 default:
-                    if (OnLobbyPlayer(proto) || OnLobbyMail(proto) || OnLobbyShop(proto)
-                        || OnRoomBoss(proto) || OnRoom(proto) || OnRoomItems(proto) || OnRoomHammer(proto))
+                    if (OnLobbyPlayer(proto) || OnLobbyMail(proto) || OnLobbyShop(proto) || OnRoomBoss(proto)
+                        || OnRoom(proto) || OnRoomItems(proto) || OnRoomHammer(proto) || OnRoomBonus(proto))
                     {
                         return;
                     }

@@ -305,6 +305,7 @@ namespace GopherServer
                     hit.currency_delta = Reward(gopher.Config, bet);
                     ChainKill(gopher, bet, hit);
                     seat.Player.Currency += hit.currency_delta;
+                    Bonus(seat, gopher, bet, hit);
                 }
                 Console.WriteLine("game: room {0}/{1} seat {2} hits gopher {3}: {4}", Config.Id, Id, seat.SeatId, gopherId,
                     gopher == null ? "gone" : hit.is_boom == 1 ? "killed, pays " + hit.currency_delta : "missed");

@@ -43,12 +43,12 @@ public class RoomBossTests : RoomFlow
         RunUntil(Room + "GopherSpwan/3/dishu9");
         Wait(0.5f);
         Click(Room + "GopherSpwan/3/dishu9");
-        // 下注 10：(50 + 2 + 3) x 10
-        RunUntil(SelfGold + "\"10540\"");
+        // 下注 10：另两只 (2 + 3) x 10 立即付，炸弹鼠自己的 50 倍进夺宝
+        RunUntil(SelfGold + "\"10040\"");
         RunUntilGone(Room + "GopherSpwan/1/");
         RunUntilGone(Room + "GopherSpwan/2/");
         RunUntilGone(Room + "GopherSpwan/3/");
-        Assert.Equal(10540, Record("13910030002").Currency);
+        Assert.Equal(10040, Record("13910030002").Currency);
     }
 
     [Fact]
