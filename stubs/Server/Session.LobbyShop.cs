@@ -136,9 +136,7 @@ namespace GopherServer
         // or an item is (3). A row with a rate succeeds with that chance (%); a failure (1) costs the gold, the items come back.
         void Forge(CLFMChojiDishu_GunForgeReq req)
         {
-            List<TGopherGunForgeConfig> rows = TGopherGunForgeHelper.DataMap.Values.OrderBy(f => f.Id).ToList();
-            int at = rows.FindIndex(f => f.GunValue == player.UnlockGun);
-            TGopherGunForgeConfig next = at >= 0 && at + 1 < rows.Count ? rows[at + 1] : null;
+            TGopherGunForgeConfig next = NextForgeRow();
             int[][] needs = next == null ? null : next.ItemNeed.Select(n => n.Select(v => (int)v).ToArray()).ToArray();
             sbyte errcode = 0;
             if (next == null || req.curgunvalue != player.UnlockGun)
@@ -196,6 +194,14 @@ namespace GopherServer
                 golden = 0;
             }
             Send(new CLFMChojiDishu_GunGoldenAck { index = index, golden = golden, getgolden = got });
+        }
+
+        // The forge table's row after the record's level, or null at the last (or an unknown) level.
+        TGopherGunForgeConfig NextForgeRow()
+        {
+            List<TGopherGunForgeConfig> rows = TGopherGunForgeHelper.DataMap.Values.OrderBy(f => f.Id).ToList();
+            int at = rows.FindIndex(f => f.GunValue == player.UnlockGun);
+            return at >= 0 && at + 1 < rows.Count ? rows[at + 1] : null;
         }
 
         // What the record holds of an item; item 0 sub 1 is the diamonds, sub 2 the gold.

@@ -178,14 +178,10 @@ namespace GopherServer
             else
             {
                 delta = table.ReliefGoldConditionLimit - player.Currency;
-                player.Currency += delta;
                 player.ReliefCount++;
             }
             Send(new CLPFDfdL_ReliefGoldFetchAck { errcode = errcode, currency_delta = delta });
-            if (errcode == 0)
-            {
-                Send(new CLPFDfdL_ResChangedNtf { res_type = 2, res_value = player.Currency, res_delta = delta });
-            }
+            Change(0, 2, delta);    // the gold and its resources notice after the ack; nothing when refused
         }
 
         void LeaveRoom()

@@ -1,7 +1,6 @@
 // Stand-in for the game's server: the hammer in the room (change hammer, unlock the next level), answered from the request,
 // the player's record and the tables (TGopherGun, TGopherGunForge); the others in the room get the seat's notices.
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using DRAROZA;
 
@@ -45,9 +44,7 @@ namespace GopherServer
         // becomes the highest bet. Refused 1 when the diamonds are short, 2 when there is no such row.
         void UnlockNextLevel()
         {
-            List<TGopherGunForgeConfig> rows = TGopherGunForgeHelper.DataMap.Values.OrderBy(f => f.Id).ToList();
-            int at = rows.FindIndex(f => f.GunValue == player.UnlockGun);
-            TGopherGunForgeConfig next = at >= 0 && at + 1 < rows.Count ? rows[at + 1] : null;
+            TGopherGunForgeConfig next = NextForgeRow();
             var ack = new CLFRChojiDishu_GunUnlockAck { max_gun_value = player.UnlockGun };
             if (next == null || next.UpgradeJudge != 0)
             {
