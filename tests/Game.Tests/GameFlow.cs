@@ -112,6 +112,12 @@ public abstract class GameFlow : IDisposable
         Click("RegisterAcountUI/Login/BtnLogin");
     }
 
+    // 服务器上这个手机号的玩家记录(登录前取就先建好)
+    protected PlayerRecord Record(string phone)
+    {
+        return game.Players.Get("phone:" + phone);
+    }
+
     // 已有账号登录到大厅，等按钮的锁定时间过去
     protected void EnterLobby(string phone)
     {

@@ -10,12 +10,6 @@ public class LobbyShopTests : GameFlow
     const string Gold = "GreatHallUI/TapUI/Details/Coin/CoinShowText text=";
     const string FirstRow = "GetGoldUI/Content_Recharge/scrollView/Content/GetMoneyInfo(Clone)";
 
-    // 登录前准备好服务器上的玩家记录
-    PlayerRecord Record(string phone)
-    {
-        return game.Players.Get("phone:" + phone);
-    }
-
     // 商城的道具页：第一行是炮台礼包(50钻石，每日1次)
     static void OpenItemPage()
     {

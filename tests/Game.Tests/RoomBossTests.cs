@@ -11,14 +11,6 @@ public class RoomBossTests : RoomFlow
 
     static RoomPlayModule Module => SingInstance<MsgModlManager>.Instance.Get<RoomPlayModule>();
 
-    void QuickPlay(string phone)
-    {
-        EnterLobby(phone);
-        Click("GreatHallUI/DownUI/btnQuickPlay");
-        RunUntil(Gopher);
-        Wait(0.5f);
-    }
-
     [Fact]
     public void TheBossComesAtTheTimeTheRoomGaveThenTheNextRowIsNext()
     {

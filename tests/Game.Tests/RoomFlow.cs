@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.Threading;
-using GopherServer;
 using UnityEngine;
 using Xunit;
 
@@ -25,11 +24,6 @@ public abstract class RoomFlow : GameFlow
         game.Rooms.Kills = gopher => false;
     }
 
-    protected PlayerRecord Record(string phone)
-    {
-        return game.Players.Get("phone:" + phone);
-    }
-
     // 大厅 -> 经典打地鼠(大厅进场地时已坐进新手场，在线人数 1) -> 新手场，等第一只地鼠能点
     protected void EnterRoom(string phone)
     {
@@ -38,6 +32,15 @@ public abstract class RoomFlow : GameFlow
         RunUntil("GameSelectUI/roomItem/btnGame1/People/Font text=\"1\"");
         Wait(0.6f);
         Click("GameSelectUI/roomItem/btnGame1");
+        RunUntil(Gopher);
+        Wait(0.5f);
+    }
+
+    // 大厅 -> 快速开始，等第一只地鼠能点
+    protected void QuickPlay(string phone)
+    {
+        EnterLobby(phone);
+        Click("GreatHallUI/DownUI/btnQuickPlay");
         RunUntil(Gopher);
         Wait(0.5f);
     }

@@ -21,10 +21,7 @@ public class RoomTests : RoomFlow
     public void AKillPaysTheBetTimesTheGopherMultipleToTheSeatAndRemovesIt()
     {
         game.Rooms.Kills = gopher => true;
-        EnterLobby("13900090002");
-        Click("GreatHallUI/DownUI/btnQuickPlay");
-        RunUntil(Gopher);
-        Wait(0.5f);
+        QuickPlay("13900090002");
         // 2倍击：下注 10 x 2，小灰鼠 2 倍，奖励 40
         Click(Room + "selectRate/rateParts/rate2");
         RunUntil(Room + "selectRate/txtCurRate text=\"2倍\"");
