@@ -84,6 +84,24 @@ public class RoomTests : RoomFlow
     }
 
     [Fact]
+    public void BackFromGameSelectThenLogOutReachesTheLoginScreen()
+    {
+        EnterLobby("13900090010");
+        Click("GreatHallUI/gameItem/Classics");
+        RunUntil("GameSelectUI/roomItem/btnGame1/People/Font text=\"1\"");
+        // 选场界面的GetReadyReq应答后IsInFishingGame已设，返回键不清它
+        RunUntil(() => GameDefine.IsInFishingGame);
+        Wait(0.6f);
+        Click("GameSelectUI/BtnBack");
+        RunUntilGone("GameSelectUI/");
+        Wait(1.5f);
+        Click("GreatHallUI/TapUI/ReturnButton");
+        RunUntil("MsgBoxUI/txtContent text=\"确定返回登录界面\"");
+        Click("MsgBoxUI/btnOK");
+        RunUntil("LoginGameUI/BtnPhoneLogin");
+    }
+
+    [Fact]
     public void ARoomTheHammerOrGoldCannotEnterShowsTheHint()
     {
         Record("13900090007").Currency = 50;

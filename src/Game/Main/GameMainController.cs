@@ -65,7 +65,7 @@ public class GameMainController : SingleLeon<GameMainController>
     // 询问后退出：房间里打开离开房间界面，其它地方用消息框确认后回到登录界面
     public void QuitScene(string content)
     {
-        if (GameDefine.IsInFishingGame)
+        if (GameDefine.SceneType == EnumSceneType.GopherScene)
         {
             SingInstance<PanelManager>.Instance.OpenPanel(UIKeyManager.LeaveGameUI);
             return;
@@ -77,7 +77,7 @@ public class GameMainController : SingleLeon<GameMainController>
     public void DoQuitScene()
     {
         NetWorkcCon net = SingleLeon<NetWorkcCon>.Instance;
-        if (GameDefine.IsInFishingGame)
+        if (GameDefine.SceneType == EnumSceneType.GopherScene)
         {
             net.SendExitGameReq(() => net.SendExitSiteReq(GameDefine.SiteId));
             return;
