@@ -144,9 +144,17 @@ public class LobbyPlayerTests : GameFlow
     }
 
     [Fact]
-    public void TheLoginBroadcastShowsTheNoticePanel()
+    public void TheLoginBroadcastShowsItsLineClosesAndTheNextOneShows()
     {
+        const string Notice = "NoticeCallUI/rectMask/imgSprite/txtNotice text=";
         EnterLobby("13666000009");
-        RunUntil("NoticeCallUI/rectMask/imgSprite/txtNotice");
+        RunUntil(Notice + "\"欢迎玩家 ");
+        // 第一条还在显示时又来一条：排队，第一条移出遮罩、面板关闭后显示
+        SingInstance<MsgModlManager>.Instance.Get<NormalModule>().AddSystemNotice("第二条广播");
+        Wait(9f);
+        string screen = RunUntil(Notice + "\"第二条广播\"");
+        Assert.DoesNotContain("欢迎玩家", screen);
+        Wait(11f);
+        Assert.DoesNotContain("NoticeCallUI", EngineLoop.DescribeScreen());
     }
 }

@@ -32,6 +32,16 @@ public class LobbyShopTests : GameFlow
     }
 
     [Fact]
+    public void TheRowsShowTheirPricesInYuanOrDiamonds()
+    {
+        EnterLobby("13700000007");
+        Click("GreatHallUI/DownUI/MainShopButton");
+        RunUntil(FirstRow + "/imgPay/price0/txtPrice text=\"6\"");
+        Click("GetGoldUI/Content_Recharge/togGroup/togItem");
+        RunUntil(FirstRow + "/imgPay/price0/txtPrice text=\"50\"");
+    }
+
+    [Fact]
     public void APaidItemStaysUnpaidAndNothingChanges()
     {
         EnterLobby("13700000002");

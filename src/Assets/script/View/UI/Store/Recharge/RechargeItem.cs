@@ -295,6 +295,15 @@ public class RechargeItem : MonoBehaviour
             TransPrice[1].localPosition = new Vector3(xDouble[1], 0, 0);
         }
 
+        // 消耗数量：人民币按分配置，显示元
+        for (int i = 0; i < costPrice.Length; i++)
+        {
+            if (costPrice[i] > 0)
+            {
+                TxtPrice[i].text = costType[i] == EnumCostType.RMB ? (costPrice[i] * 0.01).ToString() : costPrice[i].ToString();
+            }
+        }
+
         // 商店购买次数限制
         if (shopItem.BuyLimit != -1)
         {

@@ -73,6 +73,11 @@ public class NoticeCallUI : BaseNormalUI
 		}
 	}
 
+	protected override void SetUI(params object[] uiParams)
+	{
+		showText = (string)uiParams[0];
+	}
+
 	protected override void OnStart()
 	{
 		rectMaskWidth = RectMask.rect.width;
@@ -86,6 +91,10 @@ public class NoticeCallUI : BaseNormalUI
 
 	private IEnumerator moveTxtNotice()
 	{
+		TxtNotice.text = showText;
+		RectImgSprite.localPosition = new Vector3(rectMaskWidth, 0f, 0f);
 		yield return new WaitForSeconds(2f);
+		// 从遮罩右边移出左边，移完关闭，显示下一条
+		moveTweener = RectImgSprite.DOLocalMoveX(-rectMaskWidth, 8f).SetEase(Ease.Linear).OnComplete(ClosePanel);
 	}
 }
