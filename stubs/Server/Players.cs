@@ -13,6 +13,7 @@ namespace GopherServer
         public bool NicknameChanged;
         public int Head;
         public string Phone;
+        public string Device;       // the device id bound to the record (AccountUniformBind type 1)
         public int Level;
         public long LevelExp;
         public int VipLevel;
@@ -66,6 +67,15 @@ namespace GopherServer
             lock (sync)
             {
                 return records.Values.Any(r => r.Phone == phone);
+            }
+        }
+
+        // Whether a player's record has this device bound.
+        public bool HasDevice(string device)
+        {
+            lock (sync)
+            {
+                return records.Values.Any(r => r.Device == device);
             }
         }
 

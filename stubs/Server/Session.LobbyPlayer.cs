@@ -1,4 +1,4 @@
-// Stand-in for the game's server: the lobby's opening queries, the player's nickname, head and phone, and the login broadcast.
+// Stand-in for the game's server: the lobby's opening queries, the player's nickname, head, phone and device, and the login broadcast.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -46,13 +46,17 @@ namespace GopherServer
                     Send(new CLPFDfdL_InvestGunQueryInfoAck { max_gun_value = (int)player.UnlockGun });
                     return true;
                 case CLPFDfdL_AccountBindStateReq _:
-                    // 6 is the phone among the ack's bind types
-                    bool hasPhone = !string.IsNullOrEmpty(player.Phone);
-                    Send(new CLPFDfdL_AccountBindStateAck
+                    // 6 is the phone among the ack's bind types, 1 the device
+                    var bindTypes = new List<sbyte>();
+                    if (!string.IsNullOrEmpty(player.Phone))
                     {
-                        bind_type_length = (sbyte)(hasPhone ? 1 : 0),
-                        bind_type_array = hasPhone ? new sbyte[] { 6 } : new sbyte[0],
-                    });
+                        bindTypes.Add(6);
+                    }
+                    if (player.Device != null)
+                    {
+                        bindTypes.Add(1);
+                    }
+                    Send(new CLPFDfdL_AccountBindStateAck { bind_type_length = (sbyte)bindTypes.Count, bind_type_array = bindTypes.ToArray() });
                     return true;
 
                 case CLPFDfdL_ModifyNicknameReq nick:
@@ -94,6 +98,28 @@ namespace GopherServer
                         phoneVerified = false;
                     }
                     Send(new CLPFDfdL_AccountPhoneChange2Ack { errcode = changed });
+                    return true;
+
+                // The device (type 1, the only one the stand-in binds), its id encoded as the client sends it. Bind errcode
+                // 1: not type 1 or no phone on the record; 2: the device is on a record already. Unbind errcode 1: none bound.
+                case CLPFDfdL_AccountUniformBindReq uniformBind:
+                    string device = uniformBind.type == 1 ? GameObjTool.CA3Decode(uniformBind.token, 19357) : null;
+                    sbyte deviceBound = (sbyte)(device == null || string.IsNullOrEmpty(player.Phone) ? 1 : server.Players.HasDevice(device) ? 2 : 0);
+                    Console.WriteLine("game: user {0} binds device (type {1}): errcode {2}", player.UserId, uniformBind.type, deviceBound);
+                    if (deviceBound == 0)
+                    {
+                        player.Device = device;
+                    }
+                    Send(new CLPFDfdL_AccountUniformBindAck { errcode = deviceBound });
+                    return true;
+                case CLPFDfdL_AccountUniformUnbindReq uniformUnbind:
+                    sbyte deviceUnbound = (sbyte)(uniformUnbind.type == 1 && player.Device != null ? 0 : 1);
+                    Console.WriteLine("game: user {0} unbinds device (type {1}): errcode {2}", player.UserId, uniformUnbind.type, deviceUnbound);
+                    if (deviceUnbound == 0)
+                    {
+                        player.Device = null;
+                    }
+                    Send(new CLPFDfdL_AccountUniformUnbindAck { errcode = deviceUnbound });
                     return true;
             }
             return false;

@@ -112,6 +112,16 @@ public abstract class GameFlow : IDisposable
         Click("RegisterAcountUI/Login/BtnLogin");
     }
 
+    // 登录界面的游客登录(设备号)到大厅，等按钮的锁定时间过去
+    protected static void EnterLobbyAsGuest()
+    {
+        Boot();
+        RunUntil("LoginGameUI/BtnGuestLogin");
+        Click("LoginGameUI/BtnGuestLogin");
+        RunUntil("GreatHallUI/TapUI/Details/txtName");
+        Wait(1.5f);
+    }
+
     // 服务器上这个手机号的玩家记录(登录前取就先建好)
     protected PlayerRecord Record(string phone)
     {

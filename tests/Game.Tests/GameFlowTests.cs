@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// 账号的流程：启动、注册、登录、找回密码、退出登录、隐私指引、公告
+// 账号的流程：启动、注册、登录、游客登录、找回密码、退出登录、隐私指引、公告
 [Collection("Engine")]
 public class GameFlowTests : GameFlow
 {
@@ -50,6 +50,15 @@ public class GameFlowTests : GameFlow
 
         LogIn("13800138003", "new456");
         RunUntil("GreatHallUI/TapUI/Details/txtName");
+    }
+
+    [Fact]
+    public void TheGuestLoginEntersTheLobbyAsTheDevicesPlayer()
+    {
+        EnterLobbyAsGuest();
+        int userId = game.Players.Get("device:" + SystemInfo.deviceUniqueIdentifier).UserId;
+        Assert.Equal(userId, SingleLeon<GameMainController>.Instance.Player.UserID);
+        Assert.Contains("GreatHallUI/TapUI/Details/txtName text=\"玩家" + userId + "\"", EngineLoop.DescribeScreen());
     }
 
     [Fact]

@@ -2,7 +2,7 @@ using System.Threading;
 using UnityEngine;
 using Xunit;
 
-// 大厅：开场查询、个人资料(昵称、头像)、手机号绑定与换绑、设置音量、系统广播
+// 大厅：开场查询、个人资料(昵称、头像)、手机号绑定与换绑、设备号绑定与解绑、设置音量、系统广播
 [Collection("Engine")]
 public class LobbyPlayerTests : GameFlow
 {
@@ -73,12 +73,7 @@ public class LobbyPlayerTests : GameFlow
     [Fact]
     public void AGuestBindsAPhone()
     {
-        Boot();
-        RunUntil("LoginGameUI/BtnPhoneLogin");
-        // 设备号(游客)登录：代码里有，这个版本的登录界面没有入口；游客没有手机号
-        SingInstance<MsgModlManager>.Instance.Get<LoginAcountModule>().SendNetConnect(1);
-        RunUntil("GreatHallUI/TapUI/Details/txtName");
-        Wait(1.5f);
+        EnterLobbyAsGuest();    // 游客没有手机号
         OpenPlayerInfo();
         RunUntil(Info + "btnTel/Text text=\"绑定手机号\"");
         Click(Info + "btnTel");
@@ -88,6 +83,35 @@ public class LobbyPlayerTests : GameFlow
         Type("BindCallUI/BindingTel/InputPasswordConfirm", "abc123");
         Click("BindCallUI/BindingTel/btnOnlyOK");
         Assert.DoesNotContain("BindCallUI", RunUntil(Info + "btnTel/Text text=\"修改手机号\""));
+    }
+
+    // 绑定或解绑设备号：先验证手机号(CallCodeUI)
+    static void VerifyForTheDevice()
+    {
+        Click(Info + "btnFacility");
+        Type("CallCodeUI/InputField", "1234");
+        Click("CallCodeUI/btnOnlyOK");
+    }
+
+    [Fact]
+    public void TheDeviceBindsThenUnbindsAndADeviceOnAnotherRecordIsRefused()
+    {
+        Record("13666000011").Device = SystemInfo.deviceUniqueIdentifier;    // 这台设备绑在另一个账号上
+        EnterLobby("13666000010");
+        OpenPlayerInfo();
+        RunUntil(Info + "btnFacility/Text text=\"绑定设备号\"");
+        VerifyForTheDevice();
+        RunUntil("HintMsg/txtHint text=\"操作失败(错误码 2)\"");
+
+        Record("13666000011").Device = null;
+        Wait(1f);
+        VerifyForTheDevice();
+        RunUntil(Info + "btnFacility/Text text=\"解绑设备号\"");
+        Assert.Equal(SystemInfo.deviceUniqueIdentifier, Record("13666000010").Device);
+        Wait(1f);
+        VerifyForTheDevice();
+        RunUntil(Info + "btnFacility/Text text=\"绑定设备号\"");
+        Assert.Null(Record("13666000010").Device);
     }
 
     // 先验证现在的手机号(CallCodeUI)，再填新手机号

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// 登录界面：手机号登录(RegisterAcountUI)，隐私指引
+// 登录界面：游客(设备号)登录，手机号登录(RegisterAcountUI)，隐私指引
 public class LoginGameUI : BaseNormalUI
 {
     public override bool EscapeClose
@@ -10,8 +10,14 @@ public class LoginGameUI : BaseNormalUI
 
     protected override void OnStart()
     {
+        EventListener.Get(Find("BtnGuestLogin").gameObject).SetEventHandle(TouchTypeController.OnClick, onBtnGuestLogin);
         EventListener.Get(Find("BtnPhoneLogin").gameObject).SetEventHandle(TouchTypeController.OnClick, onBtnPhoneLogin);
         EventListener.Get(Find("BtnPrivacy").gameObject).SetEventHandle(TouchTypeController.OnClick, onBtnPrivacy);
+    }
+
+    private void onBtnGuestLogin(GameObject listener, object eventData, object[] args)
+    {
+        SingInstance<MsgModlManager>.Instance.Get<LoginAcountModule>().SendNetConnect(1);
     }
 
     private void onBtnPhoneLogin(GameObject listener, object eventData, object[] args)

@@ -436,12 +436,18 @@ public class PlayerlInfoUI : BaseNormalUI
     {
         bool isBindFacility = Module.CheckAccountBindState(1);
         string phone = SingleLeon<GameMainController>.Instance.Player.Phone;
+        if (string.IsNullOrEmpty(code))    // CallCodeUI 关闭，不验证
+        {
+            return;
+        }
         if (isBindFacility)
         {
+            Module.SendAccountUniformUnbindReq(phone, string.Empty, string.Empty, code, 1);
         }
         else
         {
             string deviceID = GameObjTool.CA3Encode(SystemInfo.deviceUniqueIdentifier, 19357);
+            Module.SendAccountUniformBindReq(phone, string.Empty, string.Empty, code, 1, deviceID);
         }
     }
 
