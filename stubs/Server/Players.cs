@@ -61,21 +61,12 @@ namespace GopherServer
             }
         }
 
-        // Whether a player's record holds this phone.
-        public bool HasPhone(string phone)
+        // Whether some player's record matches (holds this phone, has this device bound).
+        public bool Any(Func<PlayerRecord, bool> match)
         {
             lock (sync)
             {
-                return records.Values.Any(r => r.Phone == phone);
-            }
-        }
-
-        // Whether a player's record has this device bound.
-        public bool HasDevice(string device)
-        {
-            lock (sync)
-            {
-                return records.Values.Any(r => r.Device == device);
+                return records.Values.Any(match);
             }
         }
 

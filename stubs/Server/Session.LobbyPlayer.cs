@@ -104,7 +104,7 @@ namespace GopherServer
                 // 1: not type 1 or no phone on the record; 2: the device is on a record already. Unbind errcode 1: none bound.
                 case CLPFDfdL_AccountUniformBindReq uniformBind:
                     string device = uniformBind.type == 1 ? GameObjTool.CA3Decode(uniformBind.token, 19357) : null;
-                    sbyte deviceBound = (sbyte)(device == null || string.IsNullOrEmpty(player.Phone) ? 1 : server.Players.HasDevice(device) ? 2 : 0);
+                    sbyte deviceBound = (sbyte)(device == null || string.IsNullOrEmpty(player.Phone) ? 1 : server.Players.Any(r => r.Device == device) ? 2 : 0);
                     Console.WriteLine("game: user {0} binds device (type {1}): errcode {2}", player.UserId, uniformBind.type, deviceBound);
                     if (deviceBound == 0)
                     {
@@ -128,7 +128,7 @@ namespace GopherServer
         // Some phone account's login phone, or the phone in some player's record.
         bool PhoneTaken(string phone)
         {
-            return server.Accounts.Exists(phone) || server.Players.HasPhone(phone);
+            return server.Accounts.Exists(phone) || server.Players.Any(r => r.Phone == phone);
         }
 
         // The system broadcast after a login: that the player came online.

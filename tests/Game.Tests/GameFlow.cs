@@ -122,6 +122,15 @@ public abstract class GameFlow : IDisposable
         Wait(1.5f);
     }
 
+    // 大厅的退出登录：确认后回到登录界面，返回当时的屏幕
+    protected static string LogOut()
+    {
+        Click("GreatHallUI/TapUI/ReturnButton");
+        RunUntil("MsgBoxUI/txtContent text=\"确定返回登录界面\"");
+        Click("MsgBoxUI/btnOK");
+        return RunUntil("LoginGameUI/BtnPhoneLogin");
+    }
+
     // 服务器上这个手机号的玩家记录(登录前取就先建好)
     protected PlayerRecord Record(string phone)
     {

@@ -69,11 +69,7 @@ public class GameFlowTests : GameFlow
         LogIn("13800138004", "abc123");
         RunUntil("GreatHallUI/TapUI/ReturnButton");
         Wait(1.5f);
-        Click("GreatHallUI/TapUI/ReturnButton");
-        RunUntil("MsgBoxUI/txtContent text=\"确定返回登录界面\"");
-        Click("MsgBoxUI/btnOK");
-        string screen = RunUntil("LoginGameUI/BtnPhoneLogin");
-        Assert.DoesNotContain("GreatHallUI", screen);
+        Assert.DoesNotContain("GreatHallUI", LogOut());
     }
 
     [Fact]

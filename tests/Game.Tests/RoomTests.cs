@@ -95,10 +95,7 @@ public class RoomTests : RoomFlow
         Click("GameSelectUI/BtnBack");
         RunUntilGone("GameSelectUI/");
         Wait(1.5f);
-        Click("GreatHallUI/TapUI/ReturnButton");
-        RunUntil("MsgBoxUI/txtContent text=\"确定返回登录界面\"");
-        Click("MsgBoxUI/btnOK");
-        RunUntil("LoginGameUI/BtnPhoneLogin");
+        LogOut();
     }
 
     [Fact]
