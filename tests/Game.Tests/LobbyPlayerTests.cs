@@ -168,6 +168,29 @@ public class LobbyPlayerTests : GameFlow
     }
 
     [Fact]
+    public void TheMusicAndSoundTogglesSetTheVolumesAndAreReadBackAfterARestart()
+    {
+        EnterLobby("13666000016");
+        Click("GreatHallUI/TapUI/btnSetting");
+        RunUntil(Setting + "BGM/music slider=1");
+        Assert.True(EngineLoop.Toggle(Setting + "ToggleMusic"));
+        Assert.True(EngineLoop.Toggle(Setting + "ToggleSound"));
+        RunUntil(Setting + "BGM/sound slider=0");
+        RunUntil(Setting + "BGM/music slider=0");
+        Assert.Equal(0f, SingleLeon<SoundClipManager>.Instance.GetBGMVolumScale());
+        Assert.Equal(0f, SingleLeon<SoundClipManager>.Instance.GetEFFVolumScale());
+        Assert.True(EngineLoop.Toggle(Setting + "ToggleMusic"));
+        RunUntil(Setting + "BGM/music slider=1");
+
+        ReturnToLobby("13666000016");
+        Click("GreatHallUI/TapUI/btnSetting");
+        RunUntil(Setting + "ToggleSound [click] toggle=off");
+        RunUntil(Setting + "ToggleMusic [click] toggle=on");
+        Assert.Equal(1f, SingleLeon<SoundClipManager>.Instance.GetBGMVolumScale());
+        Assert.Equal(0f, SingleLeon<SoundClipManager>.Instance.GetEFFVolumScale());
+    }
+
+    [Fact]
     public void TheLoginBroadcastShowsItsLineClosesAndTheNextOneShows()
     {
         const string Notice = "NoticeCallUI/rectMask/imgSprite/txtNotice text=";

@@ -222,11 +222,12 @@ public class SettingGameUI : BaseNormalUI
 
     private void onTogMusic(GameObject gameObject, object eventData, params object[] args)
     {
+        BgmSlider.value = GameBgmSlider.value = gameObject.GetComponent<Toggle>().isOn ? 1f : 0f;
     }
 
     private void onTogSound(GameObject gameObject, object eventData, params object[] args)
     {
-
+        SoundSlider.value = gameSoundSlider.value = gameObject.GetComponent<Toggle>().isOn ? 1f : 0f;
     }
 
     #endregion
