@@ -1,5 +1,6 @@
 // Stand-in for the game's servers: the player records, one per account, kept in memory.
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using DRAROZA;
@@ -13,7 +14,7 @@ namespace GopherServer
         public bool NicknameChanged;
         public int Head;
         public string Phone;
-        public string Device;       // the device id bound to the record (AccountUniformBind type 1)
+        public ConcurrentDictionary<int, string> Bound = new ConcurrentDictionary<int, string>();    // AccountUniformBind type -> id: 1 the device, 4 WeChat's openid
         public int Level;
         public long LevelExp;
         public int VipLevel;

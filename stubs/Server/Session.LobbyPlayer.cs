@@ -1,4 +1,4 @@
-// Stand-in for the game's server: the lobby's opening queries, the player's nickname, head, phone and device, and the login broadcast.
+// Stand-in for the game's server: the lobby's opening queries, the player's nickname, head, phone, device and WeChat, and the login broadcast.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -46,16 +46,13 @@ namespace GopherServer
                     Send(new CLPFDfdL_InvestGunQueryInfoAck { max_gun_value = (int)player.UnlockGun });
                     return true;
                 case CLPFDfdL_AccountBindStateReq _:
-                    // 6 is the phone among the ack's bind types, 1 the device
+                    // 6 is the phone among the ack's bind types, then the bound ones (1 the device, 4 WeChat)
                     var bindTypes = new List<sbyte>();
                     if (!string.IsNullOrEmpty(player.Phone))
                     {
                         bindTypes.Add(6);
                     }
-                    if (player.Device != null)
-                    {
-                        bindTypes.Add(1);
-                    }
+                    bindTypes.AddRange(player.Bound.Keys.Select(t => (sbyte)t));
                     Send(new CLPFDfdL_AccountBindStateAck { bind_type_length = (sbyte)bindTypes.Count, bind_type_array = bindTypes.ToArray() });
                     return true;
 
@@ -100,26 +97,25 @@ namespace GopherServer
                     Send(new CLPFDfdL_AccountPhoneChange2Ack { errcode = changed });
                     return true;
 
-                // The device (type 1, the only one the stand-in binds), its id encoded as the client sends it. Bind errcode
-                // 1: not type 1 or no phone on the record; 2: the device is on a record already. Unbind errcode 1: none bound.
+                // The device (type 1) and WeChat (type 4, its openid), the only types the stand-in binds, the id encoded as the
+                // client sends it. Bind errcode 1: another type or no phone on the record; 2: the id is on a record of that
+                // type already. Unbind errcode 1: none of that type bound.
                 case CLPFDfdL_AccountUniformBindReq uniformBind:
-                    string device = uniformBind.type == 1 ? GameObjTool.CA3Decode(uniformBind.token, 19357) : null;
-                    sbyte deviceBound = (sbyte)(device == null || string.IsNullOrEmpty(player.Phone) ? 1 : server.Players.Any(r => r.Device == device) ? 2 : 0);
-                    Console.WriteLine("game: user {0} binds device (type {1}): errcode {2}", player.UserId, uniformBind.type, deviceBound);
-                    if (deviceBound == 0)
+                    int bindType = uniformBind.type;
+                    string id = bindType == 1 || bindType == 4 ? GameObjTool.CA3Decode(uniformBind.token, 19357) : null;
+                    sbyte idBound = (sbyte)(id == null || string.IsNullOrEmpty(player.Phone) ? 1
+                        : server.Players.Any(r => r.Bound.TryGetValue(bindType, out string other) && other == id) ? 2 : 0);
+                    Console.WriteLine("game: user {0} binds type {1}: errcode {2}", player.UserId, bindType, idBound);
+                    if (idBound == 0)
                     {
-                        player.Device = device;
+                        player.Bound[bindType] = id;
                     }
-                    Send(new CLPFDfdL_AccountUniformBindAck { errcode = deviceBound });
+                    Send(new CLPFDfdL_AccountUniformBindAck { errcode = idBound });
                     return true;
                 case CLPFDfdL_AccountUniformUnbindReq uniformUnbind:
-                    sbyte deviceUnbound = (sbyte)(uniformUnbind.type == 1 && player.Device != null ? 0 : 1);
-                    Console.WriteLine("game: user {0} unbinds device (type {1}): errcode {2}", player.UserId, uniformUnbind.type, deviceUnbound);
-                    if (deviceUnbound == 0)
-                    {
-                        player.Device = null;
-                    }
-                    Send(new CLPFDfdL_AccountUniformUnbindAck { errcode = deviceUnbound });
+                    sbyte idUnbound = (sbyte)(player.Bound.TryRemove(uniformUnbind.type, out _) ? 0 : 1);
+                    Console.WriteLine("game: user {0} unbinds type {1}: errcode {2}", player.UserId, uniformUnbind.type, idUnbound);
+                    Send(new CLPFDfdL_AccountUniformUnbindAck { errcode = idUnbound });
                     return true;
             }
             return false;

@@ -1,4 +1,4 @@
-// Stand-in for the game's servers: the web API (accounts, addresses, announcement) and the hot-update files, on 127.0.0.1.
+// Stand-in for the game's servers: the web API (accounts, addresses, announcement, WeChat openids) and the hot-update files, on 127.0.0.1.
 using System;
 using System.IO;
 using System.Net;
@@ -111,6 +111,10 @@ namespace GopherServer
                 case "client/announcement":
                     return Ok("AnnouncementTitle", AnnouncementTitle, "AnnouncementContent", announcementContent,
                         "AnnouncementCreateTime", announcementCreateTime);
+                // The WeChat stand-in gives one code per WeChat user, so a code always gives the same openid.
+                case "client/wechat/openid":
+                    string code = (string)req["Code"] ?? "";
+                    return code == "" ? Fail("微信授权码不能为空") : Ok("OpenId", "o" + HotFix.Md5(Encoding.UTF8.GetBytes(code)));
                 case "client/account/exist":
                     return Ok("IsExist", Accounts.Exists(phone) ? 1L : 0L);
                 // No SMS service stands in here: SmsAppKey, SmsZone and SmsCode are not checked.

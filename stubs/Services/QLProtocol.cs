@@ -54,6 +54,18 @@ namespace QL.Protocol
         public long IsExist;
     }
 
+    public class ClientGetWechatOpenIdRequest : IQLRequest<ClientGetWechatOpenIdResponse>
+    {
+        string IQLRequest<ClientGetWechatOpenIdResponse>.ApiName => "client/wechat/openid";
+        public long ZoneId;
+        public string Code;
+    }
+
+    public class ClientGetWechatOpenIdResponse : QLResponse
+    {
+        public string OpenId;
+    }
+
     public class ClientAccountRegisterRequest : IQLRequest<ClientAccountRegisterResponse>
     {
         string IQLRequest<ClientAccountRegisterResponse>.ApiName => "client/account/register";

@@ -96,22 +96,55 @@ public class LobbyPlayerTests : GameFlow
     [Fact]
     public void TheDeviceBindsThenUnbindsAndADeviceOnAnotherRecordIsRefused()
     {
-        Record("13666000011").Device = SystemInfo.deviceUniqueIdentifier;    // 这台设备绑在另一个账号上
+        Record("13666000011").Bound[1] = SystemInfo.deviceUniqueIdentifier;    // 这台设备绑在另一个账号上
         EnterLobby("13666000010");
         OpenPlayerInfo();
         RunUntil(Info + "btnFacility/Text text=\"绑定设备号\"");
         VerifyForTheDevice();
         RunUntil("HintMsg/txtHint text=\"操作失败(错误码 2)\"");
 
-        Record("13666000011").Device = null;
+        Record("13666000011").Bound.Clear();
         Wait(1f);
         VerifyForTheDevice();
         RunUntil(Info + "btnFacility/Text text=\"解绑设备号\"");
-        Assert.Equal(SystemInfo.deviceUniqueIdentifier, Record("13666000010").Device);
+        Assert.Equal(SystemInfo.deviceUniqueIdentifier, Record("13666000010").Bound[1]);
         Wait(1f);
         VerifyForTheDevice();
         RunUntil(Info + "btnFacility/Text text=\"绑定设备号\"");
-        Assert.Null(Record("13666000010").Device);
+        Assert.Empty(Record("13666000010").Bound);
+    }
+
+    // 绑定或解绑微信：先验证手机号(CallCodeUI)，绑定再经平台的微信授权
+    static void VerifyForWechat()
+    {
+        Click(Info + "btnWeiXin");
+        Type("CallCodeUI/InputField", "1234");
+        Click("CallCodeUI/btnOnlyOK");
+    }
+
+    [Fact]
+    public void WechatBindsThenUnbindsAndTheSameWechatOnAnotherRecordIsRefused()
+    {
+        EnterLobby("13666000017");
+        OpenPlayerInfo();
+        RunUntil(Info + "btnWeiXin/Text text=\"绑定微信\"");
+        VerifyForWechat();
+        RunUntil(Info + "btnWeiXin/Text text=\"解绑微信\"");
+        Assert.StartsWith("o", Record("13666000017").Bound[4]);
+
+        EnterLobby("13666000018");    // 这台设备的微信已绑在另一个账号上
+        OpenPlayerInfo();
+        VerifyForWechat();
+        RunUntil("HintMsg/txtHint text=\"操作失败(错误码 2)\"");
+        Assert.Empty(Record("13666000018").Bound);
+
+        ReturnToLobby("13666000017");
+        RunUntil(() => SingInstance<MsgModlManager>.Instance.Get<GameDefineModule>().CheckAccountBindState(4));    // 登录后的绑定状态
+        OpenPlayerInfo();
+        RunUntil(Info + "btnWeiXin/Text text=\"解绑微信\"");
+        VerifyForWechat();
+        RunUntil(Info + "btnWeiXin/Text text=\"绑定微信\"");
+        Assert.Empty(Record("13666000017").Bound);
     }
 
     // 先验证现在的手机号(CallCodeUI)，再填新手机号

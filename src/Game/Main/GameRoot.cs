@@ -48,6 +48,8 @@ public class GameRoot : MonoBehaviour
         modules.LoadModules();
         modules.Get<GameDefineModule>();
         modules.Get<GameRoomModule>();
+        // 手机平台层的微信授权(CLIENT_AUTHORIZE_REQ)
+        WechatAuthorize.Listen();
     }
 
     private void Start()

@@ -159,6 +159,19 @@ public class NetWorkcCon : SingleLeon<NetWorkcCon>
     // 获取公众号Openid
     public void GetWechatOpenId(string code, Action<string> callback)
     {
+        var request = new ClientGetWechatOpenIdRequest();
+        request.ZoneId = 1L;
+        request.Code = code;
+        asyncExecuteWebRequest(request, (webRsp) => {
+            if (webRsp.IsError)
+            {
+                Debug.LogError(string.Format("获取微信Openid遇到错误：{0}", webRsp.ErrMsg));
+                SingleLeon<GameMainController>.Instance.CreateHintMsg(webRsp.ErrMsg);
+                return;
+            }
+
+            callback?.Invoke(webRsp.OpenId);
+        });
     }
 
     // 检查手机号

@@ -401,6 +401,25 @@ public class PlayerlInfoUI : BaseNormalUI
     /// <param name="code"></param>
     private void onWechatPhoneVerify(string code)
     {
+        bool isBindWechat = Module.CheckAccountBindState(4);
+        string phone = SingleLeon<GameMainController>.Instance.Player.Phone;
+        if (string.IsNullOrEmpty(code))    // CallCodeUI 关闭，不验证
+        {
+            return;
+        }
+        if (isBindWechat)
+        {
+            Module.SendAccountUniformUnbindReq(phone, string.Empty, string.Empty, code, 4);
+        }
+        else
+        {
+            // 向平台请求微信授权，授权结果由 onWechatAuthorize 收到
+            wechatPhoneVerifyCode = code;
+            SingInstance<MsgCenter>.Instance.SendMsg("CLIENT_AUTHORIZE_REQ", this, null, new Dictionary<string, object>()
+            {
+                { "platform", 4 }
+            });
+        }
     }
 
     /// <summary>
@@ -614,6 +633,8 @@ public class PlayerlInfoUI : BaseNormalUI
             SingleLeon<NetWorkcCon>.Instance.GetWechatOpenId(code, (openid) =>
             {
                 string wechatID = GameObjTool.CA3Encode(openid, 19357);
+                string phone = SingleLeon<GameMainController>.Instance.Player.Phone;
+                Module.SendAccountUniformBindReq(phone, string.Empty, string.Empty, wechatPhoneVerifyCode, 4, wechatID);
             });
         }
     }
