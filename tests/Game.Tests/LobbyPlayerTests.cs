@@ -85,10 +85,10 @@ public class LobbyPlayerTests : GameFlow
         Assert.DoesNotContain("BindCallUI", RunUntil(Info + "btnTel/Text text=\"修改手机号\""));
     }
 
-    // 绑定或解绑设备号：先验证手机号(CallCodeUI)
-    static void VerifyForTheDevice()
+    // 绑定或解绑设备号(btnFacility)、微信(btnWeiXin)：先验证手机号(CallCodeUI)；微信的绑定再经平台的微信授权
+    static void VerifyThePhoneFor(string button)
     {
-        Click(Info + "btnFacility");
+        Click(Info + button);
         Type("CallCodeUI/InputField", "1234");
         Click("CallCodeUI/btnOnlyOK");
     }
@@ -100,26 +100,18 @@ public class LobbyPlayerTests : GameFlow
         EnterLobby("13666000010");
         OpenPlayerInfo();
         RunUntil(Info + "btnFacility/Text text=\"绑定设备号\"");
-        VerifyForTheDevice();
+        VerifyThePhoneFor("btnFacility");
         RunUntil("HintMsg/txtHint text=\"操作失败(错误码 2)\"");
 
         Record("13666000011").Bound.Clear();
         Wait(1f);
-        VerifyForTheDevice();
+        VerifyThePhoneFor("btnFacility");
         RunUntil(Info + "btnFacility/Text text=\"解绑设备号\"");
         Assert.Equal(SystemInfo.deviceUniqueIdentifier, Record("13666000010").Bound[1]);
         Wait(1f);
-        VerifyForTheDevice();
+        VerifyThePhoneFor("btnFacility");
         RunUntil(Info + "btnFacility/Text text=\"绑定设备号\"");
         Assert.Empty(Record("13666000010").Bound);
-    }
-
-    // 绑定或解绑微信：先验证手机号(CallCodeUI)，绑定再经平台的微信授权
-    static void VerifyForWechat()
-    {
-        Click(Info + "btnWeiXin");
-        Type("CallCodeUI/InputField", "1234");
-        Click("CallCodeUI/btnOnlyOK");
     }
 
     [Fact]
@@ -128,13 +120,13 @@ public class LobbyPlayerTests : GameFlow
         EnterLobby("13666000017");
         OpenPlayerInfo();
         RunUntil(Info + "btnWeiXin/Text text=\"绑定微信\"");
-        VerifyForWechat();
+        VerifyThePhoneFor("btnWeiXin");
         RunUntil(Info + "btnWeiXin/Text text=\"解绑微信\"");
         Assert.StartsWith("o", Record("13666000017").Bound[4]);
 
         EnterLobby("13666000018");    // 这台设备的微信已绑在另一个账号上
         OpenPlayerInfo();
-        VerifyForWechat();
+        VerifyThePhoneFor("btnWeiXin");
         RunUntil("HintMsg/txtHint text=\"操作失败(错误码 2)\"");
         Assert.Empty(Record("13666000018").Bound);
 
@@ -142,7 +134,7 @@ public class LobbyPlayerTests : GameFlow
         RunUntil(() => SingInstance<MsgModlManager>.Instance.Get<GameDefineModule>().CheckAccountBindState(4));    // 登录后的绑定状态
         OpenPlayerInfo();
         RunUntil(Info + "btnWeiXin/Text text=\"解绑微信\"");
-        VerifyForWechat();
+        VerifyThePhoneFor("btnWeiXin");
         RunUntil(Info + "btnWeiXin/Text text=\"绑定微信\"");
         Assert.Empty(Record("13666000017").Bound);
     }
