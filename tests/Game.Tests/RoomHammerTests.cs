@@ -107,16 +107,36 @@ public class RoomHammerTests : RoomFlow
     public void AutoPlayStopsWhenItsHourIsUp()
     {
         EnterRoom("13910010107");
-        Click(Room + "items/btnItem_1_auto");
-        RunUntil(Hook + "HammerLayer (3)/ltemtitle (1)/Text (5) text=\"1h\"");
-        Click(Hook + "HammerLayer/content/1/board");
-        Click(Hook + "Image (1)");
-        RunUntil(Auto);
+        StartAutoForAnHour();
         EngineLoop.RunFrame(3590f);
         RunUntil(Room + "GopherSpwan/1/hammer1");
         Assert.Contains(Room + "guaji/Text", EngineLoop.DescribeScreen());
         EngineLoop.RunFrame(10f);
         RunUntilGone(Room + "guaji/Text");
+    }
+
+    // 挂机面板：选木锤，按时间挂 1 小时
+    void StartAutoForAnHour()
+    {
+        Click(Room + "items/btnItem_1_auto");
+        RunUntil(Hook + "HammerLayer (3)/ltemtitle (1)/Text (5) text=\"1h\"");
+        Click(Hook + "HammerLayer/content/1/board");
+        Click(Hook + "Image (1)");
+        RunUntil(Auto);
+    }
+
+    // 挂机半小时后手点地鼠停掉，再挂 1 小时：第一次挂机的一小时到了也不停
+    [Fact]
+    public void AutoPlayStartedAgainKeepsItsOwnHour()
+    {
+        EnterRoom("13910010110");
+        StartAutoForAnHour();
+        EngineLoop.RunFrame(1800f);
+        Click(Gopher);
+        RunUntilGone(Auto);
+        StartAutoForAnHour();
+        EngineLoop.RunFrame(1810f);
+        Assert.Contains(Auto, RunUntil(Room + "GopherSpwan/1/hammer1"));
     }
 
     // 自动开关：看完广告打开，座位的锤子自己出锤，每锤扣下注；关掉就停

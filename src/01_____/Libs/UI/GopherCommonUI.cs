@@ -626,7 +626,7 @@ public class GopherCommonUI : BaseGopherUI
         {
             if (item.Key.name == index.ToString())
             {
-                return item.Key.transform.TransformPoint(item.Value);
+                return item.Key.transform.position;
             }
         }
         return Vector3.zero;
@@ -1265,8 +1265,10 @@ public class GopherCommonUI : BaseGopherUI
         }
     }
 
+    int autoSession;
     public void CloseAuto()
     {
+        autoSession++;
         StartCoroutine(StartAutoHitEffect(true));
         if (GameDefine.hookuiType == 0)
         {
@@ -1280,9 +1282,10 @@ public class GopherCommonUI : BaseGopherUI
 
     IEnumerator CloseAuto1()
     {
+        int session = autoSession;
         int sec = (int)(GameDefine.autoTime * 60 * 60);
         yield return new WaitForSeconds(sec);
-        if (GameDefine.isAuto)
+        if (GameDefine.isAuto && session == autoSession)
         {
             CancelAllAuto();
         }
@@ -1290,8 +1293,9 @@ public class GopherCommonUI : BaseGopherUI
 
     IEnumerator CloseAuto2()
     {
+        int session = autoSession;
         var oldcurrency = SingleLeon<GameMainController>.Instance.Player.Currency;
-        while (GameDefine.isAuto)
+        while (GameDefine.isAuto && session == autoSession)
         {
             yield return new WaitForSeconds(2);
             if (SingleLeon<GameMainController>.Instance.Player.Currency >= oldcurrency + GameDefine.autoGold)
@@ -1770,9 +1774,11 @@ public class GopherCommonUI : BaseGopherUI
             switch (item.BombType)
             {
                 case EnumCreateBombType.CommonFish:
+                    DequeueBombItem();
                     break;
                 case EnumCreateBombType.SlotMachineFish:
                     slotMachine(item.Multiple, item.DeltaGold, item.Player, item.FishConfigId);
+                    DequeueBombItem();
                     break;
                 case EnumCreateBombType.TurntableFish:
                     fishWheelTwo(item.FishConfigId, item.Multiple, item.Degree, item.DeltaGold, item.Player);
