@@ -249,6 +249,7 @@ public class FiObjpawn : MonoBehaviour
 	{
 		bObjBase mainFish = fishList.Find(a => a.FishID == funcFish.FuncFish.FishID);
 		mainFish.RemoveFish(false, funcFish.DelayTime, funcFish.Reason);
+		fishList.Remove(mainFish);
 		Vector3 mainPos = mainFish.transform.position;
 
 		if (object.ReferenceEquals(prefab_lightning, null))
@@ -261,6 +262,7 @@ public class FiObjpawn : MonoBehaviour
 		{
 			var otherFish = fishList.Find(a => a.FishID == item.FishID);
 			otherFish.RemoveFish(false, funcFish.DelayTime, funcFish.Reason);
+			fishList.Remove(otherFish);
 
 			Vector3 otherPos = otherFish.transform.position;
 
@@ -275,6 +277,7 @@ public class FiObjpawn : MonoBehaviour
 	{
 		bObjBase mainFish = fishList.Find(a => a.FishID == funcFish.FuncFish.FishID);
 		mainFish.RemoveFish(true, funcFish.DelayTime, funcFish.Reason);
+		fishList.Remove(mainFish);
 		if (ReferenceEquals(prefab_fire, null))
 		{
 			prefab_fire = SingInstance<ResourceManager>.Instance.LoadPrefab("Effect/Eff_FireFish_die");
@@ -290,6 +293,7 @@ public class FiObjpawn : MonoBehaviour
 		{
 			var otherFish = fishList.Find(a => a.FishID == item.FishID);
 			otherFish.RemoveFish(true, funcFish.DelayTime, funcFish.Reason);
+			fishList.Remove(otherFish);
 		}
 	}
 
@@ -297,6 +301,7 @@ public class FiObjpawn : MonoBehaviour
 	{
 		bObjBase mainFish = fishList.Find(a => a.FishID == funcFish.FuncFish.FishID);
 		mainFish.RemoveFish(true, funcFish.DelayTime, funcFish.Reason);
+		fishList.Remove(mainFish);
 
 		if (ReferenceEquals(prefab_fishKing, null))
 		{
@@ -309,6 +314,7 @@ public class FiObjpawn : MonoBehaviour
 		{
 			var otherFish = fishList.Find(a => a.FishID == item.FishID);
 			otherFish.RemoveFish(true, funcFish.DelayTime, funcFish.Reason);
+			fishList.Remove(otherFish);
 
 			var fishKing = SingleBratador<ObjSpawnManager>.Instance.Spawn(prefab_fishKing, EffectRoot);
 			Vector3 otherPos = otherFish.transform.position;
