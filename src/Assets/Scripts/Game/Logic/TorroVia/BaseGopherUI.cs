@@ -1382,7 +1382,7 @@ public class BaseGopherUI : BaseNormalUI
             return;
         }
         TItemConfig itemSystemInfo = TGameItemHelper.GetRow(itemInfo.itemInfo.ItemID, itemInfo.itemInfo.ItemSubID);
-        if (ReferenceEquals(roomPlayer, module.Playerself) && itemInfo.cooldown > 0) //是自己使用道具
+        if (ReferenceEquals(roomPlayer, Module.Playerself) && itemInfo.cooldown > 0) //是自己使用道具
         {
             string btnName = string.Format("btnItem_{0}_{1}", itemSystemInfo.Id, itemSystemInfo.SubId);
             Button itemButton = findButtonInBntDicByKey(btnName);
