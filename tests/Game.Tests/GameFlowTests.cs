@@ -20,6 +20,16 @@ public class GameFlowTests : GameFlow
         Assert.DoesNotContain("HotFixUI/slider", RunUntil("LoginGameUI/BtnPhoneLogin"));
     }
 
+    // 热更下载失败(存放的文件夹建不了)：不停在热更界面，照样到登录界面
+    [Fact]
+    public void ABootWhoseHotUpdateFailsStillShowsTheLoginScreen()
+    {
+        File.WriteAllText(GameRoot.HotUpdateFolder, "");
+        Boot();
+        RunUntil("LoginGameUI/BtnPhoneLogin");
+        Assert.False(File.Exists(Path.Combine(GameRoot.HotUpdateFolder, "version.txt")));
+    }
+
     [Fact]
     public void RegisterLogsInToTheLobbyAndTheAccountLogsInAgain()
     {

@@ -123,7 +123,9 @@ public class HotFixUI : BaseNormalUI
     }
 
     private void onError(int errorCode, string error)
-    { }
+    {
+        onComplete();
+    }
 
     private void onComplete()
     {
