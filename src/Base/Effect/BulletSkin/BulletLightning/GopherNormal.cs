@@ -35,6 +35,8 @@ public class GopherNormal : GopherBase
         fishConfig = TGopherHelper.GetRow(ConfigID);
 
         hitAnimForbid = false;
+        idleAnimForbid = false;
+        deadAnimForbid = false;
         foreach (var hope in fishConfig.AnimControl)
         {
             if (int.Parse(hope.ToString()) == (int)EnumFishAnimType.hit)
@@ -53,7 +55,7 @@ public class GopherNormal : GopherBase
         }
 
         var idleArr = fishConfig.Idle;
-        int probability = (int)idleArr[0];
+        float probability = (float)idleArr[0];
         if (probability > 0)
         {
             int idleType = (int)idleArr[1];
@@ -71,6 +73,11 @@ public class GopherNormal : GopherBase
     public override void OnUpdate()
     {
         base.OnUpdate();
+
+        if (talkingTime > 0f)
+        {
+            talkingTime -= Time.deltaTime;
+        }
 
         if (IsValid() && isIdlePlayed == false && object.ReferenceEquals(fishConfig, null) == false)
         {
@@ -370,7 +377,7 @@ public class GopherNormal : GopherBase
         if (serverTimestamp - lastHitTalkTime > (retryTime) * 1000f)
         {
             var rate = UnityEngine.Random.Range(0f, 1);
-            if (rate <= probability)
+            if (rate <= probability && feed.Count > 0)
             {
                 var index = Mathf.FloorToInt(UnityEngine.Random.Range(0f, feed.Count));
                 var feedId = (int)feed[index];
