@@ -180,6 +180,11 @@ public class FcSiteCtrlItem : MonoBehaviour
             isClone = false;
             lockCannonIndex = 0;
             TItemConfig item2 = cloneItem["Item"] as TItemConfig;
+            RoomPlayer clonePlayer = cloneItem["player"] as RoomPlayer;
+            if (clonePlayer.UserID == SingleLeon<GameMainController>.Instance.Player.UserID)
+            {
+                GameDefine.IsClone = false;
+            }
             foreach (CanPotItem cannon in cannons)
             {
                 cannon.OnUseItem(item2, false);
