@@ -53,11 +53,13 @@ public class ObjTimeCount {
     }
 
     public float getTimeRate(ulong realTime) {
+        _tidy();
         var fishTimeRate = _findInnerByRealTime(realTime);
         return fishTimeRate != null ? fishTimeRate.Rate : 1.0f;
     }
 
     public int getReason(ulong realTime) {
+        _tidy();
         var fishTimeRate = _findInnerByRealTime(realTime);
         return fishTimeRate != null ? fishTimeRate.Reason : 0;
     }
