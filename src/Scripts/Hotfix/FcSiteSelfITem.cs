@@ -324,7 +324,7 @@ public class FcSiteSelfITem : FcSiteCtrlItem
                 fireCount = Mathf.Min(fireCount, Mathf.FloorToInt(coins / (gunVal * tmpMultipleHit * 1f)));
                 fireCount = Mathf.Max(fireCount, 1);
                 int canRewardFire = fireCount;
-                long totCost = gunVal * fireCount;
+                long totCost = gunVal * fireCount * tmpMultipleHit;
                 if (totCost > coins)
                 {
                     List<TGopherGunForgeConfig> configs = gunForgeList.FindAll(a => a.GunValue * canRewardFire * tmpMultipleHit <= coins && a.GunValue >= near);
@@ -368,7 +368,7 @@ public class FcSiteSelfITem : FcSiteCtrlItem
             else
             {
                 var fish = FiObjpawn.Instance.FindFishById(p.FishID);
-                if (!fish.CheckOutOfScreen() || !fish.IsValid())
+                if (fish == null || !fish.CheckOutOfScreen() || !fish.IsValid())
                 {
                     swichLockFishID();
                 }
