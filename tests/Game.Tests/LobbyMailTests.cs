@@ -33,6 +33,11 @@ public class LobbyMailTests : GameFlow
         Assert.Equal(8, game.Players.Get("phone:13700001001").Items.Find(i => i.item_id == 1 && i.item_sub_id == 1).item_count);
 
         Click("GetGoodsUI/BtnBack");
+
+        // 领过的再打开：附件不再显示
+        Click("mailItem(Clone)/btn");
+        Assert.DoesNotContain("mailPrizeItem(Clone)", RunUntil("MailPopup/BtnDelete/txtButton text=\"确定\""));
+        Click(Mail + "MailPopup/btnRelease");
         Click(Mail + "News/BtnDelete");
         RunUntil(Mail + "News/NoMail text=\"暂无邮件\"");
         Assert.Empty(game.Players.Get("phone:13700001001").Mails);

@@ -136,6 +136,13 @@ public class MailPopCtrl : MonoBehaviour
 				}
 			}
 		}
+		else
+		{
+			for (int i = 0; i < itemList.Count; i++)
+			{
+				itemList[i].gameObject.SetActive(value: false);
+			}
+		}
 		TxtButton.text = ((mailInfo.state != 3 && mailInfo.item_len > 0) ? "领取" : "确定");
 	}
 
