@@ -45,6 +45,8 @@ public class FObjNormalbase : bObjBase
         fishConfig = TGopherHelper.GetRow (ConfigID);
         
         hitAnimForbid = false;
+        idleAnimForbid = false;
+        deadAnimForbid = false;
         foreach (JToken type in fishConfig.AnimControl)
         {
             if (int.Parse(type.ToString()) == (int)EnumAnimationControlType.Hit)
@@ -56,7 +58,7 @@ public class FObjNormalbase : bObjBase
         }
 
         JArray idleInfo = fishConfig.Idle;
-        int idleProbability = (int)idleInfo[(int)EnumIdleType.Probability];
+        float idleProbability = (float)idleInfo[(int)EnumIdleType.Probability];
         if (idleProbability > 0) {
             int idleRandType = (int)idleInfo [(int)EnumIdleType.IdleRandType];
             if (idleRandType == (int)EnumIdleRand.RandTime) {
@@ -70,6 +72,9 @@ public class FObjNormalbase : bObjBase
 	public override void OnUpdate ()
 	{
 		base.OnUpdate ();
+
+        if (talkingTime > 0)
+            talkingTime -= Time.deltaTime;
 
         if (IsValid() && !isIdlePlayed && !ReferenceEquals(fishConfig, null))
         {
@@ -404,7 +409,7 @@ public class FObjNormalbase : bObjBase
         if ((timestamp - lastHitTalkTime) > hitTimeJoin * 1000)
         {
             float rand = UnityEngine.Random.Range(0f, 1f);
-            if (rand <= hitProbability)
+            if (rand <= hitProbability && langIdList.Count > 0)
             {
                 int index = Mathf.FloorToInt(UnityEngine.Random.Range(0f, langIdList.Count));
                 var langId = langIdList[index];
