@@ -22,7 +22,7 @@ public class faObjComeItem : MonoBehaviour
     {
         get
         {
-            if (object.ReferenceEquals((object)rectWorldBoss, (object)null))
+            if (object.ReferenceEquals(rectWorldBoss, null))
             {
                 rectWorldBoss = new RectTransform[3];
                 for (int i = 0; i < 3; i++)
@@ -38,7 +38,7 @@ public class faObjComeItem : MonoBehaviour
     {
         get
         {
-            if (object.ReferenceEquals((object)boss, (object)null))
+            if (object.ReferenceEquals(boss, null))
             {
                 boss = GameObjTool.GetTheChildComponent<RectTransform>(((Component)this).gameObject, "boss");
             }
@@ -50,7 +50,7 @@ public class faObjComeItem : MonoBehaviour
     {
         get
         {
-            if (object.ReferenceEquals((object)boss_bomb_1, (object)null))
+            if (object.ReferenceEquals(boss_bomb_1, null))
             {
                 boss_bomb_1 = GameObjTool.GetTheChildComponent<RectTransform>(((Component)this).gameObject, "boss_30");
             }
@@ -62,7 +62,7 @@ public class faObjComeItem : MonoBehaviour
     {
         get
         {
-            if (object.ReferenceEquals((object)boss_bomb_2, (object)null))
+            if (object.ReferenceEquals(boss_bomb_2, null))
             {
                 boss_bomb_2 = GameObjTool.GetTheChildComponent<RectTransform>(((Component)this).gameObject, "boss_31");
             }
@@ -74,7 +74,7 @@ public class faObjComeItem : MonoBehaviour
     {
         get
         {
-            if (object.ReferenceEquals((object)specialFish, (object)null))
+            if (object.ReferenceEquals(specialFish, null))
             {
                 specialFish = GameObjTool.GetTheChildComponent<RectTransform>(((Component)this).gameObject, "specialFish");
             }
@@ -112,7 +112,7 @@ public class faObjComeItem : MonoBehaviour
             curActiveRect = SpecialFish;
             num = 2f;
         }
-        ((MonoBehaviour)this).StartCoroutine("hide", (object)num);
+        StartCoroutine("hide", num);
     }
 
     public void Init(TGopherBossConfig boss)
@@ -120,13 +120,13 @@ public class faObjComeItem : MonoBehaviour
         ((Component)RectWorldBoss[boss.Id - 1]).gameObject.SetActive(true);
         curActiveRect = RectWorldBoss[boss.Id - 1];
         float delay = 5f;
-        ((MonoBehaviour)this).StartCoroutine("hide", (object)delay);
+        StartCoroutine("hide", delay);
     }
 
     IEnumerator hide(float delay)
     {
-        yield return (object)new WaitForSeconds(delay);
-        if (!object.ReferenceEquals((object)curActiveRect, (object)null))
+        yield return new WaitForSeconds(delay);
+        if (!object.ReferenceEquals(curActiveRect, null))
         {
             ((Component)curActiveRect).gameObject.SetActive(false);
             curActiveRect = null;

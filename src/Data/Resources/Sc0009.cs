@@ -14,7 +14,7 @@ public class FbhRuleItem : MonoBehaviour
     {
         get
         {
-            if (object.ReferenceEquals((object)btnRuleClose, (object)null))
+            if (object.ReferenceEquals(btnRuleClose, null))
             {
                 btnRuleClose = GameObjTool.GetTheChildComponent<Button>(((Component)this).gameObject, "btnRuleClose");
             }
@@ -26,7 +26,7 @@ public class FbhRuleItem : MonoBehaviour
     {
         get
         {
-            if (object.ReferenceEquals((object)txtRuleArray, (object)null))
+            if (object.ReferenceEquals(txtRuleArray, null))
             {
                 txtRuleArray = new Text[4];
                 for (int i = 0; i < 4; i++)
@@ -41,7 +41,7 @@ public class FbhRuleItem : MonoBehaviour
     public void SetViewData(System.Collections.Generic.List<string> strRule)
     {
         this.strRule = strRule;
-        EventListener.Get(BtnRuleClose).SetEventHandle(TouchTypeController.OnClick, onRuleColse, GameObjTool.CreateHashtable((object)EnumHashtableParamsType.LockSelfClick, (object)string.Empty), new object[0]);
+        EventListener.Get(BtnRuleClose).SetEventHandle(TouchTypeController.OnClick, onRuleColse, GameObjTool.CreateHashtable(EnumHashtableParamsType.LockSelfClick, string.Empty), new object[0]);
         initView();
     }
 

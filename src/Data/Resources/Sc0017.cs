@@ -59,7 +59,7 @@ public class FcSiteCtrlItem : MonoBehaviour
     {
         get
         {
-            if (object.ReferenceEquals((object)txtGunMultiple, (object)null))
+            if (object.ReferenceEquals(txtGunMultiple, null))
             {
                 txtGunMultiple = ((Component)((Component)this).transform.Find("txtGunMultiple")).GetComponent<Text>();
             }
@@ -71,7 +71,7 @@ public class FcSiteCtrlItem : MonoBehaviour
     {
         get
         {
-            if (object.ReferenceEquals((object)goEffectRage, (object)null))
+            if (object.ReferenceEquals(goEffectRage, null))
             {
                 goEffectRage = ((Component)((Component)this).transform.Find("eff_rage")).gameObject;
             }
@@ -83,7 +83,7 @@ public class FcSiteCtrlItem : MonoBehaviour
     {
         get
         {
-            if (object.ReferenceEquals((object)goEffLocking, (object)null))
+            if (object.ReferenceEquals(goEffLocking, null))
             {
                 goEffLocking = ((Component)GameObjTool.FindTheChild(((Component)this).gameObject, "eff_locking")).gameObject;
             }
@@ -95,7 +95,7 @@ public class FcSiteCtrlItem : MonoBehaviour
     {
         get
         {
-            if (object.ReferenceEquals((object)goEffMuiltiple, (object)null))
+            if (object.ReferenceEquals(goEffMuiltiple, null))
             {
                 goEffMuiltiple = ((Component)GameObjTool.FindTheChild(((Component)this).gameObject, "eff_Double")).gameObject;
             }
@@ -135,21 +135,21 @@ public class FcSiteCtrlItem : MonoBehaviour
         switch (enumItemEffectType)
         {
             case EnumItemEffectType.Lock:
-                ((MonoBehaviour)this).StopCoroutine("changeIsLock");
-                ((MonoBehaviour)this).StartCoroutine("changeIsLock", value);
+                StopCoroutine("changeIsLock");
+                StartCoroutine("changeIsLock", value);
                 lockItem = value;
                 break;
             case EnumItemEffectType.Frozen:
-                ((MonoBehaviour)this).StopCoroutine("changeIsFrozen");
-                ((MonoBehaviour)this).StartCoroutine("changeIsFrozen", value);
+                StopCoroutine("changeIsFrozen");
+                StartCoroutine("changeIsFrozen", value);
                 break;
             case EnumItemEffectType.Rage:
-                ((MonoBehaviour)this).StopCoroutine("changeIsRage");
-                ((MonoBehaviour)this).StartCoroutine("changeIsRage", value);
+                StopCoroutine("changeIsRage");
+                StartCoroutine("changeIsRage", value);
                 break;
             case EnumItemEffectType.Cloned:
-                ((MonoBehaviour)this).StopCoroutine("changeIsClone");
-                ((MonoBehaviour)this).StartCoroutine("changeIsClone", value);
+                StopCoroutine("changeIsClone");
+                StartCoroutine("changeIsClone", value);
                 if (isLock)
                 {
                     isLock = false;
@@ -158,8 +158,8 @@ public class FcSiteCtrlItem : MonoBehaviour
                 break;
             case EnumItemEffectType.Muiltiple:
                 muiltipleItem = value;
-                ((MonoBehaviour)this).StopCoroutine("changeIsMuiltiple");
-                ((MonoBehaviour)this).StartCoroutine("changeIsMuiltiple", value);
+                StopCoroutine("changeIsMuiltiple");
+                StartCoroutine("changeIsMuiltiple", value);
                 break;
         }
     }
@@ -168,7 +168,7 @@ public class FcSiteCtrlItem : MonoBehaviour
     {
         if (isLock)
         {
-            ((MonoBehaviour)this).StopCoroutine("changeIsLock");
+            StopCoroutine("changeIsLock");
             isLock = false;
             TItemConfig item = lockItem["Item"] as TItemConfig;
             cannons[0].OnUseItem(item, false);
@@ -176,7 +176,7 @@ public class FcSiteCtrlItem : MonoBehaviour
         }
         if (isClone)
         {
-            ((MonoBehaviour)this).StopCoroutine("changeIsClone");
+            StopCoroutine("changeIsClone");
             isClone = false;
             lockCannonIndex = 0;
             TItemConfig item2 = cloneItem["Item"] as TItemConfig;
@@ -201,7 +201,7 @@ public class FcSiteCtrlItem : MonoBehaviour
         }
         if (isMuiltiple)
         {
-            ((MonoBehaviour)this).StopCoroutine("changeIsMuiltiple");
+            StopCoroutine("changeIsMuiltiple");
             isMuiltiple = false;
             TItemConfig item3 = muiltipleItem["Item"] as TItemConfig;
             cannons[0].OnUseItem(item3, false);
@@ -233,7 +233,7 @@ public class FcSiteCtrlItem : MonoBehaviour
         isFrozen = true;
         GameDefine.Isthaw = true;
         cannons[0].OnUseItem(item, true);
-        Debug.LogError((object)((float)leftTime * 1f / 1000f));
+        Debug.LogError((float)leftTime * 1f / 1000f);
         yield return new WaitForSeconds((float)leftTime * 1f / 1000f);
         isFrozen = false;
         GameDefine.Isthaw = false;
@@ -248,7 +248,7 @@ public class FcSiteCtrlItem : MonoBehaviour
         JArray array = item.EffectParam;
         RoomPlayer player = para["player"] as RoomPlayer;
         double speedMul = System.Linq.Enumerable.Last<TVipConfig>(System.Linq.Enumerable.ToList<TVipConfig>(System.Linq.Enumerable.Where<TVipConfig>(TVConfigHelper.DataMap.Values, (TVipConfig a) => a.Level == roomPlayer.VIPLevel))).VIPRage;
-        Debug.LogError((object)speedMul);
+        Debug.LogError(speedMul);
         isRage = true;
         if (player.UserID == SingleLeon<GameMainController>.Instance.Player.UserID)
         {
@@ -416,7 +416,7 @@ public class FcSiteCtrlItem : MonoBehaviour
 
     void onPlayerGunValueChanged(Msg msg)
     {
-        if (object.ReferenceEquals((object)roomPlayer, msg.Sender))
+        if (object.ReferenceEquals(roomPlayer, msg.Sender))
         {
             TxtGunMultiple.text = msg["NewValue"].ToString();
         }
@@ -424,7 +424,7 @@ public class FcSiteCtrlItem : MonoBehaviour
 
     void onPlayerGunChanged(Msg msg)
     {
-        if (object.ReferenceEquals((object)roomPlayer, msg.Sender))
+        if (object.ReferenceEquals(roomPlayer, msg.Sender))
         {
             int num = (int)msg["GunId"];
             if (roomPlayer.IsPlayerself())
@@ -458,7 +458,7 @@ public class FcSiteCtrlItem : MonoBehaviour
 
     protected void useLaserGun()
     {
-        if (object.ReferenceEquals((object)laserGunEffect, (object)null))
+        if (object.ReferenceEquals(laserGunEffect, null))
         {
             initLaserGun();
         }
@@ -468,7 +468,7 @@ public class FcSiteCtrlItem : MonoBehaviour
 
     protected void fireLaserGun()
     {
-        if (object.ReferenceEquals((object)laserGunEffect, (object)null))
+        if (object.ReferenceEquals(laserGunEffect, null))
         {
             initLaserGun();
         }
@@ -477,7 +477,7 @@ public class FcSiteCtrlItem : MonoBehaviour
 
     protected void otherFireLaserGun(int angle)
     {
-        if (object.ReferenceEquals((object)laserGunEffect, (object)null))
+        if (object.ReferenceEquals(laserGunEffect, null))
         {
             initLaserGun();
         }
