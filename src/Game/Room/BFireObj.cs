@@ -33,8 +33,8 @@ public class BFireObj : MonoBehaviour
         thisT.localEulerAngles = new Vector3(0, 0, info.rotation - 90);
     }
 
-    // 是否还在屏幕内（同 bObjBase.CheckOutOfScreen：在屏幕内为 true）
-    public bool CheckOutOfScreen()
+    // 是否还在屏幕内（同 bObjBase.CheckInScreen）
+    public bool CheckInScreen()
     {
         Vector3 p = SingleLeon<GameMainController>.Instance.MainCamera.WorldToScreenPoint(thisT.position);
         return Screen.safeArea.Contains(p);

@@ -298,7 +298,7 @@ public static class GopherRoomController
                     }else
                     {
                         bObjBase targetFish = FiObjpawn.Instance.FindFishById(ntf.lock_fish);
-                        if(targetFish==null || targetFish.CheckOutOfScreen()==false ||targetFish.IsValid()==false)
+                        if(targetFish==null || targetFish.CheckInScreen()==false ||targetFish.IsValid()==false)
                         {
                             ntf.lock_fish = 0;
                         }
@@ -346,7 +346,7 @@ public static class GopherRoomController
                     }else
                     {
                         bObjBase targetFish = FiObjpawn.Instance.FindFishById(bulletInfos[i].lock_fish);
-                        if(targetFish==null || targetFish.CheckOutOfScreen()==false ||targetFish.IsValid()==false)
+                        if(targetFish==null || targetFish.CheckInScreen()==false ||targetFish.IsValid()==false)
                         {
                             bulletInfos[i].lock_fish = 0;
                         }

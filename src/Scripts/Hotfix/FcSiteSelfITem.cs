@@ -368,7 +368,7 @@ public class FcSiteSelfITem : FcSiteCtrlItem
             else
             {
                 var fish = FiObjpawn.Instance.FindFishById(p.FishID);
-                if (fish == null || !fish.CheckOutOfScreen() || !fish.IsValid())
+                if (fish == null || !fish.CheckInScreen() || !fish.IsValid())
                 {
                     swichLockFishID();
                 }
@@ -560,7 +560,7 @@ public class FcSiteSelfITem : FcSiteCtrlItem
             foreach (var fishItem in fishObjs)
             {
                 TGopherConfig TFishRow = TGopherHelper.GetRow(fishItem.ConfigID);
-                if (TFishRow.FishType == switchFishTypes[i] && fishItem.CheckOutOfScreen() && fishItem.IsValid())
+                if (TFishRow.FishType == switchFishTypes[i] && fishItem.CheckInScreen() && fishItem.IsValid())
                 {
                     cannons[0].lockFishID = fishItem.FishID;
                     return;
@@ -599,7 +599,7 @@ public class FcSiteSelfITem : FcSiteCtrlItem
                     {
                         need.Add(i);
                     }
-                    else if (!fish.CheckOutOfScreen() || !fish.IsValid())
+                    else if (!fish.CheckInScreen() || !fish.IsValid())
                     {
                         need.Add(i);
                     }
@@ -689,7 +689,7 @@ public class FcSiteSelfITem : FcSiteCtrlItem
                 if (TFishRow.FishType == switchFishTypes[i]
                     && fishItem != null
                     && fishItem.transform != null
-                    && fishItem.CheckOutOfScreen()
+                    && fishItem.CheckInScreen()
                     && fishItem.IsValid()
                     && need.Count > 0)
                 {

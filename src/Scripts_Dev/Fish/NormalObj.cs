@@ -347,7 +347,7 @@ public class NormalObj : MonoBehaviour
         SingleLeon<ObjSpawnManager>.Instance.Unspawn(this.thisT.gameObject);
     }
 
-    public bool CheckOutOfScreen()
+    public bool CheckInScreen()
     {
         Vector3 p = SingleLeon<GameMainController>.Instance.MainCamera.WorldToScreenPoint(this.transform.position);
         return Screen.safeArea.Contains(p);

@@ -147,7 +147,7 @@ public abstract class bObjBase : MonoBehaviour
         this.StartCoroutine("UnspawnFish", delay);
     }
 
-    public virtual bool CheckOutOfScreen()
+    public virtual bool CheckInScreen()
     {
         if (!IsValid())
         {

@@ -289,7 +289,7 @@ public class RoomPlayModule : BaseMsgModule
             if (!b.IsPenetrate)
                 return false;
             BFireObj bullet = BFireObjSpawn.Instance.FindBulletById(b.BulletId);
-            if (!bullet.CheckOutOfScreen())
+            if (!bullet.CheckInScreen())
             {
                 return true;
             }
@@ -707,7 +707,7 @@ public class RoomPlayModule : BaseMsgModule
         foreach(bObjBase fish in fishes)
         {
             var fc = TGopherHelper.GetRow(fish.ConfigID);
-            if (fc.FishType == 5 && fish.CheckOutOfScreen()&&fish.IsValid())
+            if (fc.FishType == 5 && fish.CheckInScreen()&&fish.IsValid())
             {
                 result.Add(fish);
             }

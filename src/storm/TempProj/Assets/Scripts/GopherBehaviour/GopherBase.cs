@@ -145,7 +145,7 @@ public abstract class GopherBase: MonoBehaviour
     /// <summary>
     /// 检查是否在屏幕安全区域内
     /// </summary>
-    public virtual bool CheckOutOfScreen()
+    public virtual bool CheckInScreen()
     {
         if (!IsValid())
         {
