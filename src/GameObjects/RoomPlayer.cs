@@ -162,7 +162,7 @@ public class RoomPlayer
             SingInstance<MsgCenter>.Instance.SendMsg("ROOM_PLAYER_GUN_CHANGED", this, null,
                 new System.Collections.Generic.Dictionary<string, object>() {
                     {"GunId", CannoId },
-                    {"ClientSeat", ServerSeat }
+                    {"ServerSeat", ServerSeat }
                 });
         }
     }

@@ -152,7 +152,7 @@ public class ChangeHammerUI : BaseNormalUI
     void onPlayerGunChanged(Msg msg)
     {
         RoomPlayModule roomModule = SingInstance<MsgModlManager>.Instance.Get<RoomPlayModule>();
-        if (roomModule.Playerself.ServerSeat == (int)msg["ClientSeat"])
+        if (roomModule.Playerself.ServerSeat == (int)msg["ServerSeat"])
         {
             SingInstance<PanelManager>.Instance.ClosePanel(GetUIType());
         }
