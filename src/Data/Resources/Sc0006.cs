@@ -27,7 +27,7 @@ public class faObjComeItem : MonoBehaviour
                 rectWorldBoss = new RectTransform[3];
                 for (int i = 0; i < 3; i++)
                 {
-                    rectWorldBoss[i] = ((Component)this).transform.Find(string.Format("worldBoss_{0}", i + 1)) as RectTransform;
+                    rectWorldBoss[i] = transform.Find(string.Format("worldBoss_{0}", i + 1)) as RectTransform;
                 }
             }
             return rectWorldBoss;
@@ -40,7 +40,7 @@ public class faObjComeItem : MonoBehaviour
         {
             if (object.ReferenceEquals(boss, null))
             {
-                boss = GameObjTool.GetTheChildComponent<RectTransform>(((Component)this).gameObject, "boss");
+                boss = GameObjTool.GetTheChildComponent<RectTransform>(gameObject, "boss");
             }
             return boss;
         }
@@ -52,7 +52,7 @@ public class faObjComeItem : MonoBehaviour
         {
             if (object.ReferenceEquals(boss_bomb_1, null))
             {
-                boss_bomb_1 = GameObjTool.GetTheChildComponent<RectTransform>(((Component)this).gameObject, "boss_30");
+                boss_bomb_1 = GameObjTool.GetTheChildComponent<RectTransform>(gameObject, "boss_30");
             }
             return boss_bomb_1;
         }
@@ -64,7 +64,7 @@ public class faObjComeItem : MonoBehaviour
         {
             if (object.ReferenceEquals(boss_bomb_2, null))
             {
-                boss_bomb_2 = GameObjTool.GetTheChildComponent<RectTransform>(((Component)this).gameObject, "boss_31");
+                boss_bomb_2 = GameObjTool.GetTheChildComponent<RectTransform>(gameObject, "boss_31");
             }
             return boss_bomb_2;
         }
@@ -76,7 +76,7 @@ public class faObjComeItem : MonoBehaviour
         {
             if (object.ReferenceEquals(specialFish, null))
             {
-                specialFish = GameObjTool.GetTheChildComponent<RectTransform>(((Component)this).gameObject, "specialFish");
+                specialFish = GameObjTool.GetTheChildComponent<RectTransform>(gameObject, "specialFish");
             }
             return specialFish;
         }
@@ -87,28 +87,28 @@ public class faObjComeItem : MonoBehaviour
         float num = 0f;
         if (fish.Id == 30)
         {
-            ((Component)Boss_bomb_1).gameObject.SetActive(true);
+            Boss_bomb_1.gameObject.SetActive(true);
             curActiveRect = Boss_bomb_1;
             num = 3f;
         }
         else if (fish.Id == 31)
         {
-            ((Component)Boss_bomb_2).gameObject.SetActive(true);
+            Boss_bomb_2.gameObject.SetActive(true);
             curActiveRect = Boss_bomb_2;
             num = 3f;
         }
         else if (fish.FishType == 6)
         {
-            GameObjTool.GetTheChildComponent<Text>(((Component)Boss).gameObject, "txtFishMultiple").text = ((fish.MultipleView == 1) ? $"{fish.Multiple}" : "???");
-            GameObjTool.GetTheChildComponent<Text>(((Component)Boss).gameObject, "txtFishName").text = string.Format(string.Format("[{0}]", fish.Name));
-            ((Component)Boss).gameObject.SetActive(true);
+            GameObjTool.GetTheChildComponent<Text>(Boss.gameObject, "txtFishMultiple").text = ((fish.MultipleView == 1) ? $"{fish.Multiple}" : "???");
+            GameObjTool.GetTheChildComponent<Text>(Boss.gameObject, "txtFishName").text = string.Format(string.Format("[{0}]", fish.Name));
+            Boss.gameObject.SetActive(true);
             curActiveRect = Boss;
             num = 2f;
         }
         else if (fish.FishType == 4)
         {
-            GameObjTool.GetTheChildComponent<Text>(((Component)SpecialFish).gameObject, "txtFishName").text = string.Format(string.Format("[{0}]", fish.Name));
-            ((Component)SpecialFish).gameObject.SetActive(true);
+            GameObjTool.GetTheChildComponent<Text>(SpecialFish.gameObject, "txtFishName").text = string.Format(string.Format("[{0}]", fish.Name));
+            SpecialFish.gameObject.SetActive(true);
             curActiveRect = SpecialFish;
             num = 2f;
         }
@@ -117,7 +117,7 @@ public class faObjComeItem : MonoBehaviour
 
     public void Init(TGopherBossConfig boss)
     {
-        ((Component)RectWorldBoss[boss.Id - 1]).gameObject.SetActive(true);
+        RectWorldBoss[boss.Id - 1].gameObject.SetActive(true);
         curActiveRect = RectWorldBoss[boss.Id - 1];
         float delay = 5f;
         StartCoroutine("hide", delay);
@@ -128,9 +128,9 @@ public class faObjComeItem : MonoBehaviour
         yield return new WaitForSeconds(delay);
         if (!object.ReferenceEquals(curActiveRect, null))
         {
-            ((Component)curActiveRect).gameObject.SetActive(false);
+            curActiveRect.gameObject.SetActive(false);
             curActiveRect = null;
         }
-        SingleLeon<ObjSpawnManager>.Instance.Unspawn(((Component)this).transform);
+        SingleLeon<ObjSpawnManager>.Instance.Unspawn(transform);
     }
 }

@@ -16,7 +16,7 @@ public class FbhRuleItem : MonoBehaviour
         {
             if (object.ReferenceEquals(btnRuleClose, null))
             {
-                btnRuleClose = GameObjTool.GetTheChildComponent<Button>(((Component)this).gameObject, "btnRuleClose");
+                btnRuleClose = GameObjTool.GetTheChildComponent<Button>(gameObject, "btnRuleClose");
             }
             return btnRuleClose;
         }
@@ -31,7 +31,7 @@ public class FbhRuleItem : MonoBehaviour
                 txtRuleArray = new Text[4];
                 for (int i = 0; i < 4; i++)
                 {
-                    txtRuleArray[i] = GameObjTool.GetTheChildComponent<Text>(((Component)this).gameObject, string.Format(string.Format("txtRule{0}", i)));
+                    txtRuleArray[i] = GameObjTool.GetTheChildComponent<Text>(gameObject, string.Format(string.Format("txtRule{0}", i)));
                 }
             }
             return txtRuleArray;
@@ -47,7 +47,7 @@ public class FbhRuleItem : MonoBehaviour
 
     void onRuleColse(GameObject listener, object eventData, object[] args)
     {
-        ((Component)this).gameObject.SetActive(false);
+        gameObject.SetActive(false);
     }
 
     void initView()

@@ -61,7 +61,7 @@ public class FcSiteCtrlItem : MonoBehaviour
         {
             if (object.ReferenceEquals(txtGunMultiple, null))
             {
-                txtGunMultiple = ((Component)((Component)this).transform.Find("txtGunMultiple")).GetComponent<Text>();
+                txtGunMultiple = transform.Find("txtGunMultiple").GetComponent<Text>();
             }
             return txtGunMultiple;
         }
@@ -73,7 +73,7 @@ public class FcSiteCtrlItem : MonoBehaviour
         {
             if (object.ReferenceEquals(goEffectRage, null))
             {
-                goEffectRage = ((Component)((Component)this).transform.Find("eff_rage")).gameObject;
+                goEffectRage = transform.Find("eff_rage").gameObject;
             }
             return goEffectRage;
         }
@@ -85,7 +85,7 @@ public class FcSiteCtrlItem : MonoBehaviour
         {
             if (object.ReferenceEquals(goEffLocking, null))
             {
-                goEffLocking = ((Component)GameObjTool.FindTheChild(((Component)this).gameObject, "eff_locking")).gameObject;
+                goEffLocking = GameObjTool.FindTheChild(gameObject, "eff_locking").gameObject;
             }
             return goEffLocking;
         }
@@ -97,7 +97,7 @@ public class FcSiteCtrlItem : MonoBehaviour
         {
             if (object.ReferenceEquals(goEffMuiltiple, null))
             {
-                goEffMuiltiple = ((Component)GameObjTool.FindTheChild(((Component)this).gameObject, "eff_Double")).gameObject;
+                goEffMuiltiple = GameObjTool.FindTheChild(gameObject, "eff_Double").gameObject;
             }
             return goEffMuiltiple;
         }
@@ -113,7 +113,7 @@ public class FcSiteCtrlItem : MonoBehaviour
 
     void Start()
     {
-        rotateT = ((Component)this).transform.Find("rotate");
+        rotateT = transform.Find("rotate");
         Vector3 vector = SingleLeon<GameMainController>.Instance.MainCamera.WorldToScreenPoint(rotateT.position);
         SingInstance<MsgModlManager>.Instance.Get<RoomPlayModule>().SetCannoPosition(roomPlayer.GetClientSeat(), vector.x, vector.y);
         roomPlayer.SetFishingSite(this);
@@ -364,15 +364,15 @@ public class FcSiteCtrlItem : MonoBehaviour
         child.SetParent(rotateT, false);
         child.localRotation = Quaternion.identity;
         child.localPosition = Vector3.zero;
-        ((Component)child).gameObject.SetActive(false);
+        child.gameObject.SetActive(false);
         CanPotItem canPotItem = new CanPotItem();
         canPotItem.Init(this, cannons.Count, isPlayer, child);
         cannons.Add(canPotItem);
         canPotItem.isAuto = (isAuto && cannons.Count == 1);
         if (isPlayer)
         {
-            canPotItem.imgLock = Instantiate(((Component)this).transform.Find("imgLock"));
-            canPotItem.imgLock.SetParent(((Component)this).transform);
+            canPotItem.imgLock = Instantiate(transform.Find("imgLock"));
+            canPotItem.imgLock.SetParent(transform);
             canPotItem.imgLock.localScale = Vector3.one;
             canPotItem.imgLock.DOScale(Vector3.one * 10f, 1f).From().SetEase(Ease.Linear)
                 .SetAutoKill(false);
@@ -411,7 +411,7 @@ public class FcSiteCtrlItem : MonoBehaviour
 
     public void PlayerLeave()
     {
-        UnityEngine.Object.Destroy((UnityEngine.Object)((Component)this).gameObject);
+        UnityEngine.Object.Destroy(gameObject);
     }
 
     void onPlayerGunValueChanged(Msg msg)
@@ -462,7 +462,7 @@ public class FcSiteCtrlItem : MonoBehaviour
         {
             initLaserGun();
         }
-        ((Component)laserGunEffect).gameObject.SetActive(true);
+        laserGunEffect.gameObject.SetActive(true);
         laserGunEffect.Cast();
     }
 
@@ -481,8 +481,8 @@ public class FcSiteCtrlItem : MonoBehaviour
         {
             initLaserGun();
         }
-        ((Component)laserGunEffect).gameObject.SetActive(false);
-        ((Component)laserGunEffect).gameObject.SetActive(true);
+        laserGunEffect.gameObject.SetActive(false);
+        laserGunEffect.gameObject.SetActive(true);
         laserGunEffect.RectifyRotation((float)angle);
         laserGunEffect.Fire();
     }
@@ -494,14 +494,14 @@ public class FcSiteCtrlItem : MonoBehaviour
 
     protected void hideLaserGun()
     {
-        ((Component)laserGunEffect).gameObject.SetActive(false);
+        laserGunEffect.gameObject.SetActive(false);
     }
 
     void initLaserGun()
     {
         GameObject original = SingInstance<ResourceManager>.Instance.LoadPrefab("Effect/Eff_LaserGun");
         GameObject gameObject = UnityEngine.Object.Instantiate(original);
-        gameObject.transform.SetParent(((Component)this).transform, false);
+        gameObject.transform.SetParent(transform, false);
         laserGunEffect = MethodManager.GetOrAddComponent<LasEffect>(gameObject);
     }
 }

@@ -108,7 +108,7 @@ public class GameSelectUI : BaseNormalUI
             #region 游戏世界配置
             var btnRoot = RoomItem.GetChild(i).GetComponent<Button>();
             btnList.Add(btnRoot);
-            var txtNumber = ((Component)btnRoot.transform.Find("People/Font")).GetComponent<Text>();
+            var txtNumber = btnRoot.transform.Find("People/Font").GetComponent<Text>();
             txtNumberList.Add(txtNumber);
             EventListener.Get(btnRoot).SetEventHandle(TouchTypeController.OnClick, onBtnGame, GameObjTool.CreateHashtable(
                 EnumHashtableParamsType.LockAllClick, 0.5f));

@@ -82,7 +82,7 @@ public class GameTipUI : BaseNormalUI
     {
         if (text != string.Empty)
         {
-            ((Component)TxtCountdown.transform.parent).GetComponent<Text>().text = text;
+            TxtCountdown.transform.parent.GetComponent<Text>().text = text;
         }
     }
     protected override void OnRelease()
