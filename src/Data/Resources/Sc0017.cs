@@ -180,8 +180,7 @@ public class FcSiteCtrlItem : MonoBehaviour
             isClone = false;
             lockCannonIndex = 0;
             TItemConfig item2 = cloneItem["Item"] as TItemConfig;
-            RoomPlayer clonePlayer = cloneItem["player"] as RoomPlayer;
-            if (clonePlayer.UserID == SingleLeon<GameMainController>.Instance.Player.UserID)
+            if ((cloneItem["player"] as RoomPlayer).IsPlayerself())
             {
                 GameDefine.IsClone = false;
             }
